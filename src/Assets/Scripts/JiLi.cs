@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class JiLi : MonoBehaviour
+{
+    public float dle;
+    public float jiacheng;
+
+    TaData tadata;
+    GameObject texiao;
+    // Start is called before the first frame update
+    void Start()
+    {
+        tadata = GetComponent<TaData>();
+        jiacheng = 1 + TD_static.jili * 0.1f;
+        dle = 30 + TD_static.jili * 3;
+        tadata.jili = this;
+        Vector3 v = tadata.paotai.position;
+        v.y += 9;
+        texiao = GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[18], v, tadata.paotai.rotation);
+        texiao.transform.parent = tadata.paotai;
+        texiao.GetComponent<texiao>().NEW(gameObject,true);
+        GameData.gamedata.gamesource.playsource(12, 1, 3);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (!GameData.gamedata.Game_stop) { dle -= Time.deltaTime * UI_BIANSU.SU; }
+        if (0 > dle)
+        {
+            texiao.GetComponent<texiao>().Del();
+            Destroy(this);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class OBJ_TIME
+{
+    public GameObject obj;
+    public float now;
+    public OBJ_TIME(GameObject obj)
+    {
+        this.obj = obj;
+        now = Time.time;
+    }
+}

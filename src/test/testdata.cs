@@ -1,0 +1,18 @@
+using UnityEngine;
+public class testdata : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+
+    public void click()
+    {
+
+    }
+}
