@@ -621,7 +621,7 @@ public class GameData : MonoBehaviour
             GK gk = null;
             if (TD_static.static_gk == null)
             {
-                gamesource.playsource(8);
+                gamesource.playsource(8, 1, 1);
                 Time.timeScale = 1;
                 SceneManager.LoadScene(0);
                 return;
@@ -856,7 +856,7 @@ public class GameData : MonoBehaviour
     }
 
 
-    public GameObject chu_GameObject(GameObject chu, Vector3 p1, Quaternion r1)
+    public GameObject chu_GameObject(GameObject chu, Vector3 p1, Quaternion r1 = default)
     {
         return CHI.Get_CHI.chu_GameObject(chu, p1, r1);
     }

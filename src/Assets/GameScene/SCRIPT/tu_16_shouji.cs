@@ -106,11 +106,11 @@ public class tu_16_shouji : MonoBehaviour {
         if (ku.Count < 3) { return; }
         GuaiData a, b, c;
         a = ku[0]; b = ku[1]; c = ku[2];
-        if (ku[0].guai_jineng.get_guai_jineng != GuaiData.guai_jineng_enum.普通) {
+        if (ku[0].guai_jineng.get_guai_jineng != Guai_JiNeng_enum.无) {
             a = ku[0]; b = ku[1]; c = ku[2];
-        } else if (ku[1].guai_jineng.get_guai_jineng != GuaiData.guai_jineng_enum.普通) {
+        } else if (ku[1].guai_jineng.get_guai_jineng != Guai_JiNeng_enum.无) {
             a = ku[1]; b = ku[0]; c = ku[2];
-        } else if (ku[2].guai_jineng.get_guai_jineng != GuaiData.guai_jineng_enum.普通) {
+        } else if (ku[2].guai_jineng.get_guai_jineng != Guai_JiNeng_enum.无) {
             a = ku[2]; b = ku[0]; c = ku[1];
         }
         a.Guai_Xing++;

@@ -54,7 +54,7 @@ public class GONGJI : MonoBehaviour
             zd2.zd(CHI.Get_CHI.GetChi_Guaidata(now_mubiao.gameObject), tadata, zidan_xiaoguo);
         }
     }
-    public void jiance_jineng(TaData tadata, GuaiData guaidata, ZIDAN zidan)
+    public void jiance_jineng(TaData tadata, GuaiData guaidata, ZIDAN zidan = null)
     {
         if (tadata.ta_fl == TA_FL.枪 && GameData.gamedata.IS_Texiao )
         { GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[37], zidan.transform.position, zidan.transform.rotation); }

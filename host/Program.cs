@@ -1,0 +1,101 @@
+// The host: does Unity's part. Loads scene 0, then reads commands, one a line, and runs the game's frames.
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+static class Program
+{
+    static void Main()
+    {
+        Player.Boot();
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            string[] w = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            if (w.Length == 0 || w[0].StartsWith("#")) continue;
+            if (Console.IsInputRedirected) Console.WriteLine("> " + line.Trim());
+            try
+            {
+                switch (w[0])
+                {
+                    case "frames": Player.Frames(int.Parse(w[1])); break;
+                    case "wait": Player.Wait(float.Parse(w[1])); break;
+                    case "show": show(w.Length > 1 ? line.Trim().Substring(5).Trim() : null); break;
+                    case "press": press(w[1], w.Length > 2 ? w[2] : null); break;
+                    case "set": set(w[1], w[2]); break;
+                    case "tap": tap(float.Parse(w[1]), float.Parse(w[2])); break;
+                    case "key": Input.PressKey(Enum.Parse<KeyCode>(w[1], true)); Player.Frame(); break;
+                    case "quit": return;
+                    default: Console.WriteLine("commands: frames N, wait SECONDS, show [WORD], press Class.method [ARG], set Class.field VALUE, tap X Z, key NAME, quit"); break;
+                }
+            }
+            catch (Exception e) when (!(e is TargetInvocationException))
+            {
+                Console.WriteLine("host: " + e.Message);
+            }
+        }
+    }
+
+    static void show(string word)
+    {
+        Scene scene = SceneManager.GetActiveScene();
+        Console.WriteLine("scene " + scene.buildIndex + " " + scene.name);
+        foreach (Text t in UnityEngine.Object.FindObjectsOfType<Text>())
+        {
+            string path = t.name;
+            for (Transform p = t.transform.parent; p != null; p = p.parent) path = p.name + "/" + path;
+            if (word == null || path.Contains(word) || (t.text ?? string.Empty).Contains(word)) Console.WriteLine(path + ": " + t.text);
+        }
+    }
+
+    // The active component of that class, and the member named after the dot.
+    static Component find(string name, out string member)
+    {
+        int dot = name.LastIndexOf('.');
+        member = name.Substring(dot + 1);
+        string cls = name.Substring(0, dot);
+        Type type = Assembly.Load("Assembly-CSharp").GetType(cls) ?? throw new ArgumentException("no class " + cls);
+        return (Component)UnityEngine.Object.FindObjectOfType(type) ?? throw new ArgumentException("no active " + cls);
+    }
+
+    static void press(string name, string arg)
+    {
+        string method;
+        Component c = find(name, out method);
+        MethodInfo m = c.GetType().GetMethods().First(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
+        object[] args = arg == null ? null : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType) };
+        try
+        {
+            m.Invoke(c, args);
+        }
+        catch (TargetInvocationException e)
+        {
+            Player.errors.Add(e.InnerException);
+            Console.WriteLine(e.InnerException);
+        }
+    }
+
+    static void set(string name, string value)
+    {
+        string field;
+        Component c = find(name, out field);
+        object ui = c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(c);
+        if (ui is InputField) ((InputField)ui).text = value;
+        else if (ui is Toggle) ((Toggle)ui).isOn = value == "on" || value == "true" || value == "1";
+        else if (ui is Dropdown) ((Dropdown)ui).value = int.Parse(value);
+        else throw new ArgumentException(name + " is not an InputField, Toggle or Dropdown");
+    }
+
+    // A finger on the map: press and release over the world point (x, z).
+    static void tap(float x, float z)
+    {
+        Input.mousePosition = Camera.main != null ? Camera.main.WorldToScreenPoint(new Vector3(x, 0, z)) : new Vector3(x, z, 0);
+        Input.Press(0);
+        Player.Frame();
+        Input.Release(0);
+        Player.Frame();
+    }
+}

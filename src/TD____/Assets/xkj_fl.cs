@@ -1,0 +1,4 @@
+//星科技分类
+public enum xkj_fl
+{
+}

@@ -1,0 +1,104 @@
+// Stand-in for the game's web server: the /KHD/... addresses the game calls, on 127.0.0.1.
+// Saves and device bindings are kept in memory; files (config XML, announcements) come from data/.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+
+public class GameServer
+{
+    readonly HttpListener listener = new HttpListener();
+    readonly string data;
+    readonly Dictionary<string, string[]> saves = new Dictionary<string, string[]>();// uid -> time, save
+    readonly Dictionary<string, string> devices = new Dictionary<string, string>();// sbm -> uid
+
+    public GameServer(int port, string data)
+    {
+        this.data = data;
+        listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+    }
+
+    public static void Main()
+    {
+        int port = int.Parse(Environment.GetEnvironmentVariable("TD_PORT") ?? "8080");
+        new GameServer(port, Path.Combine(AppContext.BaseDirectory, "data")).Start();
+        Console.WriteLine("game server stand-in on http://127.0.0.1:" + port);
+        Thread.Sleep(Timeout.Infinite);
+    }
+
+    public void Start()
+    {
+        listener.Start();
+        new Thread(() =>
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext c;
+                try { c = listener.GetContext(); } catch (HttpListenerException) { return; } catch (ObjectDisposedException) { return; }
+                lock (this) answer(c);
+            }
+        }) { IsBackground = true }.Start();
+    }
+
+    public void Stop() { listener.Close(); }
+
+    void answer(HttpListenerContext c)
+    {
+        Dictionary<string, string> f = form(c.Request);
+        string path = c.Request.Url.AbsolutePath;
+        string reply = null;
+        switch (path)
+        {
+            case "/KHD/gamesave.php":
+                reply = gamesave(f);
+                break;
+            case "/KHD/onebiaojicz.php":
+                devices[f["sbm"]] = f["uid"];
+                reply = "OK";
+                break;
+            default:
+                string file = Path.Combine(data, path.Substring(Math.Min(5, path.Length)));
+                if (path.StartsWith("/KHD/") && File.Exists(file)) reply = File.ReadAllText(file);
+                break;
+        }
+        byte[] body = Encoding.UTF8.GetBytes(reply ?? "Not Found");
+        c.Response.StatusCode = reply == null ? 404 : 200;
+        c.Response.ContentType = "text/html; charset=utf-8";
+        c.Response.OutputStream.Write(body, 0, body.Length);
+        c.Response.Close();
+    }
+
+    // lei 1: when the uid's save was stored; 2: the save; 3: store it.
+    string gamesave(Dictionary<string, string> f)
+    {
+        string[] save;
+        saves.TryGetValue(f["uid"], out save);
+        switch (f["lei"])
+        {
+            case "1": return save == null ? "null" : save[0];
+            case "2": return save == null ? "null" : save[1];
+            case "3":
+                saves[f["uid"]] = new[] { DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), f["save"] };
+                Console.WriteLine("save of " + f["uid"] + " " + f["data"]);
+                return "save_ok";
+        }
+        return "null";
+    }
+
+    static Dictionary<string, string> form(HttpListenerRequest r)
+    {
+        Dictionary<string, string> f = new Dictionary<string, string>();
+        string body = r.HasEntityBody ? new StreamReader(r.InputStream, Encoding.UTF8).ReadToEnd() : string.Empty;
+        foreach (string query in new[] { r.Url.Query.TrimStart('?'), body })
+        {
+            foreach (string pair in query.Split('&', StringSplitOptions.RemoveEmptyEntries))
+            {
+                int i = pair.IndexOf('=');
+                f[WebUtility.UrlDecode(i < 0 ? pair : pair.Substring(0, i))] = i < 0 ? string.Empty : WebUtility.UrlDecode(pair.Substring(i + 1));
+            }
+        }
+        return f;
+    }
+}
