@@ -27,7 +27,9 @@ public static class ChangJing
         l.gg.gameObject.SetActive(false);
         l.SDK_START.SetActive(false);
         l.siyinbaohu_sansuo.SetActive(false);
+        zujian<Text>(l.exit_win.transform, "tishi").text = "确定退出游戏吗?";
         l.exit_win.SetActive(false);
+        l.text_jcdcl.transform.SetParent(l.win_jcdcl.transform);
         l.win_jcdcl.SetActive(false);
     }
 
