@@ -32,7 +32,7 @@ static class Program
                     default: Console.WriteLine("commands: frames N, wait SECONDS, show [WORD], press Class.method [ARG], set Class.field VALUE, tap X Z, key NAME, quit"); break;
                 }
             }
-            catch (Exception e) when (!(e is TargetInvocationException))
+            catch (Exception e)
             {
                 Console.WriteLine("host: " + e.Message);
             }
