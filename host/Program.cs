@@ -51,14 +51,15 @@ static class Program
         }
     }
 
-    // The active component of that class, and the member named after the dot.
+    // The component of that class (an active one first), and the member named after the dot.
     static Component find(string name, out string member)
     {
         int dot = name.LastIndexOf('.');
         member = name.Substring(dot + 1);
         string cls = name.Substring(0, dot);
         Type type = Assembly.Load("Assembly-CSharp").GetType(cls) ?? throw new ArgumentException("no class " + cls);
-        return (Component)UnityEngine.Object.FindObjectOfType(type) ?? throw new ArgumentException("no active " + cls);
+        // A button reaches its component even on a hidden panel, as Unity's does.
+        return (Component)(UnityEngine.Object.FindObjectOfType(type) ?? UnityEngine.Object.FindObjectsOfType(type, true).FirstOrDefault()) ?? throw new ArgumentException("no " + cls);
     }
 
     static void press(string name, string arg)

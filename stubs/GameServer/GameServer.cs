@@ -1,5 +1,6 @@
 // Stand-in for the game's web server: the /KHD/... addresses the game calls, on 127.0.0.1.
-// Saves and device bindings are kept in memory; files (config XML, announcements) come from data/.
+// Saves, device bindings and the blacklist are kept in memory; files (config XML, announcements) come from data/.
+// Recharge totals are 0 (unpaid) unless a test sets them in chongzhi.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,6 +14,8 @@ public class GameServer
     readonly string data;
     readonly Dictionary<string, string[]> saves = new Dictionary<string, string[]>();// uid -> time, save
     readonly Dictionary<string, string> devices = new Dictionary<string, string>();// sbm -> uid
+    public readonly HashSet<string> heimingdan = new HashSet<string>();// sbm reported for cheating
+    public readonly Dictionary<string, int> chongzhi = new Dictionary<string, int>();// uid -> recharged gold
 
     public GameServer(int port, string data)
     {
@@ -57,6 +60,20 @@ public class GameServer
             case "/KHD/onebiaojicz.php":
                 devices[f["sbm"]] = f["uid"];
                 reply = "OK";
+                break;
+            case "/KHD/HMD/":
+                reply = heimingdan.Contains(f["sbm"]) ? "1" : "0";
+                break;
+            case "/KHD/HMD/hm.php":
+                heimingdan.Add(f["sbm"]);
+                Console.WriteLine("blacklisted " + f["sbm"] + " " + f["data"]);
+                reply = "OK";
+                break;
+            case "/KHD/check_cz1.php":
+            case "/KHD/huiyuan/hy.php":
+                int jin;
+                chongzhi.TryGetValue(f["uid"], out jin);
+                reply = jin.ToString();
                 break;
             default:
                 string file = Path.Combine(data, path.Substring(Math.Min(5, path.Length)));

@@ -162,12 +162,13 @@ namespace UnityEngine
 
 namespace UnityEngine.Android
 {
-    // The stand-in user grants every permission asked for.
+    // Only Android asks; there the stand-in user grants a permission in the system dialog, which answers on the next frame.
     public struct Permission
     {
         public const string Microphone = "android.permission.RECORD_AUDIO";
-        internal static readonly HashSet<string> granted = new HashSet<string>();
-        public static bool HasUserAuthorizedPermission(string permission) => granted.Contains(permission);
-        public static void RequestUserPermission(string permission) { granted.Add(permission); }
+        internal static readonly HashSet<string> granted = new HashSet<string>(), asked = new HashSet<string>();
+        public static bool HasUserAuthorizedPermission(string permission) => Application.platform != RuntimePlatform.Android || granted.Contains(permission);
+        public static void RequestUserPermission(string permission) { asked.Add(permission); }
+        internal static void Answer() { granted.UnionWith(asked); asked.Clear(); }
     }
 }

@@ -40,12 +40,13 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Cloner.Clone(original, null, true, position, rotation);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Cloner.Clone(original, parent, true, position, rotation);
 
-        public static Object[] FindObjectsOfType(Type type)
+        public static Object[] FindObjectsOfType(Type type) => FindObjectsOfType(type, false);
+        public static Object[] FindObjectsOfType(Type type, bool includeInactive)
         {
             List<Object> found = new List<Object>();
             foreach (GameObject go in World.objects.ToArray())
             {
-                if (!World.Visible(go)) continue;
+                if (!(includeInactive ? !go.destroyed && World.SceneOf(go) != null : World.Visible(go))) continue;
                 if (type.IsInstanceOfType(go)) found.Add(go);
                 foreach (Component c in go.components) if (type.IsInstanceOfType(c)) found.Add(c);
             }

@@ -59,6 +59,7 @@ namespace UnityEngine
             Input.Clear();
             PlayerPrefs.Unload();
             Android.Permission.granted.Clear();
+            Android.Permission.asked.Clear();
             errors.Clear();
             openedURL = null;
             quitRequested = false;

@@ -315,6 +315,7 @@ namespace UnityEngine
                 time += dt;
                 unscaledTime += seconds;
                 Input.BeginFrame();
+                Android.Permission.Answer();
                 for (int i = 0; i < behaviours.Count; i++)
                 {
                     MonoBehaviour b = behaviours[i];

@@ -11,7 +11,7 @@ using Xunit;
 // Each test boots the game's own scene 0 on a fresh engine, with the settings it names, and sees its output.
 public abstract class YouXi : IDisposable
 {
-    static GameServer server;
+    protected static GameServer server;
     static string address;
     protected readonly List<string> shuchu = new List<string>();
 
@@ -23,6 +23,17 @@ public abstract class YouXi : IDisposable
         Player.Reset();
         Player.output = shuchu.Add;
         Player.Boot();
+    }
+
+    // Boots, keeps the save (if any) where the game keeps it for that account, and enters the menu, scene 1.
+    protected void Caidan(GAMEDATASAVE cundang = null, string pingtai = null, string yonghu = null)
+    {
+        Qidong(true, pingtai, yonghu);
+        if (cundang != null) IOHelper.SetData(yonghu ?? "GAMEDATASAVE", cundang);
+        Player.Frames(4);
+        Zujian<landing>().button_go_game();
+        if (yonghu != null) Zujian<landing>().button_go_game();
+        Player.Frames(10);
     }
 
     // The server stand-in, in-process on a free port of 127.0.0.1.

@@ -176,6 +176,7 @@ public class GameStart : MonoBehaviour
     {
         if (queding.text == "YES")
         {
+            Die_save();
         }
     }
     void onesave_uid()
