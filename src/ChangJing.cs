@@ -62,6 +62,9 @@ public static class ChangJing
         {
             b.gameObject.AddComponent<Text>();
         }
+        zujian<LiBao>(null, "LiBao");
+        zujian<guanyu_libao>(null, "guanyu_libao").gameObject.SetActive(false);
+        shuju(zujian<XiaoTiShi>(null, "XiaoTiShi"), "XiaoTiShi");
         shuju(zujian<game.IS_PAY>(null, "IS_PAY"), "IS_PAY");
         zujian<zb>(null, "zb");
         shuju(zujian<GGZB>(null, "GGZB"), "GGZB").gameObject.AddComponent<Button>();

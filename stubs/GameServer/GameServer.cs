@@ -1,10 +1,12 @@
 // Stand-in for the game's web server: the /KHD/... addresses the game calls, on 127.0.0.1.
 // Saves, device bindings and the blacklist are kept in memory; files (config XML, announcements) come from data/.
-// Recharge totals are 0 (unpaid) unless a test sets them in chongzhi.
+// Recharge totals are 0 (unpaid) unless a test sets them in chongzhi. Gift codes come from data/LIBAO/codes.txt
+// (code|gold|silver|double cards|triple cards|message|kind), answered encrypted as the game decrypts them; used ones are remembered.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 
@@ -15,6 +17,7 @@ public class GameServer
     readonly Dictionary<string, string[]> saves = new Dictionary<string, string[]>();// uid -> time, save
     readonly Dictionary<string, string> devices = new Dictionary<string, string>();// sbm -> uid
     public readonly HashSet<string> heimingdan = new HashSet<string>();// sbm reported for cheating
+    readonly HashSet<string> yiyong = new HashSet<string>();// gift codes used
     public readonly Dictionary<string, int> chongzhi = new Dictionary<string, int>();// uid -> recharged gold
 
     public GameServer(int port, string data)
@@ -75,6 +78,9 @@ public class GameServer
                 chongzhi.TryGetValue(f["uid"], out jin);
                 reply = jin.ToString();
                 break;
+            case "/KHD/LIBAO/":
+                reply = libao(f);
+                break;
             default:
                 string file = Path.Combine(data, path.Substring(Math.Min(5, path.Length)));
                 if (path.StartsWith("/KHD/") && File.Exists(file)) reply = File.ReadAllText(file);
@@ -100,6 +106,34 @@ public class GameServer
                 saves[f["uid"]] = new[] { DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), f["save"] };
                 Console.WriteLine("save of " + f["uid"] + " " + f["data"]);
                 return "save_ok";
+        }
+        return "null";
+    }
+
+    // lei 1: the code's contents, or "null" when unknown or used; 2: mark it used.
+    string libao(Dictionary<string, string> f)
+    {
+        if (f["lei"] == "2")
+        {
+            yiyong.Add(f["jhm"]);
+            return "OK";
+        }
+        foreach (string line in File.ReadAllLines(Path.Combine(data, "LIBAO", "codes.txt")))
+        {
+            string[] d = line.Split('|');
+            if (d[0] == f["jhm"] && !yiyong.Contains(d[0]))
+            {
+                using (Aes aes = Aes.Create())
+                {
+                    byte[] key = new byte[32];
+                    byte[] k = Encoding.UTF8.GetBytes("YOUR_GIFT_CODE_KEY");
+                    Array.Copy(k, key, Math.Min(k.Length, 32));
+                    aes.Key = key;
+                    aes.Mode = CipherMode.ECB;
+                    byte[] b = Encoding.UTF8.GetBytes("ok|" + line.Substring(d[0].Length + 1));
+                    return Convert.ToBase64String(aes.CreateEncryptor().TransformFinalBlock(b, 0, b.Length));
+                }
+            }
         }
         return "null";
     }
