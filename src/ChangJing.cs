@@ -35,7 +35,76 @@ public static class ChangJing
 
     static void GameStart_changjing()
     {
-        zujian<GameStart>(null, "GameStart");
+        GameStart g = zujian<GameStart>(null, "GameStart");
+        keji_changjing(g);
+    }
+
+    /// <summary>
+    /// 主菜单的科技树(KEJISHU, 每行一个 KeYan)与星科技(xingkeji)
+    /// </summary>
+    static void keji_changjing(GameStart g)
+    {
+        KEJISHU kjs = zujian<KEJISHU>(null, "KEJISHU");
+        shuju(kjs, "KEJISHU");
+        GameObject kuang = (GameObject)ziduan(kjs, "kejikuang").GetValue(kjs);
+        ((Component)ziduan(kjs, "keji_fl").GetValue(kjs)).transform.SetParent(kuang.transform);
+        ((Component)ziduan(kjs, "sc_lujing").GetValue(kjs)).transform.SetParent(kuang.transform);
+        ((Component)ziduan(kjs, "hqbz_dow").GetValue(kjs)).transform.SetParent(((GameObject)ziduan(kjs, "hqbz_dow_obj").GetValue(kjs)).transform);
+        List<Image> fl = new List<Image>();
+        List<Text> hqbz = new List<Text>();
+        foreach (TA_FL f in Enum.GetValues(typeof(TA_FL)))
+        {
+            fl.Add(zujian<Image>(kuang.transform, f.ToString()));
+            hqbz.Add(zujian<Text>(fl[fl.Count - 1].transform, "hqbz"));
+        }
+        hqbz.Add(zujian<Text>(kuang.transform, "hqbz"));//第14个分类没有塔类
+        hqbz[hqbz.Count - 1].gameObject.SetActive(false);
+        ziduan(kjs, "button_fl").SetValue(kjs, fl);
+        ziduan(kjs, "hqbz_text").SetValue(kjs, hqbz);
+        //科研条预制体
+        KeYan ky = zujian<KeYan>(Player.CreatePrefab("KeYan").transform, "kejitiao");
+        List<Image> dengji = new List<Image>();
+        for (int i = 0; i < 5; i++)
+        {
+            dengji.Add(zujian<Image>(ky.transform, "dengji"));
+        }
+        ziduan(ky, "UI_dengji").SetValue(ky, dengji);
+        ziduan(ky, "ziyuan_huobi_keyanbi").SetValue(ky, new Sprite { name = "银币" });
+        ziduan(ky, "ziyuan_huobi_gamebi").SetValue(ky, new Sprite { name = "金币" });
+        UnityEngine.Object.Destroy((GameObject)ziduan(kjs, "kejitiao").GetValue(kjs));
+        ziduan(kjs, "kejitiao").SetValue(kjs, ky.gameObject);
+        kuang.SetActive(false);
+
+        xingkeji x = g.xkj;
+        shuju(x, "xingkeji");
+        x.xkj_ui = new List<xkj_kjui>();
+        UnityEngine.Object.Destroy(x.jiaodian.gameObject);
+        x.jiaodian = null;
+        x.xkj_ye = new Image[2];
+        x.xkj_ye_text = new Text[2];
+        for (int i = 0; i < 2; i++)
+        {
+            x.xkj_ye[i] = zujian<Image>(x.transform, "xkj_ye");
+            x.xkj_ye_text[i] = zujian<Text>(x.xkj_ye[i].transform, "text");
+            x.xkj_ye_text[i].text = (i + 1).ToString();
+        }
+        //两个科技框(第二个要先研究"增加星科技页"), 框里是星科技节点
+        xkj_kuang[] kuang2 = { zujian<xkj_kuang>(x.lujing, "xkj_kuang"), zujian<xkj_kuang>(x.lujing, "xkj_kuang") };
+        kuang2[0].biaoti = "属性强化";
+        kuang2[0].keji_suo = string.Empty;
+        kuang2[1].biaoti = "属性针对";
+        kuang2[1].keji_suo = "增加星科技页";
+        for (int i = 0; i < x.XKJ.Length; i++)
+        {
+            xkj_kjui j = zujian<xkj_kjui>(kuang2[i < 2 ? 0 : 1].transform, x.XKJ[i].xkj_name);
+            j.xkj_no = i;
+            j.xian = new Image[] { zujian<Image>(j.transform, "xian") };
+        }
+    }
+
+    static FieldInfo ziduan(object mubiao, string ming)
+    {
+        return mubiao.GetType().GetField(ming, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
     }
 
     /// <summary>

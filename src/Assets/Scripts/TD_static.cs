@@ -57,7 +57,7 @@ public static class TD_static
     public static int guai_shu { get { return Keji_1("多怪模式"); } }
     public static int guai_shu_chuguai { get { return Static_duoguai ? static_duoguai_nd : 0; } }
     public static int guaimax { get { return Keji("怪物上限"); } }
-    public static int chushijin { get { return Keji("初始资金"); } }
+    public static int chushijin { get { return Keji("初始资金") * 100; } }
     public static int chushirenkou { get { return Keji("初始人口"); } }
     public static float chuguai_cd { get { return Keji("出怪间隔"); } }
     public static int jiasu { get { return 1 + Keji("加速"); } }
