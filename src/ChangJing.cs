@@ -35,8 +35,8 @@ public static class ChangJing
 
     static void GameStart_changjing()
     {
-        GameStart g = zujian<GameStart>(null, "GameStart");
-        keji_changjing(g);
+        zujian<GameStart>(null, "GameStart");
+        keji_changjing(UnityEngine.Object.FindObjectOfType<GameStart>());
     }
 
     /// <summary>
@@ -94,6 +94,7 @@ public static class ChangJing
         kuang2[0].keji_suo = string.Empty;
         kuang2[1].biaoti = "属性针对";
         kuang2[1].keji_suo = "增加星科技页";
+        zujian<Text>(kuang2[1].suo.transform, "tishi").text = "未解锁 (需研究：增加星科技页)";
         for (int i = 0; i < x.XKJ.Length; i++)
         {
             xkj_kjui j = zujian<xkj_kjui>(kuang2[i < 2 ? 0 : 1].transform, x.XKJ[i].xkj_name);
