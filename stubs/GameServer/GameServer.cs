@@ -1,5 +1,5 @@
 // Stand-in for the game's web server: the /KHD/... addresses the game calls, on 127.0.0.1.
-// Saves, device bindings and the blacklist are kept in memory; files (config XML, announcements) come from data/.
+// Saves, device bindings, leaderboards and the blacklist are kept in memory; files (config XML, announcements) come from data/.
 // Recharge totals are 0 (unpaid) unless a test sets them in chongzhi. Gift codes come from data/LIBAO/codes.txt
 // (code|gold|silver|double cards|triple cards|message|kind), answered encrypted as the game decrypts them; used ones are remembered.
 using System;
@@ -17,6 +17,7 @@ public class GameServer
     readonly Dictionary<string, string[]> saves = new Dictionary<string, string[]>();// uid -> time, save
     readonly Dictionary<string, string> devices = new Dictionary<string, string>();// sbm -> uid
     public readonly HashSet<string> heimingdan = new HashSet<string>();// sbm reported for cheating
+    readonly List<string[]> paihang = new List<string[]>();// map, nd, DG, uid, name, bo, sg
     readonly HashSet<string> yiyong = new HashSet<string>();// gift codes used
     public readonly Dictionary<string, int> chongzhi = new Dictionary<string, int>();// uid -> recharged gold
 
@@ -78,6 +79,16 @@ public class GameServer
                 chongzhi.TryGetValue(f["uid"], out jin);
                 reply = jin.ToString();
                 break;
+            case "/KHD/PHBSC.php":
+                paihang.RemoveAll(r => r[0] == f["map"] && r[1] == f["nd"] && r[2] == f["DG"] && r[3] == f["uid"] && int.Parse(r[5]) <= int.Parse(f["bo"]));
+                if (!paihang.Exists(r => r[0] == f["map"] && r[1] == f["nd"] && r[2] == f["DG"] && r[3] == f["uid"]))
+                    paihang.Add(new[] { f["map"], f["nd"], f["DG"], f["uid"], f["mz"], f["bo"], f["sg"] });
+                reply = "OK";
+                break;
+            case "/KHD/PHB.php":
+            case "/KHD/PHB_DG.php":
+                reply = bang(f["map"], f["nd"], f.ContainsKey("DuoGuai") ? f["DuoGuai"] : "0");
+                break;
             case "/KHD/LIBAO/":
                 reply = libao(f);
                 break;
@@ -108,6 +119,16 @@ public class GameServer
                 return "save_ok";
         }
         return "null";
+    }
+
+    // The best wave of each player on a map, difficulty and multi-monster level, highest first; lines joined by a literal \n.
+    string bang(string map, string nd, string dg)
+    {
+        List<string[]> b = paihang.FindAll(r => r[0] == map && r[1] == nd && r[2] == dg);
+        b.Sort((x, y) => int.Parse(y[5]) != int.Parse(x[5]) ? int.Parse(y[5]) - int.Parse(x[5]) : int.Parse(y[6]) - int.Parse(x[6]));
+        List<string> lines = new List<string>();
+        for (int i = 0; i < b.Count && i < 10; i++) lines.Add((i + 1) + ". " + b[i][4] + " 第" + b[i][5] + "波 击杀" + b[i][6]);
+        return b.Count == 0 ? "暂无记录" : string.Join("\\n", lines);
     }
 
     // lei 1: the code's contents, or "null" when unknown or used; 2: mark it used.

@@ -77,7 +77,7 @@ public class user_luru : MonoBehaviour {
                 }
                 else
                 {
-                    StartCoroutine(GameStart.gamestart.jl_pxb());
+                    GameStart.gamestart.StartCoroutine(GameStart.gamestart.jl_pxb());
                     gameObject.SetActive(false);
                 }
             }

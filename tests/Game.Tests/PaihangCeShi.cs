@@ -1,0 +1,45 @@
+using System.Net.Http;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Leaderboards: the record a battle leaves is uploaded back in the menu, and a level's board is read.
+public class PaihangCeShi : YouXi
+{
+    static string Bang(string cha)
+    {
+        using (HttpClient http = new HttpClient())
+        {
+            return http.GetStringAsync(Fuwuqi() + "/KHD/PHB.php?" + cha).Result;
+        }
+    }
+
+    [Fact]
+    public void M3_first_upload_asks_for_a_clean_name_then_uploads()
+    {
+        TD_static.pxb = new PXB(7, 0, 12, 30, 0);
+        Caidan();
+        GameObject luru = UnityEngine.Object.FindObjectsOfType(typeof(user_luru), true)[0] is user_luru u ? u.gameObject : null;
+        Assert.True(luru.activeSelf);
+        InputField name = luru.transform.Find("name_text").GetComponent<InputField>();
+        name.text = "外挂王者之王者之王";
+        Assert.Equal("**王者之王者之王", name.text);
+        luru.GetComponent<user_luru>().click_luru_user();
+        Assert.Equal("称号长度(7)并不能为空！", GameObject.Find("tishi_neirong").GetComponent<Text>().text);
+        name.text = "外挂王";
+        luru.GetComponent<user_luru>().click_luru_user();
+        Player.Frame();
+        Assert.False(luru.activeSelf);
+        Assert.True(TD_static.static_GAMEDATASAVE.is_name);
+        Assert.Equal("排行榜上传成功", GameObject.Find("tishi_neirong").GetComponent<Text>().text);
+        Assert.Null(TD_static.pxb);
+        Assert.Equal("1. **王 第12波 击杀30", Bang("map=7&nd=0"));
+
+        TD_static.pxb = new PXB(7, 0, 15, 40, 0);
+        UnityEngine.SceneManagement.SceneManager.LoadScene(1);
+        Player.Frames(10);
+        Assert.Null(TD_static.pxb);
+        Assert.Equal("1. **王 第15波 击杀40", Bang("map=7&nd=0"));
+        Assert.Equal("暂无记录", Bang("map=7&nd=1"));
+    }
+}
