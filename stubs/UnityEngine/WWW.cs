@@ -22,8 +22,16 @@ namespace UnityEngine
         byte[] m_Bytes = new byte[0];
         string m_Error;
 
-        public WWW(string url) { this.url = url; task = Task.Run(() => Fetch(null)); }
-        public WWW(string url, WWWForm form) { this.url = url; task = Task.Run(() => Fetch(form)); }
+        public WWW(string url) { this.url = url; task = Task.Run(() => Fetch(null)); sent.Add(task); }
+        public WWW(string url, WWWForm form) { this.url = url; task = Task.Run(() => Fetch(form)); sent.Add(task); }
+
+        // Each request is answered by the end of the frame that sent it, so runs are repeatable.
+        static readonly List<Task> sent = new List<Task>();
+        internal static void Settle()
+        {
+            Task.WaitAll(sent.ToArray(), TimeSpan.FromSeconds(15));
+            sent.Clear();
+        }
 
         public string url { get; }
         public bool isDone => task.IsCompleted;

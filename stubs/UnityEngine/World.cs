@@ -333,6 +333,7 @@ namespace UnityEngine
                 Phase("OnGUI");
                 FlushDestroys();
                 AdvanceLoads();
+                WWW.Settle();
             }
             finally
             {

@@ -78,26 +78,19 @@ public class CaidanCeShi : YouXi
     {
         GAMEDATASAVE save = new GAMEDATASAVE();
         save.gamebi = 3000;
-        try
-        {
-            Caidan(save);
-            Assert.True(Player.quitRequested);
-            Assert.Equal(1, PlayerPrefs.GetInt("gongji_dqzb"));
-            Assert.True(TD_static.GongJi);
-            Assert.NotNull(Zujian<zb>());
-            SceneManager.LoadScene(1);
-            Player.Frames(2);
-            Assert.Null(Zujian<zb>());
+        Caidan(save);
+        Assert.True(Player.quitRequested);
+        Assert.Equal(1, PlayerPrefs.GetInt("gongji_dqzb"));
+        Assert.True(TD_static.GongJi);
+        Assert.NotNull(Zujian<zb>());
+        SceneManager.LoadScene(1);
+        Player.Frames(2);
+        Assert.Null(Zujian<zb>());
 
-            Caidan();
-            Assert.True(Player.quitRequested);
-            Assert.Equal(1, PlayerPrefs.GetInt("gongji_dqzb"));
-        }
-        finally
-        {
-            server.heimingdan.Clear();
-            TD_static.GongJi = false;
-        }
+        Caidan();
+        Assert.True(Player.quitRequested);
+        Assert.Equal(1, PlayerPrefs.GetInt("gongji_dqzb"));
+        server.heimingdan.Clear();
         Caidan();
         Assert.False(Player.quitRequested);
         Assert.NotNull(Zujian<zb>());

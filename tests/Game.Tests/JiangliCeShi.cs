@@ -47,48 +47,32 @@ public class JiangliCeShi : YouXi
         Assert.Equal("还需充值10金币，即可升级[青铜]", GameObject.Find("ts").GetComponent<Text>().text);
         g.youbian.hy_qd();
         Assert.Equal(0, TD_static.static_GAMEDATASAVE.gamebi);
-        try
-        {
-            server.chongzhi["GAMEDATASAVE"] = 10;
-            Caidan();
-            Assert.Equal("青铜", TD_static.hy.name);
-            Assert.Equal("已经获得[青铜]称号", GameObject.Find("ts").GetComponent<Text>().text);
-            Player.Frames(20);
-            Assert.True(Youbian("hy_qiandao").activeSelf);
-            g.youbian.hy_qd();
-            Assert.Equal(5, TD_static.static_GAMEDATASAVE.gamebi);
-            Assert.Equal(50, TD_static.static_GAMEDATASAVE.keyanbi);
-            Assert.Equal(1, TD_static.static_GAMEDATASAVE.sb);
-            Assert.Equal("青铜会员:金+5;银+50;双倍卡+1", Tishi());
-            g.youbian.hy_qd();
-            Assert.Equal(5, TD_static.static_GAMEDATASAVE.gamebi);
-        }
-        finally
-        {
-            server.chongzhi.Clear();
-            TD_static.hy = new hy_data();
-        }
+        server.chongzhi["GAMEDATASAVE"] = 10;
+        Caidan();
+        Assert.Equal("青铜", TD_static.hy.name);
+        Assert.Equal("已经获得[青铜]称号", GameObject.Find("ts").GetComponent<Text>().text);
+        Player.Frames(20);
+        Assert.True(Youbian("hy_qiandao").activeSelf);
+        g.youbian.hy_qd();
+        Assert.Equal(5, TD_static.static_GAMEDATASAVE.gamebi);
+        Assert.Equal(50, TD_static.static_GAMEDATASAVE.keyanbi);
+        Assert.Equal(1, TD_static.static_GAMEDATASAVE.sb);
+        Assert.Equal("青铜会员:金+5;银+50;双倍卡+1", Tishi());
+        g.youbian.hy_qd();
+        Assert.Equal(5, TD_static.static_GAMEDATASAVE.gamebi);
     }
 
     [Fact]
     public void M10_badge_shows_recharges_not_yet_in_the_save()
     {
-        try
-        {
-            server.chongzhi["GAMEDATASAVE"] = 30;
-            Caidan();
-            Assert.True(Youbian("jinbi_daozhang").activeSelf);
-            GAMEDATASAVE save = new GAMEDATASAVE();
-            save.cz_jl.Add(new cz { id = 1, money = 30 });
-            Caidan(save);
-            Assert.False(Youbian("jinbi_daozhang").activeSelf);
-            Assert.False(Player.quitRequested);
-        }
-        finally
-        {
-            server.chongzhi.Clear();
-            TD_static.hy = new hy_data();
-        }
+        server.chongzhi["GAMEDATASAVE"] = 30;
+        Caidan();
+        Assert.True(Youbian("jinbi_daozhang").activeSelf);
+        GAMEDATASAVE save = new GAMEDATASAVE();
+        save.cz_jl.Add(new cz { id = 1, money = 30 });
+        Caidan(save);
+        Assert.False(Youbian("jinbi_daozhang").activeSelf);
+        Assert.False(Player.quitRequested);
     }
 
     [Fact]

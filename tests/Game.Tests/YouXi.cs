@@ -57,9 +57,14 @@ public abstract class YouXi : IDisposable
         return UnityEngine.Object.FindObjectOfType<T>();
     }
 
+    // Each test is a new install on a device the server has not seen.
     public void Dispose()
     {
         Player.Reset();
+        server?.heimingdan.Clear();
+        server?.chongzhi.Clear();
+        TD_static.GongJi = false;
+        TD_static.hy = new hy_data();
         game.GameUser.getInstance().callFuncWithParam("logout");
         Player.output = Console.WriteLine;
         foreach (string s in new[] { "TD_SERVER", "TD_PLATFORM", "TD_USER" }) Environment.SetEnvironmentVariable(s, null);
