@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.AI;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -16,6 +17,8 @@ public static class ChangJing
     {
         SceneManager.AddScene(0, "landing", landing_changjing);
         SceneManager.AddScene(1, "GameStart", GameStart_changjing);
+        SceneManager.AddScene(2, "Map_2", Map_2_changjing);
+        SceneManager.AddScene(3, "Map_3", Map_3_changjing);
     }
 
     static void landing_changjing()
@@ -36,6 +39,241 @@ public static class ChangJing
     static void GameStart_changjing()
     {
         zujian<GameStart>(null, "GameStart");
+        guanka_changjing();
+    }
+
+    /// <summary>
+    /// 选关: GuanKa 和每关一页 GK_map, 前往游戏 StartUi_Dow 和 GameLoad
+    /// </summary>
+    static void guanka_changjing()
+    {
+        GameObject dow_wu = new GameObject("StartUi_Dow");
+        dow_wu.AddComponent<GameLoad>();
+        StartUi_Dow dow = guashang<StartUi_Dow>(dow_wu);
+        dow.loading_wawa.SetActive(false);
+        GK_map ye = guashang<GK_map>(Player.CreatePrefab("GK_map"));
+        ziduan<Button>(ye, "dg").gameObject.AddComponent<Text>();
+        ziduan<Button>(ye, "dg_ND").gameObject.AddComponent<Text>();
+        List<Image> xing = new List<Image>();
+        List<Text> renwu = new List<Text>();
+        for (int i = 0; i < 3; i++)
+        {
+            xing.Add(zujian<Image>(ye.transform, "xing" + i));
+            renwu.Add(zujian<Text>(ye.transform, "renwu" + i));
+        }
+        ziduan(ye, "xing", xing);
+        ziduan(ye, "renwu", renwu);
+        GuanKa gk = zujian<GuanKa>(null, "GuanKa");
+        shuju(gk, "GuanKa");
+        ziduan(gk, "xuanze_map", ye.gameObject);
+        huan(gk, "dow", dow);
+        ziduan(dow, "guanka_windows", gk.gameObject);
+        ziduan(dow, "buttons", new Button[] { ziduan<Button>(gk, "start_game") });
+    }
+
+    static void Map_2_changjing()
+    {
+        GameData d = zhandou_changjing(2);
+        lu l = new lu();
+        shuju(l, "Map_2");
+        Transform fu = new GameObject("LuBiao").transform;
+        List<LuBiao> lubiao_ = l.lubiao.ConvertAll(dian => lubiao(fu, dian));
+        for (int i = 0; i < lubiao_.Count; i++)
+        {
+            lubiao_[i].next_lubiao = l.lubiao[i].next.ConvertAll(j => lubiao_[j].transform).ToArray();
+        }
+        d.gamechuguai.chuguaikou.chuguaidian = l.chuguaidian.ConvertAll(j => lubiao_[j].transform).ToArray();
+    }
+
+    /// <summary>
+    /// 方格地图: 出怪点走到基地, 路标是地块上生成的 Npc
+    /// </summary>
+    static void Map_3_changjing()
+    {
+        GameData d = zhandou_changjing(3);
+        Map_guanli m = zujian<Map_guanli>(null, "Map_guanli");
+        shuju(m, "Map_3");
+        huan(m, "JiaoDian", null);
+        m.chuguaikou = new List<Map>();
+        m.zhongdian = new List<Map>();
+        m.jianchadian = new List<Map>();
+        m.map_mesh = new Mesh[10];
+        GameObject dikuai = Player.CreatePrefab("Map");
+        Map map = dikuai.AddComponent<Map>();
+        map.meshfilter = dikuai.AddComponent<MeshFilter>();
+        map.Obstacle = dikuai.AddComponent<NavMeshObstacle>();
+        map.Spr = zujian<SpriteRenderer>(dikuai.transform, "Spr");
+        m.map_diji = dikuai;
+        lu l = new lu();
+        shuju(l, "Map_3");
+        m.Npc = l.lubiao.ConvertAll(dian => lubiao(Player.CreatePrefab(dian.tag).transform, dian).gameObject).ToArray();
+        d.MapGuanli = m;
+    }
+
+    /// <summary>
+    /// 战斗场景共有的: GameData 和它的界面, 怪物、特效、音效的预制体
+    /// </summary>
+    static GameData zhandou_changjing(int map)
+    {
+        zujian<CHI>(null, "CHI");
+        GameData d = zujian<GameData>(null, "GameData");
+        shuju(d, "Map_" + map);
+        shuju(d.gamechuguai, "GameChuguai");
+        shuju(d.gamectrl, "GameCtrl");
+        huan(d, "MapGuanli", null);
+        huan(d.gamechuguai, "tu15", null);
+        huan(d.gamechuguai, "tu16", null);
+        huan(d.gamectrl.UI_SHENGJI, "tadata", null);
+        huan(d.gamectrl.UI_DIREN, "guaidata", null);
+        huan(d.gamectrl.TISHIKUANG, "gamekeji", null);
+        d.gamectrl.UI_SHENGJI.gameObject.SetActive(false);
+        d.gamectrl.UI_JIANZAO.gameObject.SetActive(false);
+        d.gamectrl.UI_DIREN.gameObject.SetActive(false);
+        d.gamectrl.TISHIKUANG.gameObject.SetActive(false);
+        d.camera_1.tag = "MainCamera";
+        d.camera_1.transform.position = new Vector3(0, 150, 0);
+        d.gamectrl.game_camera = d.camera_1.gameObject;
+        foreach (Button_chuguai b in d.gamechuguai.chuguaikou.GetComponentsInChildren<Button_chuguai>())
+        {
+            b.gameObject.AddComponent<Button>();
+        }
+        d.yidong_jianzhu = new JianZhu[0];
+        d.game_keji = new Game_Keji[0];
+        d.hao_kjj = new List<JiNeng>();
+        d.gamesource.audioclip = new AudioClip[22];
+        GameObject shengyin = Player.CreatePrefab("ShengYin");
+        shengyin.AddComponent<AudioSource>();
+        shengyin.AddComponent<ShengYin>();
+        d.gamesource.shengyin = shengyin;
+        d.ui_top.Top_Tishi = guashang<Text>(Player.CreatePrefab("Top_Tishi")).gameObject;
+        d.ui_top.button_wujin.gameObject.SetActive(false);
+        d.ui_top.jingbaoqi.SetActive(false);
+        texiao tx = Player.CreatePrefab("Texiao").AddComponent<texiao>();
+        zujian<Fangyuzhao>(tx.transform, "防护罩");
+        d.Texiao_on = new GameObject[77];
+        Array.Fill(d.Texiao_on, tx.gameObject);
+        Guai_DIE die = Player.CreatePrefab("Guai_DIE").AddComponent<Guai_DIE>();
+        die.sueipian = new Transform[0];
+        die.text = zujian<TextMesh>(die.transform, "text");
+        d.Guai = new GameObject[] { guai_yuzhi(die.gameObject) };
+        Game_Victory v = d.gamevictory;
+        shuju(v, "Game_Victory");
+        shuju(guashang<UI_BIANSU>(ziduan<Button>(v, "biansu").gameObject), "UI_BIANSU");
+        foreach (FieldInfo f in typeof(Game_Victory).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+        {
+            Transform t = f.GetValue(v) is Component c ? c.transform : (f.GetValue(v) as GameObject)?.transform;
+            string fenlei = f.Name.ToLower().Split('_')[0];
+            if (t != null && (fenlei == "wanjiek" || fenlei == "jiesuank" || fenlei == "hy" || fenlei == "jl") && f.Name != "wanjieK" && f.Name != "jiesuanK")
+            {
+                t.SetParent(fenlei == "wanjiek" ? ziduan<GameObject>(v, "wanjieK").transform : ziduan<GameObject>(v, "jiesuanK").transform);
+                t.gameObject.SetActive(f.FieldType != typeof(Text) || f.Name.Contains("zhanji") || fenlei == "jiesuank");
+            }
+        }
+        ziduan<GameObject>(v, "wanjieK").SetActive(false);
+        ziduan<GameObject>(v, "jiesuanK").SetActive(false);
+        ziduan<Button>(v, "jiesuank_button_GuangGao").gameObject.SetActive(false);
+        v.loading_wawa.SetActive(false);
+        return d;
+    }
+
+    /// <summary>
+    /// 怪物预制体: GuaiData, Guai_GO, NavMeshAgent, 碰撞体(第9层), 模型和血条
+    /// </summary>
+    static GameObject guai_yuzhi(GameObject die)
+    {
+        GameObject g = Player.CreatePrefab("Guai");
+        g.layer = 9;
+        g.AddComponent<SphereCollider>().radius = 1;
+        NavMeshAgent nav = g.AddComponent<NavMeshAgent>();
+        Guai_GO go = g.AddComponent<Guai_GO>();
+        GuaiData guai = g.AddComponent<GuaiData>();
+        ziduan(go, "nav", nav);
+        go.guaidata = guai;
+        guai.guaigo = go;
+        guai.nav = nav;
+        guai.guai_die = die;
+        guai.guai_jineng = new Guai_JiNeng();
+        guai.MX = zujian<Transform>(g.transform, "MX").gameObject;
+        guai.renderers = new Renderer[] { guai.MX.AddComponent<Renderer>() };
+        guai.xuetiao = zujian<Transform>(g.transform, "xuetiao").gameObject.AddComponent<xuetiao>();
+        guai.xuetiao.guai = guai;
+        ziduan(guai.xuetiao, "xt", zujian<Image>(guai.xuetiao.transform, "xt"));
+        return g;
+    }
+
+    /// <summary>
+    /// 路标: 第16层的触发器和标签, 银行和基地带局内科技, 基地还有血条
+    /// </summary>
+    static LuBiao lubiao(Transform fu, lu_dian dian)
+    {
+        GameObject obj = new GameObject(dian.tag);
+        obj.transform.SetParent(fu);
+        obj.transform.position = dian.weizhi;
+        obj.tag = dian.tag;
+        obj.layer = 16;
+        SphereCollider c = obj.AddComponent<SphereCollider>();
+        c.isTrigger = true;
+        c.radius = 2;
+        LuBiao lb = obj.AddComponent<LuBiao>();
+        lb.dh = obj.AddComponent<Animation>();
+        lb.biaoti = dian.biaoti;
+        lb.neirong = dian.neirong;
+        if (dian.keji_name != null)
+        {
+            lb.gamekeji = obj.AddComponent<Game_Keji>();
+            lb.gamekeji.keji_name = dian.keji_name;
+            lb.gamekeji.keji_max = dian.keji_max;
+            lb.gamekeji.now_money = dian.now_money;
+        }
+        if (dian.tag == "LuBiao_JD")
+        {
+            lb.gamekeji.jidi_ui = guashang<JiDi_ui>(obj);
+        }
+        return lb;
+    }
+
+    /// <summary>
+    /// 路标的摆放(Data/Map_N.json): 位置, 标签, 下一个路标, 出怪点
+    /// </summary>
+    [Serializable]
+    class lu
+    {
+        public List<lu_dian> lubiao = new List<lu_dian>();
+        public List<int> chuguaidian = new List<int>();
+    }
+
+    [Serializable]
+    class lu_dian
+    {
+        public string tag;
+        public Vector3 weizhi;
+        public List<int> next = new List<int>();
+        public string biaoti;
+        public string neirong;
+        public string keji_name;
+        public int keji_max;
+        public int now_money;
+    }
+
+    /// <summary>
+    /// 换掉补上的空白物体: 场景里这个字段指向别处, 或者空着
+    /// </summary>
+    static void huan(object mubiao, string ming, Component zhi)
+    {
+        GameObject kong = ziduan<Component>(mubiao, ming).gameObject;
+        kong.SetActive(false);
+        UnityEngine.Object.Destroy(kong);
+        ziduan(mubiao, ming, zhi);
+    }
+
+    static T ziduan<T>(object mubiao, string ming)
+    {
+        return (T)mubiao.GetType().GetField(ming, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(mubiao);
+    }
+
+    static void ziduan(object mubiao, string ming, object zhi)
+    {
+        mubiao.GetType().GetField(ming, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(mubiao, zhi);
     }
 
     /// <summary>
@@ -57,6 +295,19 @@ public static class ChangJing
         {
             return obj.transform;
         }
+        return guashang(lei, obj, lian);
+    }
+
+    /// <summary>
+    /// 已有的物体挂上组件, 空着的字段先用物体上已有的组件, 再补空白物体
+    /// </summary>
+    public static T guashang<T>(GameObject obj) where T : Component
+    {
+        return (T)guashang(typeof(T), obj, new List<Type>());
+    }
+
+    static Component guashang(Type lei, GameObject obj, List<Type> lian)
+    {
         Component c = obj.AddComponent(lei);
         lian.Add(lei);
         for (Type t = lei; t != null && t.Assembly == lei.Assembly; t = t.BaseType)
@@ -70,6 +321,10 @@ public static class ChangJing
                 if (f.FieldType == typeof(GameObject))
                 {
                     f.SetValue(c, zujian(typeof(Transform), c.transform, f.Name, lian).gameObject);
+                }
+                else if (typeof(Component).IsAssignableFrom(f.FieldType) && !typeof(Transform).IsAssignableFrom(f.FieldType) && obj.GetComponent(f.FieldType) != null)
+                {
+                    f.SetValue(c, obj.GetComponent(f.FieldType));
                 }
                 else if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract && !lian.Contains(f.FieldType))
                 {

@@ -250,8 +250,7 @@ public class Game_Victory : MonoBehaviour
         GameData.gamedata.Game_stop = true;
 
         UI_BIANSU biansu = this.biansu.GetComponent<UI_BIANSU>();
-        UI_BIANSU.SU = 4;
-        biansu.biansu();
+        biansu.zanting();
 
         GameData.gamedata.gamectrl.UI_DIREN.gameObject.SetActive(false);
         GameData.gamedata.gamectrl.UI_JIANZAO.gameObject.SetActive(false);
