@@ -166,12 +166,11 @@ public static class ChangJing
             if (t != null && (fenlei == "wanjiek" || fenlei == "jiesuank" || fenlei == "hy" || fenlei == "jl") && f.Name != "wanjieK" && f.Name != "jiesuanK")
             {
                 t.SetParent(fenlei == "wanjiek" ? ziduan<GameObject>(v, "wanjieK").transform : ziduan<GameObject>(v, "jiesuanK").transform);
-                t.gameObject.SetActive(f.FieldType != typeof(Text) || f.Name.Contains("zhanji") || fenlei == "jiesuank");
+                t.gameObject.SetActive(f.Name.Contains("zhanji") || f.Name.Contains("zhanli") || f.Name.StartsWith("jiesuanK_text") || f.Name == "jiesuank_button_1" || f.Name == "jiesuank_button_2");
             }
         }
         ziduan<GameObject>(v, "wanjieK").SetActive(false);
         ziduan<GameObject>(v, "jiesuanK").SetActive(false);
-        ziduan<Button>(v, "jiesuank_button_GuangGao").gameObject.SetActive(false);
         v.loading_wawa.SetActive(false);
         return d;
     }
