@@ -83,6 +83,17 @@ public static class ChangJing
             lubiao_[i].next_lubiao = l.lubiao[i].next.ConvertAll(j => lubiao_[j].transform).ToArray();
         }
         d.gamechuguai.chuguaikou.chuguaidian = l.chuguaidian.ConvertAll(j => lubiao_[j].transform).ToArray();
+        foreach (Vector3 weizhi in l.jianzhu)
+        {
+            JianZhu jz = new GameObject("JianZhu").AddComponent<JianZhu>();
+            jz.transform.position = weizhi;
+            DIJI diji = zujian<Transform>(jz.transform, "DIJI").gameObject.AddComponent<DIJI>();
+            diji.gameObject.tag = "DIJI";
+            diji.gameObject.layer = 8;
+            diji.gameObject.AddComponent<BoxCollider>().size = new Vector3(8, 2, 8);
+            ziduan(diji, "jianzhu", jz);
+            ziduan(jz, "diji", new DIJI[] { diji });
+        }
     }
 
     /// <summary>
@@ -232,13 +243,14 @@ public static class ChangJing
     }
 
     /// <summary>
-    /// 路标的摆放(Data/Map_N.json): 位置, 标签, 下一个路标, 出怪点
+    /// 路标的摆放(Data/Map_N.json): 位置, 标签, 下一个路标, 出怪点; 塔基所在的建筑
     /// </summary>
     [Serializable]
     class lu
     {
         public List<lu_dian> lubiao = new List<lu_dian>();
         public List<int> chuguaidian = new List<int>();
+        public List<Vector3> jianzhu = new List<Vector3>();
     }
 
     [Serializable]
