@@ -162,7 +162,6 @@ public class JiangliCeShi : YouXi
     [Fact]
     public void M19_ad_button_opens_once_an_ad_is_loaded_and_reports_its_reward()
     {
-        GuangGao.IS_ads_load = GuangGao.IS_ads_ok = GuangGao.IS_ads_jiangli = false;
         Caidan();
         Button b = Zujian<GGZB>().GetComponent<Button>();
         Player.Frames(30);

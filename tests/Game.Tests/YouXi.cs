@@ -64,7 +64,9 @@ public abstract class YouXi : IDisposable
         server?.heimingdan.Clear();
         server?.chongzhi.Clear();
         TD_static.GongJi = false;
+        TD_static.pxb = null;
         TD_static.hy = new hy_data();
+        GuangGao.IS_ads_load = GuangGao.IS_ads_ok = GuangGao.IS_ads_jiangli = false;
         game.GameUser.getInstance().callFuncWithParam("logout");
         Player.output = Console.WriteLine;
         foreach (string s in new[] { "TD_SERVER", "TD_PLATFORM", "TD_USER" }) Environment.SetEnvironmentVariable(s, null);

@@ -140,15 +140,15 @@ public class ZhanDouCeShi : YouXi
     [Fact]
     public void B1_battle_start_sets_money_limit_tasks_population_and_the_top_bar()
     {
-        Kaishi(Caidan(0, ("怪物上限", 4), ("初始资金", 50), ("初始人口", 2)));
-        Assert.Equal(300, d.money);
+        Kaishi(Caidan(0, ("怪物上限", 4), ("初始资金", 1), ("初始人口", 2)));
+        Assert.Equal(350, d.money);
         Assert.Equal(24, v.shibai);
         Assert.Equal(7, d.ta_renkou_max);
         Assert.Equal("坚持到第2波", v.renwu[1].RenWu_miaoshu);
         Assert.Equal(3, v.renwu[2].Bo);
         Assert.Equal(0.75f, chuguai.nandu_xishu);
         string top = Tishi();
-        foreach (string s in new[] { "300", "0 / 24", "0只", "0波", "简单", "0 / 7", "等待游戏\n开始", "初始金额 +50" })
+        foreach (string s in new[] { "350", "0 / 24", "0只", "0波", "简单", "0 / 7", "等待游戏\n开始", "初始金额 +100" })
         {
             Assert.Contains(s, top);
         }
