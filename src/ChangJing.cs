@@ -38,8 +38,6 @@ public static class ChangJing
 
     static void GameStart_changjing()
     {
-        yuzhi = new GameObject("yuzhi").transform;
-        yuzhi.gameObject.SetActive(false);
         GameStart g = zujian<GameStart>(null, "GameStart");
         shuju(g, "GameStart");
         g.banben_text.name = "游戏版本_Text";
@@ -367,16 +365,11 @@ public static class ChangJing
     }
 
     /// <summary>
-    /// 预制体: 放在不激活的物体下, 复制出来的才会活
-    /// </summary>
-    static Transform yuzhi;
-
-    /// <summary>
     /// 字段换成预制体: 新建带组件T的预制体, 原来的空白物体去掉
     /// </summary>
     static T moban<T>(Component c, string ming) where T : Component
     {
-        T t = zujian<T>(yuzhi, ming);
+        T t = guashang<T>(Player.CreatePrefab(ming));
         FieldInfo f = c.GetType().GetField(ming, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         UnityEngine.Object.Destroy(f.GetValue(c) as GameObject ?? ((Component)f.GetValue(c)).gameObject);
         f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)t.gameObject : t);
