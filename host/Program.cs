@@ -43,11 +43,13 @@ static class Program
     {
         Scene scene = SceneManager.GetActiveScene();
         Console.WriteLine("scene " + scene.buildIndex + " " + scene.name);
-        foreach (Text t in UnityEngine.Object.FindObjectsOfType<Text>())
+        foreach (Component t in UnityEngine.Object.FindObjectsOfType<Component>())
         {
+            string text = t is Text x ? x.text : t is TextMesh m ? m.text : null;
+            if (text == null) continue;
             string path = t.name;
             for (Transform p = t.transform.parent; p != null; p = p.parent) path = p.name + "/" + path;
-            if (word == null || path.Contains(word) || (t.text ?? string.Empty).Contains(word)) Console.WriteLine(path + ": " + t.text);
+            if (word == null || path.Contains(word) || text.Contains(word)) Console.WriteLine(path + ": " + text);
         }
     }
 

@@ -19,6 +19,8 @@ public static class ChangJing
         SceneManager.AddScene(1, "GameStart", GameStart_changjing);
         SceneManager.AddScene(2, "Map_2", Map_2_changjing);
         SceneManager.AddScene(3, "Map_3", Map_3_changjing);
+        SceneManager.AddScene(15, "Map_15", Map_15_changjing);
+        SceneManager.AddScene(16, "Map_16", Map_16_changjing);
     }
 
     static void landing_changjing()
@@ -171,9 +173,58 @@ public static class ChangJing
 
     static void Map_2_changjing()
     {
-        GameData d = zhandou_changjing(2);
+        daolu(zhandou_changjing(2), "Map_2");
+    }
+
+    /// <summary>
+    /// 上天下地: 商店路口每两波随机换路, 每十波换奖励属性, 防护罩每波加强
+    /// </summary>
+    static void Map_15_changjing()
+    {
+        GameData d = zhandou_changjing(15);
+        List<LuBiao> lb = daolu(d, "Map_15");
+        Tu15 tu = zujian<Tu15>(null, "Tu15");
+        for (int i = 1; i <= 4; i++)
+        {
+            huan(tu, "Guaiwu_shangdian_" + i, lb[i % 4 + 1]);
+        }
+        tu.fanghuzhao = fanghuzhao(tu.fanghuzhao.gameObject, new Vector3(0, 0, 20));
+        d.gamechuguai.tu15 = tu;
+    }
+
+    /// <summary>
+    /// 融合基地: 收集点三只同属性同星级的怪融合成一只, 从第二个出怪点出来
+    /// </summary>
+    static void Map_16_changjing()
+    {
+        GameData d = zhandou_changjing(16);
+        List<LuBiao> lb = daolu(d, "Map_16");
+        TU_16 tu = zujian<TU_16>(null, "TU_16");
+        tu.fanghuzhao = fanghuzhao(tu.fanghuzhao.gameObject, new Vector3(0, 0, 20));
+        UnityEngine.Object.Destroy(tu.Tu16_shouji.gameObject);
+        tu.Tu16_shouji = guashang<tu_16_shouji>(lb[1].gameObject);
+        tu.Tu16_shouji.ronghe_donghua.SetActive(false);
+        d.gamechuguai.tu16 = tu;
+    }
+
+    /// <summary>
+    /// 防护罩: 第11层, 挡子弹
+    /// </summary>
+    static Fangyuzhao fanghuzhao(GameObject obj, Vector3 weizhi)
+    {
+        obj.layer = 11;
+        obj.transform.position = weizhi;
+        obj.AddComponent<SphereCollider>().radius = 6;
+        return obj.GetComponent<Fangyuzhao>();
+    }
+
+    /// <summary>
+    /// 路标和建筑(Data/Map_N.json)
+    /// </summary>
+    static List<LuBiao> daolu(GameData d, string ming)
+    {
         lu l = new lu();
-        shuju(l, "Map_2");
+        shuju(l, ming);
         Transform fu = new GameObject("LuBiao").transform;
         List<LuBiao> lubiao_ = l.lubiao.ConvertAll(dian => lubiao(fu, dian));
         for (int i = 0; i < lubiao_.Count; i++)
@@ -192,6 +243,7 @@ public static class ChangJing
             ziduan(diji, "jianzhu", jz);
             ziduan(jz, "diji", new DIJI[] { diji });
         }
+        return lubiao_;
     }
 
     /// <summary>

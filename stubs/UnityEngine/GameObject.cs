@@ -51,6 +51,9 @@ namespace UnityEngine
         {
             if (typeof(Transform).IsAssignableFrom(componentType)) return transform;
             Component c = (Component)Activator.CreateInstance(componentType, true);
+            // As Unity's serializer does, a serialized list is never null.
+            foreach (System.Reflection.FieldInfo f in Serial.Fields(componentType))
+                if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) && f.GetValue(c) == null) f.SetValue(c, Activator.CreateInstance(f.FieldType));
             Attach(c);
             if (live && World.suspend == 0) World.Activate(c);
             return c;

@@ -69,7 +69,7 @@ public class ZhanDouCeShi : YouXi
     {
         GuanKa guanka = Caidan();
         List<GK_map> ye = Ye();
-        Assert.Equal(2, ye.Count);
+        Assert.Equal(4, ye.Count);
         Assert.Equal("地图ID：1-荒野小道", ye[0].transform.Find("mapid").GetComponent<Text>().text);
         Assert.Equal("坚持到第3波", ye[0].transform.Find("renwu2").GetComponent<Text>().text);
         Assert.Equal("历史最高（空）", ye[0].transform.Find("max_bo").GetComponent<Text>().text);

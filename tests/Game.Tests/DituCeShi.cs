@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// Maps with their own rules: 15 (shop crossing, reward element, growing shield), 16 (fusion base).
+public class DituCeShi : YouXi
+{
+    static GameChuguai chuguai { get { return GameData.gamedata.gamechuguai; } }
+
+    // The level on this page of the level select (turning left from the first), its battle, its waves started.
+    void Ditu(int ye)
+    {
+        Caidan();
+        GuanKa guanka = Zujian<GuanKa>();
+        for (int i = 0; i < ye; i++) guanka.Dropdown(1);
+        guanka.button_Start();
+        for (int i = 0; i < 200 && SceneManager.GetActiveScene().buildIndex == 1; i++) Player.Frame();
+        Player.Frames(5);
+        GameData.gamedata.gamevictory.shibai = 1000;
+        Zujian<BUTTON_nextbo>().button_start();
+    }
+
+    [Fact]
+    public void B26_map_15_reroutes_at_the_crossing_and_the_shield_grows_each_wave()
+    {
+        Ditu(2);
+        Assert.Equal(15, SceneManager.GetActiveScene().buildIndex);
+        Player.Wait(1);
+        Tu15 tu = chuguai.tu15;
+        Assert.Equal(1, chuguai.now_bo);
+        Transform lukou = tu.Guaiwu_shangdian_4.next_lubiao[0];
+        Assert.Contains(lukou, new[] { tu.Guaiwu_shangdian_1.transform, tu.Guaiwu_shangdian_2.transform, tu.Guaiwu_shangdian_3.transform });
+        Assert.Equal(lukou.position, tu.jiantou.transform.position);
+        Assert.Equal("地", tu.sx_text.text);
+        Assert.Equal(20, tu.fanghuzhao.gedang_now);
+        Assert.Equal(1, tu.fanghuzhao.poduen_jiangli);
+        while (chuguai.now_bo < 2) Player.Frame();
+        Player.Wait(6);
+        Assert.Equal(50, tu.fanghuzhao.gedang_now);
+        Assert.Equal(2, tu.fanghuzhao.boshu);
+    }
+
+    [Fact]
+    public void B26_map_16_fuses_three_alike_monsters_into_a_stronger_one()
+    {
+        Ditu(1);
+        Assert.Equal(16, SceneManager.GetActiveScene().buildIndex);
+        Player.Wait(1);
+        Assert.Equal(20, chuguai.tu16.fanghuzhao.gedang_now);
+        long hp = new List<GuaiData>(CHI.Get_CHI.CHI_MapGuaidata.Values)[0].Hp_max;
+        GuaiData xing = null;
+        for (int i = 0; i < 600 && xing == null; i++)
+        {
+            Player.Frame();
+            xing = new List<GuaiData>(CHI.Get_CHI.CHI_MapGuaidata.Values).Find(g => g.Guai_Xing == 1);
+        }
+        Assert.NotNull(xing);
+        Assert.Equal(3 * hp, xing.Hp_max);
+        Assert.Equal(1, CHI.Get_CHI.CHI_MapGuaidata.Count);
+        Assert.Contains(GameData.gamedata.ui_top.GetComponentsInChildren<UnityEngine.UI.Text>(), t => t.text.StartsWith("融合基地：三只怪物融合成一只"));
+    }
+}
