@@ -64,7 +64,7 @@ public class JiNengCeShi : YouXi
     {
         Zhandou();
         TaData a = Ta(0, jineng.攻击光环1), b = Ta(5), c = Ta(50);
-        a.beidong[0].xiaoguo(a, JN_SY.计时);
+        a.beidong[0].xiaoguo(a, JN_SY.刷新);
         Assert.Equal(10, b.Guanghuan_gongji);
         Assert.Equal(10f, b.Guanghuan_gongji_time);
         Assert.Equal(0, c.Guanghuan_gongji);
@@ -72,7 +72,7 @@ public class JiNengCeShi : YouXi
         Zhandou("辅助光环叠加");
         a = Ta(0, jineng.攻击光环3);
         b = Ta(5);
-        a.beidong[0].xiaoguo(a, JN_SY.计时);
+        a.beidong[0].xiaoguo(a, JN_SY.刷新);
         Assert.Equal(0, b.Guanghuan_gongji);
         Assert.Equal(20, b.xkj_GH_gongji[a.name]);
     }

@@ -34,7 +34,7 @@ public enum JN_SY
 {
     刷新,//TaData.NEW:按技能重建属性
     更换技能启动,//主动技能切换后立即生效
-    计时//TaData每秒一次:光环和定时技能
+    计时//TaData每秒一次:定时技能
 }
 
 public partial class JiNeng
@@ -161,12 +161,11 @@ public partial class JiNeng
             case jineng.溅射: jineng_xiaoguo_51(); break;
             case jineng.大喷射: jineng_xiaoguo_53(); break;
             case jineng.小喷射: jineng_xiaoguo_53_0(); break;
-            //光环每秒由计时放出
-            case jineng.攻击光环1: case jineng.攻击光环2: case jineng.攻击光环3: break;
-            case jineng.攻速光环1: case jineng.攻速光环2: case jineng.攻速光环3: break;
-            case jineng.范围光环1: case jineng.范围光环2: case jineng.范围光环3: break;
-            case jineng.智慧光环1: case jineng.智慧光环2: case jineng.智慧光环3: break;
-            case jineng.充能光环1: case jineng.充能光环2: case jineng.充能光环3: break;
+            case jineng.攻击光环1: case jineng.攻击光环2: case jineng.攻击光环3: jineng_xiaoguo_54(s[0]); break;
+            case jineng.攻速光环1: case jineng.攻速光环2: case jineng.攻速光环3: jineng_xiaoguo_55(s[0]); break;
+            case jineng.范围光环1: case jineng.范围光环2: case jineng.范围光环3: jineng_xiaoguo_56(s[0]); break;
+            case jineng.智慧光环1: case jineng.智慧光环2: case jineng.智慧光环3: jineng_xiaoguo_57(s[0]); break;
+            case jineng.充能光环1: case jineng.充能光环2: case jineng.充能光环3: jineng_xiaoguo_chongneng(s[0]); break;
             case jineng.腐蚀领域1: case jineng.腐蚀领域2: case jineng.腐蚀领域3: jineng_xiaoguo_jianfang((int)s[0]); break;
             case jineng.辐射区域1: case jineng.辐射区域2: case jineng.辐射区域3: jineng_xiaoguo_jianmo((int)s[0]); break;
             case jineng.弱点1: case jineng.弱点2: case jineng.弱点3: jineng_xiaoguo_ruodian(s[0]); break;
@@ -195,16 +194,11 @@ public partial class JiNeng
         }
     }
 
-    //每秒:光环刷新,定时技能的倒计时和触发
+    //每秒:定时技能的倒计时和触发
     void jishi(float[] s)
     {
         switch (now_JINENG)
         {
-            case jineng.攻击光环1: case jineng.攻击光环2: case jineng.攻击光环3: jineng_xiaoguo_54(s[0]); break;
-            case jineng.攻速光环1: case jineng.攻速光环2: case jineng.攻速光环3: jineng_xiaoguo_55(s[0]); break;
-            case jineng.范围光环1: case jineng.范围光环2: case jineng.范围光环3: jineng_xiaoguo_56(s[0]); break;
-            case jineng.智慧光环1: case jineng.智慧光环2: case jineng.智慧光环3: jineng_xiaoguo_57(s[0]); break;
-            case jineng.充能光环1: case jineng.充能光环2: case jineng.充能光环3: jineng_xiaoguo_chongneng(s[0]); break;
             case jineng.快件1: case jineng.快件2: case jineng.快件3:
                 if (tadata.kuaijian != this) { break; }
                 if (tadata.kuaijian_time_now > 0) { tadata.kuaijian_time_now -= 1; }
@@ -280,13 +274,6 @@ public partial class JiNeng
                 if (tadata.huoyanxianji == this && tadata.leida.leida.Count > 0 && TD_static.Is_JiLv(jineng_int[0]))
                 {
                     fang(13, tadata.transform.position).GetComponent<texiao_jineng>().NEW(tadata);
-                }
-                break;
-            case jineng.土豪1: case jineng.土豪2: case jineng.土豪3:
-                if (tadata.texiao_tuhao == this && jineng_float[1] > 0)
-                {
-                    jineng_float[1] -= 1;
-                    tadata.texiao_tuhao_nowcd = (int)jineng_float[1];
                 }
                 break;
         }
@@ -368,7 +355,7 @@ public partial class JiNeng
                 return "加薪(星技)：子弹无视护盾。";
             case jineng.升职:
                 tu = 93;
-                return "升职：击败怪物积累业绩,逐级升职,上班的伤害更高。";
+                return "升职：击败100、300、600个怪物逐级升职;三级后加班满10层的怪物每次被命中再受伤害,击败老板后上班造成真实伤害。";
             case jineng.快件1: case jineng.快件2: case jineng.快件3:
                 s = dj(new float[] { 30, 0.2f }, new float[] { 25, 0.3f }, new float[] { 20, 0.4f });
                 tu = 98;
@@ -401,9 +388,9 @@ public partial class JiNeng
                 tu = 45;
                 return "幸运一击(星技)：命中有{0}%几率造成怪物最大生命{1:0%}的真实伤害(每个怪物一次)。";
             case jineng.灵魂收割1: case jineng.灵魂收割2: case jineng.灵魂收割3:
-                s = dj(new float[] { 10, 10 }, new float[] { 8, 15 }, new float[] { 6, 20 });
+                s = dj(new float[] { 10, 1 }, new float[] { 20, 2 }, new float[] { 30, 3 });
                 tu = 88;
-                return "灵魂收割(星技)：每击败{0}人口的怪物,获得{1}秒灵魂增益。";
+                return "灵魂收割(星技)：击败怪物后每1人口得{1}秒灵魂,期间攻击速度+{0}%。";
             case jineng.集束炸弹1: case jineng.集束炸弹2: case jineng.集束炸弹3:
                 s = dj(new float[] { 10 }, new float[] { 20 }, new float[] { 30 });
                 tu = 4;
@@ -444,7 +431,7 @@ public partial class JiNeng
             case jineng.警衔1: case jineng.警衔2: case jineng.警衔3:
                 s = dj(new float[] { 20 }, new float[] { 15 }, new float[] { 10 });
                 tu = 28;
-                return "警衔：每击败{0}人口的怪物晋升一级警衔,属性提高。";
+                return "警衔：每击败{0}人口的怪物晋升一级警衔,得1个属性点。";
             case jineng.遭雷劈1: case jineng.遭雷劈2: case jineng.遭雷劈3:
                 s = dj(new float[] { 10, 1 }, new float[] { 8, 1.5f }, new float[] { 6, 2 });
                 tu = 75;
