@@ -27,9 +27,10 @@ static class Program
                     case "press": press(w[1], w.Length > 2 ? w[2] : null); break;
                     case "set": set(w[1], w[2]); break;
                     case "tap": tap(float.Parse(w[1]), float.Parse(w[2])); break;
+                    case "drag": drag(int.Parse(w[1]), w[2].Split(' ').Select(float.Parse).ToArray()); break;
                     case "key": Input.PressKey(Enum.Parse<KeyCode>(w[1], true)); Player.Frame(); break;
                     case "quit": return;
-                    default: Console.WriteLine("commands: frames N, wait SECONDS, show [WORD], press Class.method [ARG], set Class.field VALUE, tap X Z, key NAME, quit"); break;
+                    default: Console.WriteLine("commands: frames N, wait SECONDS, show [WORD], press Class.method [ARG], set Class.field VALUE, tap X Z, drag N DX DY [DISTANCE], key NAME, quit"); break;
                 }
             }
             catch (Exception e)
@@ -87,7 +88,8 @@ static class Program
         if (ui is InputField) ((InputField)ui).text = value;
         else if (ui is Toggle) ((Toggle)ui).isOn = value == "on" || value == "true" || value == "1";
         else if (ui is Dropdown) ((Dropdown)ui).value = int.Parse(value);
-        else throw new ArgumentException(name + " is not an InputField, Toggle or Dropdown");
+        else if (ui is Slider) ((Slider)ui).value = float.Parse(value);
+        else throw new ArgumentException(name + " is not an InputField, Toggle, Dropdown or Slider");
     }
 
     // A finger on the map: press and release over the world point (x, z).
@@ -98,5 +100,19 @@ static class Program
         Player.Frame();
         Input.Release(0);
         Player.Frame();
+    }
+
+    // Fingers on the screen for n frames: one moved by (dx, dy) pixels a frame; with a distance, a second finger
+    // that far from the first, the distance changing by dx a frame (a pinch). Then prints where the camera is.
+    static void drag(int n, float[] a)
+    {
+        for (int i = 0; i < n; i++)
+        {
+            Touch one = new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(a[0], a[1]) };
+            Input.SetTouches(a.Length < 3 ? new[] { one } : new[] { one, new Touch { fingerId = 1, phase = TouchPhase.Moved, position = new Vector2(a[2] + i * a[0], 0) } });
+            Player.Frame();
+        }
+        Player.Frames(2);
+        Console.WriteLine("camera " + (Camera.main != null ? Camera.main.transform.position.ToString() : "none"));
     }
 }

@@ -189,6 +189,7 @@ public static class ChangJing
             diji.gameObject.tag = "DIJI";
             diji.gameObject.layer = 8;
             diji.gameObject.AddComponent<BoxCollider>().size = new Vector3(8, 2, 8);
+            diji.transform.localPosition = Vector3.zero;
             ziduan(diji, "jianzhu", jz);
             ziduan(jz, "diji", new DIJI[] { diji });
         }
@@ -245,6 +246,7 @@ public static class ChangJing
         foreach (Button_chuguai b in d.gamechuguai.chuguaikou.GetComponentsInChildren<Button_chuguai>())
         {
             b.gameObject.AddComponent<Button>();
+            b.chuguaikou = d.gamechuguai.chuguaikou;
         }
         d.yidong_jianzhu = new JianZhu[0];
         d.game_keji = new Game_Keji[0];
@@ -281,7 +283,39 @@ public static class ChangJing
         ziduan<GameObject>(v, "wanjieK").SetActive(false);
         ziduan<GameObject>(v, "jiesuanK").SetActive(false);
         v.loading_wawa.SetActive(false);
+        caozuo_changjing(d);
         return d;
+    }
+
+    /// <summary>
+    /// 战斗中的操作: 设置页(画质、灵敏度), 点选的选中框和敌人面板, 测试加钱
+    /// </summary>
+    static void caozuo_changjing(GameData d)
+    {
+        UI_shezhi shezhi = d.ui_top.shezhi;
+        ziduan<Dropdown>(shezhi, "huazhi").onValueChanged.AddListener(i => shezhi.click_huazhi());
+        ziduan<Slider>(shezhi, "mingan").onValueChanged.AddListener(f => shezhi.mingandu());
+        shezhi.gameObject.SetActive(false);
+        //选中框和空地基的建造面板(塔的分支另有)
+        foreach (string ming in new[] { "Kuang_Xuanding", "Kuang_Diren" })
+        {
+            GameObject kuang = Player.CreatePrefab(ming);
+            kuang.AddComponent<UI_Kuang_Diren>();
+            UnityEngine.Object.Destroy(ziduan<GameObject>(d.gamectrl, ming));
+            ziduan(d.gamectrl, ming, kuang);
+        }
+        UI_JIANZAO jz = d.gamectrl.UI_JIANZAO;
+        huan(jz, "tadata", null);
+        jz.beidong = new List<Image>();
+        jz.button_jianzao = new List<Image>();
+        huan(d.gamectrl.UI_DIREN, "jihuo", null);
+        UI_Diren diren = d.gamectrl.UI_DIREN;
+        diren.hp_img = zujian<RectTransform>(diren.transform, "hp_img");
+        diren.buff_img = new List<Image> { zujian<Image>(diren.transform, "buff_img") };
+        diren.buff_text = new List<Text> { zujian<Text>(diren.buff_img[0].transform, "buff_text") };
+        diren.buff_text_zhuxi = new string[1];
+        d.Guai[0].GetComponent<GuaiData>().Renkou = 1;//测试出怪口按预制体上的人口计数
+        zujian<Test_jiamoney>(null, "Test_jiamoney");
     }
 
     /// <summary>

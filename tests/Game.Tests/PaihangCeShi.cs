@@ -42,4 +42,36 @@ public class PaihangCeShi : YouXi
         Assert.Equal("1. **王 第15波 击杀40", Bang("map=7&nd=0"));
         Assert.Equal("暂无记录", Bang("map=7&nd=1"));
     }
+
+    [Fact]
+    public void M4_a_level_page_shows_its_board_by_difficulty_and_multi_monster_level()
+    {
+        TD_static.pxb = new PXB(2, 0, 12, 30, 0);
+        Caidan(new GAMEDATASAVE { is_name = true, user_name = "甲" });
+        GK_map ye = Object.FindObjectOfType<GK_map>();
+        map_paixingbang pxb = GameStart.gamestart.pxb;
+        Text biaoti = pxb.transform.Find("biaoti").GetComponent<Text>(), neirong = pxb.transform.Find("neirong").GetComponent<Text>();
+        ye.click_pxb(1);
+        Assert.True(pxb.gameObject.activeSelf);
+        Assert.Equal("正在读取loading....", neirong.text);
+        Player.Frame();
+        Assert.Equal("<color=#00FF00FF>1-荒野小道(简单)</color>", biaoti.text);
+        Assert.Equal("1. 甲 第12波 击杀30", neirong.text);
+        Assert.False(pxb.lj.activeSelf);
+        Input.Press(0);
+        Player.Frame();
+        Assert.False(pxb.gameObject.activeSelf);
+        Input.Release(0);
+
+        ye.xz_nandu_button(1);
+        TD_static.static_duoguai_nd = 2;
+        ye.click_pxb(0);
+        Player.Frame();
+        Assert.Equal("<color=#FFFFFFFF>1-荒野小道(普通)</color>*多怪模式", biaoti.text);
+        Assert.Equal("暂无记录", neirong.text);
+        System.Environment.SetEnvironmentVariable("TD_SERVER", "http://127.0.0.1:1");
+        ye.click_pxb(1);
+        Player.Frames(3);
+        Assert.Equal("连接失败", neirong.text);
+    }
 }

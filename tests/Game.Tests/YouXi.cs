@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using UnityEngine;
 using Xunit;
 
@@ -65,10 +67,67 @@ public abstract class YouXi : IDisposable
         server?.chongzhi.Clear();
         TD_static.GongJi = false;
         TD_static.pxb = null;
+        TD_static.static_duoguai_nd = 0;
         TD_static.hy = new hy_data();
         GuangGao.IS_ads_load = GuangGao.IS_ads_ok = GuangGao.IS_ads_jiangli = false;
         game.GameUser.getInstance().callFuncWithParam("logout");
         Player.output = Console.WriteLine;
         foreach (string s in new[] { "TD_SERVER", "TD_PLATFORM", "TD_USER" }) Environment.SetEnvironmentVariable(s, null);
+    }
+}
+
+// A battle entered as the player does: landing, the menu with a save, the level started from its page.
+public abstract class ZhanDouYouXi : YouXi
+{
+    protected static GameData d { get { return GameData.gamedata; } }
+    protected static GameChuguai chuguai { get { return d.gamechuguai; } }
+    protected static Game_Victory v { get { return d.gamevictory; } }
+
+    // Landing, then the menu with this save (stars of level 1 on easy, techs by name and level).
+    protected GuanKa Caidan(int xing = 0, params (string, int)[] keji)
+    {
+        Qidong();
+        Player.Frames(3);
+        GAMEDATASAVE save = new GAMEDATASAVE();
+        if (xing > 0)
+        {
+            GK gk = new GK();
+            gk.newgk(2);
+            gk.xx[0] = xing;
+            gk.max_bo[0] = 12;
+            save.gk.Add(gk);
+        }
+        foreach ((string name, int ji) in keji)
+        {
+            save.kejishu.Add(new keji { name = name, nowji = ji });
+        }
+        IOHelper.SetData("GAMEDATASAVE", save);
+        Zujian<landing>().siyinbaohu.isOn = true;
+        Player.Frames(2);
+        Zujian<landing>().button_go_game();
+        Player.Frames(2);
+        return Zujian<GuanKa>();
+    }
+
+    // Starts the level shown on the page, waits for the battle scene.
+    protected static void Kaishi(GuanKa guanka)
+    {
+        guanka.button_Start();
+        for (int i = 0; i < 200 && SceneManager.GetActiveScene().buildIndex == 1; i++)
+        {
+            Player.Frame();
+        }
+        Player.Frames(5);
+        Player.errors.Clear();
+    }
+
+    protected static string Tishi()
+    {
+        return string.Join("|", System.Array.ConvertAll(d.ui_top.GetComponentsInChildren<Text>(), t => t.text));
+    }
+
+    protected static List<GuaiData> Guai()
+    {
+        return new List<GuaiData>(CHI.Get_CHI.CHI_MapGuaidata.Values);
     }
 }

@@ -5,63 +5,11 @@ using UnityEngine.UI;
 using Xunit;
 
 // Level select (GuanKa, GK_map, GameLoad) and the battle scenes: waves, the road, speed, tasks, results.
-public class ZhanDouCeShi : YouXi
+public class ZhanDouCeShi : ZhanDouYouXi
 {
-    static GameData d { get { return GameData.gamedata; } }
-    static GameChuguai chuguai { get { return d.gamechuguai; } }
-    static Game_Victory v { get { return d.gamevictory; } }
-
-    // Landing, then the menu with this save (stars of level 1 on easy, techs by name and level).
-    GuanKa Caidan(int xing = 0, params (string, int)[] keji)
-    {
-        Qidong();
-        Player.Frames(3);
-        GAMEDATASAVE save = new GAMEDATASAVE();
-        if (xing > 0)
-        {
-            GK gk = new GK();
-            gk.newgk(2);
-            gk.xx[0] = xing;
-            gk.max_bo[0] = 12;
-            save.gk.Add(gk);
-        }
-        foreach ((string name, int ji) in keji)
-        {
-            save.kejishu.Add(new keji { name = name, nowji = ji });
-        }
-        IOHelper.SetData("GAMEDATASAVE", save);
-        Zujian<landing>().siyinbaohu.isOn = true;
-        Player.Frames(2);
-        Zujian<landing>().button_go_game();
-        Player.Frames(2);
-        return Zujian<GuanKa>();
-    }
-
     static List<GK_map> Ye()
     {
         return new List<GK_map>(Object.FindObjectsOfType<GK_map>());
-    }
-
-    // Starts the level shown on the page, waits for the battle scene.
-    static void Kaishi(GuanKa guanka)
-    {
-        guanka.button_Start();
-        for (int i = 0; i < 200 && SceneManager.GetActiveScene().buildIndex == 1; i++)
-        {
-            Player.Frame();
-        }
-        Player.Frames(5);
-        Player.errors.Clear();
-    }
-
-    static string Tishi()
-    {
-        return string.Join("|", System.Array.ConvertAll(d.ui_top.GetComponentsInChildren<Text>(), t => t.text));
-    }
-
-    static List<GuaiData> Guai()
-    {
-        return new List<GuaiData>(CHI.Get_CHI.CHI_MapGuaidata.Values);
     }
 
     [Fact]
