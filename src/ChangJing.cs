@@ -234,16 +234,29 @@ public static class ChangJing
         d.gamechuguai.chuguaikou.chuguaidian = l.chuguaidian.ConvertAll(j => lubiao_[j].transform).ToArray();
         foreach (Vector3 weizhi in l.jianzhu)
         {
-            JianZhu jz = new GameObject("JianZhu").AddComponent<JianZhu>();
-            jz.transform.position = weizhi;
-            DIJI diji = zujian<Transform>(jz.transform, "DIJI").gameObject.AddComponent<DIJI>();
-            diji.gameObject.tag = "DIJI";
-            diji.gameObject.layer = 8;
-            diji.gameObject.AddComponent<BoxCollider>().size = new Vector3(8, 2, 8);
-            ziduan(diji, "jianzhu", jz);
-            ziduan(jz, "diji", new DIJI[] { diji });
+            jianzhu(new GameObject("JianZhu"), 1).transform.position = weizhi;
         }
         return lubiao_;
+    }
+
+    /// <summary>
+    /// 建筑: 上面有n个塔基(DIJI, 第8层)
+    /// </summary>
+    static JianZhu jianzhu(GameObject obj, int n)
+    {
+        JianZhu jz = obj.AddComponent<JianZhu>();
+        DIJI[] dijis = new DIJI[n];
+        for (int i = 0; i < n; i++)
+        {
+            dijis[i] = zujian<Transform>(jz.transform, "DIJI").gameObject.AddComponent<DIJI>();
+            dijis[i].transform.localPosition = new Vector3(i % 2 * 10, 0, i / 2 * 10);
+            dijis[i].gameObject.tag = "DIJI";
+            dijis[i].gameObject.layer = 8;
+            dijis[i].gameObject.AddComponent<BoxCollider>().size = new Vector3(8, 2, 8);
+            ziduan(dijis[i], "jianzhu", jz);
+        }
+        ziduan(jz, "diji", dijis);
+        return jz;
     }
 
     /// <summary>
@@ -260,6 +273,8 @@ public static class ChangJing
         m.jianchadian = new List<Map>();
         m.map_mesh = new Mesh[10];
         GameObject dikuai = Player.CreatePrefab("Map");
+        dikuai.layer = 19;
+        dikuai.AddComponent<BoxCollider>().size = new Vector3(30, 1, 30);
         Map map = dikuai.AddComponent<Map>();
         map.meshfilter = dikuai.AddComponent<MeshFilter>();
         map.Obstacle = dikuai.AddComponent<NavMeshObstacle>();
@@ -269,6 +284,16 @@ public static class ChangJing
         shuju(l, "Map_3");
         m.Npc = l.lubiao.ConvertAll(dian => lubiao(Player.CreatePrefab(dian.tag).transform, dian).gameObject).ToArray();
         d.MapGuanli = m;
+        m.jianzhu_1 = new[] { jianzhu(Player.CreatePrefab("JianZhu_1"), 1).gameObject };
+        m.jianzhu_2 = new[] { jianzhu(Player.CreatePrefab("JianZhu_2"), 2).gameObject };
+        m.jianzhu_4 = new[] { jianzhu(Player.CreatePrefab("JianZhu_4"), 4).gameObject };
+        m.jianzhu_6 = new[] { jianzhu(Player.CreatePrefab("JianZhu_6"), 6).gameObject };
+        m.UI.Button = new UI_MapMod_Button[6];
+        for (int i = 0; i < 6; i++)
+        {
+            m.UI.Button[i] = zujian<UI_MapMod_Button>(m.UI.transform, "Button" + i);
+        }
+        m.UI.gameObject.SetActive(false);
     }
 
     /// <summary>

@@ -9,9 +9,9 @@ public class DituCeShi : YouXi
     static GameChuguai chuguai { get { return GameData.gamedata.gamechuguai; } }
 
     // The level on this page of the level select (turning left from the first), its battle, its waves started.
-    void Ditu(int ye)
+    void Ditu(int ye, GAMEDATASAVE cundang = null)
     {
-        Caidan();
+        Caidan(cundang);
         GuanKa guanka = Zujian<GuanKa>();
         for (int i = 0; i < ye; i++) guanka.Dropdown(1);
         guanka.button_Start();
@@ -59,5 +59,57 @@ public class DituCeShi : YouXi
         Assert.Equal(3 * hp, xing.Hp_max);
         Assert.Equal(1, CHI.Get_CHI.CHI_MapGuaidata.Count);
         Assert.Contains(GameData.gamedata.ui_top.GetComponentsInChildren<UnityEngine.UI.Text>(), t => t.text.StartsWith("融合基地：三只怪物融合成一只"));
+    }
+
+    // A tap on the grid tile [h, l] (tiles are laid 30 apart from -240).
+    static void Dikuai(int h, int l)
+    {
+        Input.mousePosition = Camera.main.WorldToScreenPoint(new Vector3(l * 30 - 240, 0, h * 30 - 240));
+        Input.Press(0);
+        Player.Frame();
+        Input.Release(0);
+        Player.Frame();
+    }
+
+    [Fact]
+    public void B24_grid_tiles_take_roadblocks_from_stock_and_keep_a_road_open()
+    {
+        GAMEDATASAVE save = new GAMEDATASAVE();
+        GK gk = new GK();
+        gk.newgk(2);
+        gk.xx[0] = 3;
+        save.gk.Add(gk);
+        Ditu(3, save);
+        Map_guanli m = Map_guanli.Get_Map_guanli;
+        Dikuai(2, 2);
+        Assert.True(m.UI.gameObject.activeSelf);
+        Assert.Equal("路面", m.UI.Biaoti.text);
+        Assert.Equal("2", m.UI.Button[0].shuliang.text);
+        m.Map_button(1);
+        Assert.Equal(MapMod.路障, m.Map_chi[2, 2].mod);
+        Assert.False(m.UI.gameObject.activeSelf);
+        Dikuai(2, 2);
+        Dikuai(2, 2);
+        Assert.Equal("路障(1)", m.UI.Biaoti.text);
+        m.Map_button(0);
+        Assert.Equal(MapMod.路面, m.Map_chi[2, 2].mod);
+        Assert.Equal(0, m.Luzhang_now);
+
+        int money = GameData.gamedata.money;
+        foreach (int h in new[] { 2, 3 })
+        {
+            Dikuai(h, 2);
+            Dikuai(h, 2);
+            m.Map_button(1);
+        }
+        Assert.Equal(money - 50, GameData.gamedata.money);
+        Assert.Contains(new Vector2Int(1, 2), m.fengdian);
+        Assert.DoesNotContain(new Vector2Int(3, 3), m.fengdian);
+        m.JiaoDian = null;
+        Dikuai(1, 2);
+        Assert.Null(m.JiaoDian);
+        Dikuai(3, 3);
+        m.Map_button(1);
+        Assert.Contains(GameData.gamedata.ui_top.GetComponentsInChildren<UnityEngine.UI.Text>(), t => t.text == "(路障)存量不够.");
     }
 }
