@@ -19,6 +19,8 @@ public static class ChangJing
         SceneManager.AddScene(1, "GameStart", GameStart_changjing);
         SceneManager.AddScene(2, "Map_2", Map_2_changjing);
         SceneManager.AddScene(3, "Map_3", Map_3_changjing);
+        SceneManager.AddScene(15, "Map_15", Map_15_changjing);
+        SceneManager.AddScene(16, "Map_16", Map_16_changjing);
     }
 
     static void landing_changjing()
@@ -171,9 +173,58 @@ public static class ChangJing
 
     static void Map_2_changjing()
     {
-        GameData d = zhandou_changjing(2);
+        daolu(zhandou_changjing(2), "Map_2");
+    }
+
+    /// <summary>
+    /// 上天下地: 商店路口每两波随机换路, 每十波换奖励属性, 防护罩每波加强
+    /// </summary>
+    static void Map_15_changjing()
+    {
+        GameData d = zhandou_changjing(15);
+        List<LuBiao> lb = daolu(d, "Map_15");
+        Tu15 tu = zujian<Tu15>(null, "Tu15");
+        for (int i = 1; i <= 4; i++)
+        {
+            huan(tu, "Guaiwu_shangdian_" + i, lb[i % 4 + 1]);
+        }
+        tu.fanghuzhao = fanghuzhao(tu.fanghuzhao.gameObject, new Vector3(0, 0, 20));
+        d.gamechuguai.tu15 = tu;
+    }
+
+    /// <summary>
+    /// 融合基地: 收集点三只同属性同星级的怪融合成一只, 从第二个出怪点出来
+    /// </summary>
+    static void Map_16_changjing()
+    {
+        GameData d = zhandou_changjing(16);
+        List<LuBiao> lb = daolu(d, "Map_16");
+        TU_16 tu = zujian<TU_16>(null, "TU_16");
+        tu.fanghuzhao = fanghuzhao(tu.fanghuzhao.gameObject, new Vector3(0, 0, 20));
+        UnityEngine.Object.Destroy(tu.Tu16_shouji.gameObject);
+        tu.Tu16_shouji = guashang<tu_16_shouji>(lb[1].gameObject);
+        tu.Tu16_shouji.ronghe_donghua.SetActive(false);
+        d.gamechuguai.tu16 = tu;
+    }
+
+    /// <summary>
+    /// 防护罩: 第11层, 挡子弹
+    /// </summary>
+    static Fangyuzhao fanghuzhao(GameObject obj, Vector3 weizhi)
+    {
+        obj.layer = 11;
+        obj.transform.position = weizhi;
+        obj.AddComponent<SphereCollider>().radius = 6;
+        return obj.GetComponent<Fangyuzhao>();
+    }
+
+    /// <summary>
+    /// 路标和建筑(Data/Map_N.json)
+    /// </summary>
+    static List<LuBiao> daolu(GameData d, string ming)
+    {
         lu l = new lu();
-        shuju(l, "Map_2");
+        shuju(l, ming);
         Transform fu = new GameObject("LuBiao").transform;
         List<LuBiao> lubiao_ = l.lubiao.ConvertAll(dian => lubiao(fu, dian));
         for (int i = 0; i < lubiao_.Count; i++)
@@ -183,16 +234,29 @@ public static class ChangJing
         d.gamechuguai.chuguaikou.chuguaidian = l.chuguaidian.ConvertAll(j => lubiao_[j].transform).ToArray();
         foreach (Vector3 weizhi in l.jianzhu)
         {
-            JianZhu jz = new GameObject("JianZhu").AddComponent<JianZhu>();
-            jz.transform.position = weizhi;
-            DIJI diji = zujian<Transform>(jz.transform, "DIJI").gameObject.AddComponent<DIJI>();
-            diji.gameObject.tag = "DIJI";
-            diji.gameObject.layer = 8;
-            diji.gameObject.AddComponent<BoxCollider>().size = new Vector3(8, 2, 8);
-            diji.transform.localPosition = Vector3.zero;
-            ziduan(diji, "jianzhu", jz);
-            ziduan(jz, "diji", new DIJI[] { diji });
+            jianzhu(new GameObject("JianZhu"), 1).transform.position = weizhi;
         }
+        return lubiao_;
+    }
+
+    /// <summary>
+    /// 建筑: 上面有n个塔基(DIJI, 第8层)
+    /// </summary>
+    static JianZhu jianzhu(GameObject obj, int n)
+    {
+        JianZhu jz = obj.AddComponent<JianZhu>();
+        DIJI[] dijis = new DIJI[n];
+        for (int i = 0; i < n; i++)
+        {
+            dijis[i] = zujian<Transform>(jz.transform, "DIJI").gameObject.AddComponent<DIJI>();
+            dijis[i].transform.localPosition = new Vector3(i % 2 * 10, 0, i / 2 * 10);
+            dijis[i].gameObject.tag = "DIJI";
+            dijis[i].gameObject.layer = 8;
+            dijis[i].gameObject.AddComponent<BoxCollider>().size = new Vector3(8, 2, 8);
+            ziduan(dijis[i], "jianzhu", jz);
+        }
+        ziduan(jz, "diji", dijis);
+        return jz;
     }
 
     /// <summary>
@@ -209,6 +273,8 @@ public static class ChangJing
         m.jianchadian = new List<Map>();
         m.map_mesh = new Mesh[10];
         GameObject dikuai = Player.CreatePrefab("Map");
+        dikuai.layer = 19;
+        dikuai.AddComponent<BoxCollider>().size = new Vector3(30, 1, 30);
         Map map = dikuai.AddComponent<Map>();
         map.meshfilter = dikuai.AddComponent<MeshFilter>();
         map.Obstacle = dikuai.AddComponent<NavMeshObstacle>();
@@ -218,6 +284,16 @@ public static class ChangJing
         shuju(l, "Map_3");
         m.Npc = l.lubiao.ConvertAll(dian => lubiao(Player.CreatePrefab(dian.tag).transform, dian).gameObject).ToArray();
         d.MapGuanli = m;
+        m.jianzhu_1 = new[] { jianzhu(Player.CreatePrefab("JianZhu_1"), 1).gameObject };
+        m.jianzhu_2 = new[] { jianzhu(Player.CreatePrefab("JianZhu_2"), 2).gameObject };
+        m.jianzhu_4 = new[] { jianzhu(Player.CreatePrefab("JianZhu_4"), 4).gameObject };
+        m.jianzhu_6 = new[] { jianzhu(Player.CreatePrefab("JianZhu_6"), 6).gameObject };
+        m.UI.Button = new UI_MapMod_Button[6];
+        for (int i = 0; i < 6; i++)
+        {
+            m.UI.Button[i] = zujian<UI_MapMod_Button>(m.UI.transform, "Button" + i);
+        }
+        m.UI.gameObject.SetActive(false);
     }
 
     /// <summary>
@@ -296,7 +372,7 @@ public static class ChangJing
         ziduan<Dropdown>(shezhi, "huazhi").onValueChanged.AddListener(i => shezhi.click_huazhi());
         ziduan<Slider>(shezhi, "mingan").onValueChanged.AddListener(f => shezhi.mingandu());
         shezhi.gameObject.SetActive(false);
-        //选中框和空地基的建造面板(塔的分支另有)
+        //选中框, 空地基的建造面板, 敌人面板
         foreach (string ming in new[] { "Kuang_Xuanding", "Kuang_Diren" })
         {
             GameObject kuang = Player.CreatePrefab(ming);
@@ -304,16 +380,9 @@ public static class ChangJing
             UnityEngine.Object.Destroy(ziduan<GameObject>(d.gamectrl, ming));
             ziduan(d.gamectrl, ming, kuang);
         }
-        UI_JIANZAO jz = d.gamectrl.UI_JIANZAO;
-        huan(jz, "tadata", null);
-        jz.beidong = new List<Image>();
-        jz.button_jianzao = new List<Image>();
+        huan(d.gamectrl.UI_JIANZAO, "tadata", null);
         huan(d.gamectrl.UI_DIREN, "jihuo", null);
-        UI_Diren diren = d.gamectrl.UI_DIREN;
-        diren.hp_img = zujian<RectTransform>(diren.transform, "hp_img");
-        diren.buff_img = new List<Image> { zujian<Image>(diren.transform, "buff_img") };
-        diren.buff_text = new List<Text> { zujian<Text>(diren.buff_img[0].transform, "buff_text") };
-        diren.buff_text_zhuxi = new string[1];
+        d.gamectrl.UI_DIREN.hp_img = zujian<RectTransform>(d.gamectrl.UI_DIREN.transform, "hp_img");
         d.Guai[0].GetComponent<GuaiData>().Renkou = 1;//测试出怪口按预制体上的人口计数
         zujian<Test_jiamoney>(null, "Test_jiamoney");
     }
