@@ -234,16 +234,29 @@ public static class ChangJing
         d.gamechuguai.chuguaikou.chuguaidian = l.chuguaidian.ConvertAll(j => lubiao_[j].transform).ToArray();
         foreach (Vector3 weizhi in l.jianzhu)
         {
-            JianZhu jz = new GameObject("JianZhu").AddComponent<JianZhu>();
-            jz.transform.position = weizhi;
-            DIJI diji = zujian<Transform>(jz.transform, "DIJI").gameObject.AddComponent<DIJI>();
-            diji.gameObject.tag = "DIJI";
-            diji.gameObject.layer = 8;
-            diji.gameObject.AddComponent<BoxCollider>().size = new Vector3(8, 2, 8);
-            ziduan(diji, "jianzhu", jz);
-            ziduan(jz, "diji", new DIJI[] { diji });
+            jianzhu(new GameObject("JianZhu"), 1).transform.position = weizhi;
         }
         return lubiao_;
+    }
+
+    /// <summary>
+    /// 建筑: 上面有n个塔基(DIJI, 第8层)
+    /// </summary>
+    static JianZhu jianzhu(GameObject obj, int n)
+    {
+        JianZhu jz = obj.AddComponent<JianZhu>();
+        DIJI[] dijis = new DIJI[n];
+        for (int i = 0; i < n; i++)
+        {
+            dijis[i] = zujian<Transform>(jz.transform, "DIJI").gameObject.AddComponent<DIJI>();
+            dijis[i].transform.localPosition = new Vector3(i % 2 * 10, 0, i / 2 * 10);
+            dijis[i].gameObject.tag = "DIJI";
+            dijis[i].gameObject.layer = 8;
+            dijis[i].gameObject.AddComponent<BoxCollider>().size = new Vector3(8, 2, 8);
+            ziduan(dijis[i], "jianzhu", jz);
+        }
+        ziduan(jz, "diji", dijis);
+        return jz;
     }
 
     /// <summary>
@@ -260,6 +273,8 @@ public static class ChangJing
         m.jianchadian = new List<Map>();
         m.map_mesh = new Mesh[10];
         GameObject dikuai = Player.CreatePrefab("Map");
+        dikuai.layer = 19;
+        dikuai.AddComponent<BoxCollider>().size = new Vector3(30, 1, 30);
         Map map = dikuai.AddComponent<Map>();
         map.meshfilter = dikuai.AddComponent<MeshFilter>();
         map.Obstacle = dikuai.AddComponent<NavMeshObstacle>();
@@ -269,6 +284,16 @@ public static class ChangJing
         shuju(l, "Map_3");
         m.Npc = l.lubiao.ConvertAll(dian => lubiao(Player.CreatePrefab(dian.tag).transform, dian).gameObject).ToArray();
         d.MapGuanli = m;
+        m.jianzhu_1 = new[] { jianzhu(Player.CreatePrefab("JianZhu_1"), 1).gameObject };
+        m.jianzhu_2 = new[] { jianzhu(Player.CreatePrefab("JianZhu_2"), 2).gameObject };
+        m.jianzhu_4 = new[] { jianzhu(Player.CreatePrefab("JianZhu_4"), 4).gameObject };
+        m.jianzhu_6 = new[] { jianzhu(Player.CreatePrefab("JianZhu_6"), 6).gameObject };
+        m.UI.Button = new UI_MapMod_Button[6];
+        for (int i = 0; i < 6; i++)
+        {
+            m.UI.Button[i] = zujian<UI_MapMod_Button>(m.UI.transform, "Button" + i);
+        }
+        m.UI.gameObject.SetActive(false);
     }
 
     /// <summary>
@@ -297,6 +322,7 @@ public static class ChangJing
         foreach (Button_chuguai b in d.gamechuguai.chuguaikou.GetComponentsInChildren<Button_chuguai>())
         {
             b.gameObject.AddComponent<Button>();
+            b.chuguaikou = d.gamechuguai.chuguaikou;
         }
         d.yidong_jianzhu = new JianZhu[0];
         d.game_keji = new Game_Keji[0];
@@ -333,7 +359,32 @@ public static class ChangJing
         ziduan<GameObject>(v, "wanjieK").SetActive(false);
         ziduan<GameObject>(v, "jiesuanK").SetActive(false);
         v.loading_wawa.SetActive(false);
+        caozuo_changjing(d);
         return d;
+    }
+
+    /// <summary>
+    /// 战斗中的操作: 设置页(画质、灵敏度), 点选的选中框和敌人面板, 测试加钱
+    /// </summary>
+    static void caozuo_changjing(GameData d)
+    {
+        UI_shezhi shezhi = d.ui_top.shezhi;
+        ziduan<Dropdown>(shezhi, "huazhi").onValueChanged.AddListener(i => shezhi.click_huazhi());
+        ziduan<Slider>(shezhi, "mingan").onValueChanged.AddListener(f => shezhi.mingandu());
+        shezhi.gameObject.SetActive(false);
+        //选中框, 空地基的建造面板, 敌人面板
+        foreach (string ming in new[] { "Kuang_Xuanding", "Kuang_Diren" })
+        {
+            GameObject kuang = Player.CreatePrefab(ming);
+            kuang.AddComponent<UI_Kuang_Diren>();
+            UnityEngine.Object.Destroy(ziduan<GameObject>(d.gamectrl, ming));
+            ziduan(d.gamectrl, ming, kuang);
+        }
+        huan(d.gamectrl.UI_JIANZAO, "tadata", null);
+        huan(d.gamectrl.UI_DIREN, "jihuo", null);
+        d.gamectrl.UI_DIREN.hp_img = zujian<RectTransform>(d.gamectrl.UI_DIREN.transform, "hp_img");
+        d.Guai[0].GetComponent<GuaiData>().Renkou = 1;//测试出怪口按预制体上的人口计数
+        zujian<Test_jiamoney>(null, "Test_jiamoney");
     }
 
     /// <summary>
