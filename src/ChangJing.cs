@@ -360,7 +360,28 @@ public static class ChangJing
         ziduan<GameObject>(v, "jiesuanK").SetActive(false);
         v.loading_wawa.SetActive(false);
         caozuo_changjing(d);
+        jineng_changjing(d);
         return d;
+    }
+
+    /// <summary>
+    /// 技能的预制体: Texiao_on 里的技能区域(texiao_jineng, 冷冻区域)和飘字, 弹药投递和快递的子弹; 数值取自 Data/同名.json
+    /// </summary>
+    static void jineng_changjing(GameData d)
+    {
+        foreach ((int on, string ming) in new[] { (6, "texiao_ranshaoping"), (7, "texiao_bingdongping"), (11, "texiao_zhuanquan"), (12, "texiao_longjuanfeng"), (13, "texiao_xianji"), (14, "texiao_Cyuyan") })
+        {
+            d.Texiao_on[on] = shuju(guashang<texiao_jineng>(Player.CreatePrefab(ming)), ming).gameObject;
+        }
+        GameObject lengdong = Player.CreatePrefab("texiao_lengdong");
+        shuju(lengdong.AddComponent<texiao_lengdong>(), "texiao_lengdong");
+        shuju(lengdong.AddComponent<texiao>(), "texiao_lengdong");
+        d.Texiao_on[15] = lengdong;
+        GameObject piaozi = Player.CreatePrefab("up_3dtext");
+        guashang<up_3dtext>(piaozi);
+        shuju(piaozi.AddComponent<texiao>(), "up_3dtext");
+        d.Texiao_on[20] = d.Texiao_on[21] = piaozi;
+        d.YJzidan = Array.ConvertAll(new[] { "YJ_danyao", "YJ_kuaidi" }, ming => shuju((YJ_ZIDAN)guashang(typeof(YJ_ZIDAN), Player.CreatePrefab(ming), new List<Type> { typeof(TaData) }), ming).gameObject);
     }
 
     /// <summary>

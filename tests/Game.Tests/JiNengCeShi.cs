@@ -14,6 +14,7 @@ public class JiNengCeShi : YouXi
         new GameObject("CHI").AddComponent<CHI>();
         d = new GameObject("GameData").AddComponent<GameData>();
         d.enabled = false;
+        UI_BIANSU.SU = 1;
     }
 
     static TaData Ta(float x, params jineng[] beidong)
