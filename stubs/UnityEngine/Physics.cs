@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: colliders on simple shapes, overlap and ray queries, triggers, the top-down Camera, NavMeshAgent.
+// Stand-in for the Unity engine: colliders on simple shapes, overlap and ray queries, triggers, particle collisions, the top-down Camera, NavMeshAgent.
 using System;
 using System.Collections.Generic;
 
@@ -49,6 +49,25 @@ namespace UnityEngine
             half = Abs(Vector3.Scale(m_Size, transform.lossyScale)) * 0.5f;
             r = -1f;
         }
+    }
+
+    // A looping emitter that plays while its object is active: its particles fly along the object's forward up to m_Length,
+    // spreading by m_Angle degrees, and hit the colliders of the m_CollidesWith layers (not triggers) in that cone.
+    public class ParticleSystem : Component
+    {
+        [SerializeField] float m_Length = 10f;
+        [SerializeField] float m_Angle = 30f;
+        [SerializeField] int m_CollidesWith = -1;
+
+        internal bool Reaches(Vector3 centre, float radius)
+        {
+            Vector3 d = centre - transform.position, f = transform.rotation * Vector3.forward;
+            float along = Vector3.Dot(d, f);
+            if (along < -radius || along > m_Length + radius) return false;
+            float side = (d - f * along).magnitude;
+            return side <= Math.Max(along, 0f) * (float)Math.Tan(m_Angle * Math.PI / 180) + radius;
+        }
+        internal int mask => m_CollidesWith;
     }
 
     public class Rigidbody : Component
@@ -193,6 +212,17 @@ namespace UnityEngine
             {
                 World.SendToAll(a.gameObject, "OnTriggerExit", b);
                 World.SendToAll(b.gameObject, "OnTriggerExit", a);
+            }
+            // Each step a playing particle system sends OnParticleCollision(other) for every collider its particles reach.
+            foreach (ParticleSystem p in World.particles.ToArray())
+            {
+                if (p.destroyed || !p.gameObject.live) continue;
+                foreach (Body x in Bodies(p.mask))
+                    if (!x.c.isTrigger && x.c.gameObject.live && !ReferenceEquals(x.c.gameObject, p.gameObject) && p.Reaches(x.centre, x.radius >= 0 ? x.radius : x.half.magnitude))
+                    {
+                        World.SendToAll(p.gameObject, "OnParticleCollision", x.c.gameObject);
+                        World.SendToAll(x.c.gameObject, "OnParticleCollision", p.gameObject);
+                    }
             }
         }
     }

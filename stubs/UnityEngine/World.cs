@@ -30,6 +30,7 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<Collider> colliders = new List<Collider>();
         internal static readonly List<AI.NavMeshAgent> agents = new List<AI.NavMeshAgent>();
+        internal static readonly List<ParticleSystem> particles = new List<ParticleSystem>();
         internal static readonly List<Object> pendingDestroy = new List<Object>();
         internal static readonly List<Coroutine> routines = new List<Coroutine>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
@@ -98,6 +99,7 @@ namespace UnityEngine
         {
             if (c is Collider col) colliders.Add(col);
             if (c is AI.NavMeshAgent a) agents.Add(a);
+            if (c is ParticleSystem p) particles.Add(p);
         }
 
         internal static void Activate(Component c)
@@ -205,6 +207,7 @@ namespace UnityEngine
             behaviours.RemoveAll(o => o.destroyed);
             colliders.RemoveAll(o => o.destroyed);
             agents.RemoveAll(o => o.destroyed);
+            particles.RemoveAll(o => o.destroyed);
         }
 
         // --- coroutines and invokes ---
@@ -421,7 +424,7 @@ namespace UnityEngine
                 g.live = false;
                 foreach (Component c in g.components) c.destroyed = true;
             }
-            objects.Clear(); behaviours.Clear(); colliders.Clear(); agents.Clear();
+            objects.Clear(); behaviours.Clear(); colliders.Clear(); agents.Clear(); particles.Clear();
             pendingDestroy.Clear(); routines.Clear(); invokes.Clear(); loads.Clear();
             Physics.pairs.Clear();
             active = new SceneData(-1, "", true);

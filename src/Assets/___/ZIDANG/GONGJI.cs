@@ -759,7 +759,7 @@ public class GONGJI : MonoBehaviour
             gda.shoushang((tadata.zong_Gongji), tadata);
             jiance_jineng(tadata, gda, zidan);
         }
-        zidan.shan();
+        if (zidan) zidan.shan();
     }
     private void xiaoguo_12(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
