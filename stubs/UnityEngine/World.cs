@@ -336,6 +336,7 @@ namespace UnityEngine
                 Phase("OnGUI");
                 FlushDestroys();
                 AdvanceLoads();
+                WWW.Settle();
             }
             finally
             {
