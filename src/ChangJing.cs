@@ -191,6 +191,7 @@ public static class ChangJing
             diji.gameObject.tag = "DIJI";
             diji.gameObject.layer = 8;
             diji.gameObject.AddComponent<BoxCollider>().size = new Vector3(8, 2, 8);
+            diji.transform.localPosition = Vector3.zero;
             ziduan(diji, "jianzhu", jz);
             ziduan(jz, "diji", new DIJI[] { diji });
         }
@@ -283,7 +284,152 @@ public static class ChangJing
         ziduan<GameObject>(v, "wanjieK").SetActive(false);
         ziduan<GameObject>(v, "jiesuanK").SetActive(false);
         v.loading_wawa.SetActive(false);
+        ta_changjing(d);
         return d;
+    }
+
+    /// <summary>
+    /// 塔: GameData.Ta 的预制体(Data/Ta.json 列出每座塔的数据文件), 每种子弹, 建造和升级面板的按钮和格子, 选中框
+    /// </summary>
+    static void ta_changjing(GameData d)
+    {
+        yuzhi = new GameObject("yuzhi").transform;
+        yuzhi.gameObject.SetActive(false);
+        ta_ku ku = shuju(new ta_ku(), "Ta");
+        d.Ta = ku.ta.ConvertAll(ta_yuzhi).ToArray();
+        d.JINENG.GameObject_zidan = Array.ConvertAll(Enum.GetNames(typeof(zidan_leixing)), zidan_yuzhi);
+        d.tupian = new Sprite[101];
+        shuju(d.gamezuhe, "Game_zuhe");
+        foreach (string ming in new[] { "Kuang_Xuanding", "Kuang_Fanwei", "Kuang_Fanwei_fuzhu", "Kuang_Diren" })
+        {
+            GameObject kuang = zujian<Transform>(yuzhi, ming).gameObject;
+            kuang.AddComponent<UI_Kuang_Diren>();
+            UnityEngine.Object.Destroy(ziduan<GameObject>(d.gamectrl, ming));
+            ziduan(d.gamectrl, ming, kuang);
+        }
+        //建造面板: 每个可建的塔一个按钮
+        UI_JIANZAO jz = d.gamectrl.UI_JIANZAO;
+        huan(jz, "tadata", null);
+        jz.beidong = gezi(jz.transform, "beidong");
+        jz.button_jianzao = new List<Image>();
+        foreach (int on in ku.jianzao)
+        {
+            GameObject obj = zujian<Button>(jz.transform, d.Ta[on].name).gameObject;
+            jz.button_jianzao.Add(obj.AddComponent<Image>());
+            BUTTON_JIANZAO b = (BUTTON_JIANZAO)guashang(typeof(BUTTON_JIANZAO), obj, new List<Type> { typeof(UI_JIANZAO) });
+            b.ui_jianzao = jz;
+            b.ta_on = on;
+        }
+        //升级面板: 技能格子, 分叉升级按钮, 主动技能, BUFF
+        UI_SHENGJI s = d.gamectrl.UI_SHENGJI;
+        huan(s, "db_tadata", null);
+        huan(s.button_biye, "new_tadata", null);
+        huan(d.gamectrl.UI_DIREN, "jihuo", null);
+        s.beidong_max = gezi(s.transform, "beidong_max");
+        s.beidong_min = gezi(s.transform, "beidong_min");
+        s.sueiji_max = gezi(s.transform, "sueiji_max");
+        s.sueiji_min = gezi(s.transform, "sueiji_min");
+        s.button_fencha_shengji = new List<BUTTON_fencha_shengji>();
+        for (int i = 0; i < 5; i++)
+        {
+            GameObject obj = zujian<Image>(s.transform, "fencha_shengji").gameObject;
+            BUTTON_fencha_shengji b = (BUTTON_fencha_shengji)guashang(typeof(BUTTON_fencha_shengji), obj, new List<Type> { typeof(UI_SHENGJI), typeof(TaData) });
+            b.ui_shengji = s;
+            b.on = i;
+            s.button_fencha_shengji.Add(b);
+        }
+        s.button_chushou.ui_shengji = s;
+        s.zd_jineng = new List<JiNeng>();
+        s.jineng_button = new Button[2];
+        s.jineng_tu = new Image[2];
+        s.jineng_zhe = new Image[2];
+        s.jineng_bian = new Image[2];
+        for (int i = 0; i < 2; i++)
+        {
+            s.jineng_button[i] = zujian<Button>(s.transform, "jineng_button");
+            s.jineng_tu[i] = zujian<Image>(s.jineng_button[i].transform, "tu");
+            s.jineng_zhe[i] = zujian<Image>(s.jineng_button[i].transform, "zhe");
+            s.jineng_bian[i] = zujian<Image>(s.jineng_button[i].transform, "bian");
+        }
+        s.buff_ui = new BUFF_UI[8];
+        for (int i = 0; i < s.buff_ui.Length; i++)
+        {
+            s.buff_ui[i] = new BUFF_UI { buff = new GameObject("buff") };
+            s.buff_ui[i].buff.transform.SetParent(s.transform);
+            s.buff_ui[i].tu = zujian<Image>(s.buff_ui[i].buff.transform, "tu");
+            s.buff_ui[i].text = zujian<Text>(s.buff_ui[i].buff.transform, "text");
+        }
+    }
+
+    /// <summary>
+    /// 塔的预制体: 第8层带"Ta"标签的碰撞体, 炮台和炮口, 雷达球(触发器), 头顶的CD条; 喷射塔的炮口是粒子喷雾
+    /// </summary>
+    static GameObject ta_yuzhi(string ming)
+    {
+        GameObject g = new GameObject(ming);
+        g.transform.SetParent(yuzhi);
+        TaData ta = shuju(g.AddComponent<TaData>(), ming);
+        g.name = ta.ta_name;
+        g.tag = "Ta";
+        g.layer = 8;
+        g.AddComponent<BoxCollider>().size = new Vector3(6, 6, 6);
+        ta.paotai = zujian<Transform>(g.transform, "paotai");
+        ta.paokou = zujian<Transform>(ta.paotai, "paokou");
+        ta.paokou_2 = zujian<Transform>(ta.paotai, "paokou_2");
+        ta.paita_donghua = g.AddComponent<Animation>();
+        ta.shengyin = g.AddComponent<AudioSource>();
+        ta.leida = zujian<Transform>(g.transform, "LeiDa").gameObject.AddComponent<LeiDa>();
+        ta.leida.gameObject.layer = 2;
+        ta.leida.gameObject.AddComponent<SphereCollider>().isTrigger = true;
+        ta.leida.tadata = ta;
+        Ta_CDtiao cd = (Ta_CDtiao)zujian(typeof(Ta_CDtiao), g.transform, "Ta_CDtiao", new List<Type> { typeof(TaData) });
+        cd.tadata = ta;
+        cd.GH = gezi(cd.transform, "GH").ToArray();
+        if (ta.ta_fl == TA_FL.喷射)
+        {
+            ParticleSystem p = ta.paokou.gameObject.AddComponent<ParticleSystem>();
+            ziduan(p, "m_Length", ta.JICHU_fanwei / 2f);
+            ziduan(p, "m_CollidesWith", 1 << 9);
+            ziduan(ta.paokou.gameObject.AddComponent<Penshe>(), "tadata", ta);
+            ta.paokou.gameObject.SetActive(false);
+        }
+        return g;
+    }
+
+    /// <summary>
+    /// 子弹的预制体(zidan_leixing 每种一个): 触发器, 模型, 速度和存在时间取自 Data/ZIDAN.json
+    /// </summary>
+    static GameObject zidan_yuzhi(string ming)
+    {
+        ZIDAN z = shuju((ZIDAN)zujian(typeof(ZIDAN), yuzhi, ming, new List<Type> { typeof(GuaiData), typeof(TaData) }), "ZIDAN");
+        SphereCollider c = z.gameObject.AddComponent<SphereCollider>();
+        c.isTrigger = true;
+        c.radius = 1;
+        return z.gameObject;
+    }
+
+    /// <summary>
+    /// 一排九个带描边的图片格子(技能图标, 光环图标)
+    /// </summary>
+    static List<Image> gezi(Transform fu, string ming)
+    {
+        List<Image> ge = new List<Image>();
+        for (int i = 0; i < 9; i++)
+        {
+            ge.Add(zujian<Image>(fu, ming));
+            ge[i].gameObject.AddComponent<Outline>();
+        }
+        return ge;
+    }
+
+    /// <summary>
+    /// 塔的清单(Data/Ta.json): 每座塔的数据文件(下标即 GameData.Ta 的下标), 建造面板上的塔
+    /// </summary>
+    [Serializable]
+    class ta_ku
+    {
+        public List<string> ta = new List<string>();
+        public List<int> jianzao = new List<int>();
     }
 
     /// <summary>

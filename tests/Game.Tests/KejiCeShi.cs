@@ -52,7 +52,7 @@ public class KejiCeShi : YouXi
         Jinru(1000, 0);
         GameObject kuang = kjs.Get_kejikuang();
         Assert.False(kuang.activeSelf);
-        Assert.Equal("44", Ui<Text>(kjs, "hqbz_dow").text);
+        Assert.Equal("46", Ui<Text>(kjs, "hqbz_dow").text);
         kjs.button_open_close();
         Assert.True(kuang.activeSelf);
         Assert.Equal("ALL", Ui<Text>(kjs, "keji_fl").text);

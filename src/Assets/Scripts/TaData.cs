@@ -272,11 +272,6 @@ public class TaData : MonoBehaviour
         {
             tuhao_jc_time -= dt;
         }
-        if (texiao_tuhao != null && texiao_tuhao.FLOAT[1] > 0)
-        {
-            texiao_tuhao.FLOAT[1] -= dt;
-            texiao_tuhao_nowcd = texiao_tuhao.FLOAT[1] > 0 ? (int)texiao_tuhao.FLOAT[1] + 1 : 0;
-        }
         miao += dt;
         if (miao >= 1)
         {
@@ -287,21 +282,16 @@ public class TaData : MonoBehaviour
         if (get_cd > 0)
         {
             get_cd -= dt;
-            return;
+            if (get_cd > 0)
+            {
+                return;
+            }
+            get_cd = 0;
         }
-        switch (ta_fl)
+        //辅助,战术,元素塔不开火,靠技能
+        if (ta_fl != TA_FL.辅助 && ta_fl != TA_FL.战术 && ta_fl != TA_FL.元素)
         {
-            case TA_FL.辅助:
-                //光环每轮刷新一次
-                NEW();
-                cd2(1f / zong_sudu);
-                break;
-            case TA_FL.战术:
-            case TA_FL.元素:
-                break;
-            default:
-                kaihuo();
-                break;
+            kaihuo();
         }
     }
     void kaihuo()
