@@ -291,8 +291,6 @@ public static class ChangJing
     /// </summary>
     static void ta_changjing(GameData d)
     {
-        yuzhi = new GameObject("yuzhi").transform;
-        yuzhi.gameObject.SetActive(false);
         ta_ku ku = shuju(new ta_ku(), "Ta");
         d.Ta = ku.ta.ConvertAll(ta_yuzhi).ToArray();
         d.JINENG.GameObject_zidan = Array.ConvertAll(Enum.GetNames(typeof(zidan_leixing)), zidan_yuzhi);
@@ -300,7 +298,7 @@ public static class ChangJing
         shuju(d.gamezuhe, "Game_zuhe");
         foreach (string ming in new[] { "Kuang_Xuanding", "Kuang_Fanwei", "Kuang_Fanwei_fuzhu", "Kuang_Diren" })
         {
-            GameObject kuang = zujian<Transform>(yuzhi, ming).gameObject;
+            GameObject kuang = Player.CreatePrefab(ming);
             kuang.AddComponent<UI_Kuang_Diren>();
             UnityEngine.Object.Destroy(ziduan<GameObject>(d.gamectrl, ming));
             ziduan(d.gamectrl, ming, kuang);
@@ -364,8 +362,7 @@ public static class ChangJing
     /// </summary>
     static GameObject ta_yuzhi(string ming)
     {
-        GameObject g = new GameObject(ming);
-        g.transform.SetParent(yuzhi);
+        GameObject g = Player.CreatePrefab(ming);
         TaData ta = shuju(g.AddComponent<TaData>(), ming);
         g.name = ta.ta_name;
         g.tag = "Ta";
@@ -399,7 +396,7 @@ public static class ChangJing
     /// </summary>
     static GameObject zidan_yuzhi(string ming)
     {
-        ZIDAN z = shuju((ZIDAN)zujian(typeof(ZIDAN), yuzhi, ming, new List<Type> { typeof(GuaiData), typeof(TaData) }), "ZIDAN");
+        ZIDAN z = shuju((ZIDAN)guashang(typeof(ZIDAN), Player.CreatePrefab(ming), new List<Type> { typeof(GuaiData), typeof(TaData) }), "ZIDAN");
         SphereCollider c = z.gameObject.AddComponent<SphereCollider>();
         c.isTrigger = true;
         c.radius = 1;
