@@ -47,29 +47,44 @@ static class Program
         {
             string text = t is Text x ? x.text : t is TextMesh m ? m.text : null;
             if (text == null) continue;
-            string path = t.name;
-            for (Transform p = t.transform.parent; p != null; p = p.parent) path = p.name + "/" + path;
+            string path = lujing(t);
             if (word == null || path.Contains(word) || text.Contains(word)) Console.WriteLine(path + ": " + text);
         }
     }
 
-    // The component of that class (an active one first), and the member named after the dot.
+    static string lujing(Component c)
+    {
+        string path = c.name;
+        for (Transform p = c.transform.parent; p != null; p = p.parent) path = p.name + "/" + path;
+        return path;
+    }
+
+    // The component of that class (an active one first; "WORD/Class": on an object whose path holds WORD), and the member named after the dot.
     static Component find(string name, out string member)
     {
-        int dot = name.LastIndexOf('.');
+        int dot = name.LastIndexOf('.'), slash = name.LastIndexOf('/', dot);
         member = name.Substring(dot + 1);
-        string cls = name.Substring(0, dot);
+        string cls = name.Substring(slash + 1, dot - slash - 1), word = slash < 0 ? "" : name.Substring(0, slash);
         Type type = Assembly.Load("Assembly-CSharp").GetType(cls) ?? throw new ArgumentException("no class " + cls);
+        Func<UnityEngine.Object, bool> on = o => lujing((Component)o).Contains(word);
         // A button reaches its component even on a hidden panel, as Unity's does.
-        return (Component)(UnityEngine.Object.FindObjectOfType(type) ?? UnityEngine.Object.FindObjectsOfType(type, true).FirstOrDefault()) ?? throw new ArgumentException("no " + cls);
+        return (Component)(UnityEngine.Object.FindObjectsOfType(type).FirstOrDefault(on) ?? UnityEngine.Object.FindObjectsOfType(type, true).FirstOrDefault(on)) ?? throw new ArgumentException("no " + name.Substring(0, dot));
     }
 
     static void press(string name, string arg)
     {
         string method;
         Component c = find(name, out method);
-        MethodInfo m = c.GetType().GetMethods().First(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
-        object[] args = arg == null ? null : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType) };
+        // A pointer handler (OnPointerEnter, ...) gets the pointer's event; a button that is not interactable does nothing.
+        MethodInfo m = c.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1))
+            ?? c.GetType().GetMethods().First(x => x.Name == method && x.GetParameters().Length == 1 && x.GetParameters()[0].ParameterType == typeof(UnityEngine.EventSystems.PointerEventData));
+        object[] args = m.GetParameters().Length == 0 ? null : new[] { arg == null ? new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current) : Convert.ChangeType(arg, m.GetParameters()[0].ParameterType) };
+        Button b = c.GetComponent<Button>();
+        if (b != null && !b.interactable)
+        {
+            Console.WriteLine("host: " + name + " is not interactable");
+            return;
+        }
         try
         {
             m.Invoke(c, args);

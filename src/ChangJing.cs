@@ -317,7 +317,8 @@ public static class ChangJing
         Guai_DIE die = Player.CreatePrefab("Guai_DIE").AddComponent<Guai_DIE>();
         die.sueipian = new Transform[0];
         die.text = zujian<TextMesh>(die.transform, "text");
-        d.Guai = new GameObject[] { guai_yuzhi(die.gameObject) };
+        d.Guai = new GameObject[] { guai_yuzhi(die.gameObject), guai_yuzhi(die.gameObject) };
+        d.Guai[1].name = "BOSS|老板";//雷达按名字认出老板
         Game_Victory v = d.gamevictory;
         shuju(v, "Game_Victory");
         shuju(guashang<UI_BIANSU>(ziduan<Button>(v, "biansu").gameObject), "UI_BIANSU");
@@ -347,7 +348,6 @@ public static class ChangJing
         d.Ta = ku.ta.ConvertAll(ta_yuzhi).ToArray();
         d.JINENG.GameObject_zidan = Array.ConvertAll(Enum.GetNames(typeof(zidan_leixing)), zidan_yuzhi);
         d.tupian = new Sprite[101];
-        shuju(d.gamezuhe, "Game_zuhe");
         foreach (string ming in new[] { "Kuang_Xuanding", "Kuang_Fanwei", "Kuang_Fanwei_fuzhu", "Kuang_Diren" })
         {
             GameObject kuang = Player.CreatePrefab(ming);
@@ -359,7 +359,6 @@ public static class ChangJing
         UI_JIANZAO jz = d.gamectrl.UI_JIANZAO;
         huan(jz, "tadata", null);
         jz.beidong = gezi(jz.transform, "beidong");
-        jz.button_jianzao = new List<Image>();
         foreach (int on in ku.jianzao)
         {
             GameObject obj = zujian<Button>(jz.transform, d.Ta[on].name).gameObject;
@@ -377,7 +376,6 @@ public static class ChangJing
         s.beidong_min = gezi(s.transform, "beidong_min");
         s.sueiji_max = gezi(s.transform, "sueiji_max");
         s.sueiji_min = gezi(s.transform, "sueiji_min");
-        s.button_fencha_shengji = new List<BUTTON_fencha_shengji>();
         for (int i = 0; i < 5; i++)
         {
             GameObject obj = zujian<Image>(s.transform, "fencha_shengji").gameObject;
@@ -387,7 +385,6 @@ public static class ChangJing
             s.button_fencha_shengji.Add(b);
         }
         s.button_chushou.ui_shengji = s;
-        s.zd_jineng = new List<JiNeng>();
         s.jineng_button = new Button[2];
         s.jineng_tu = new Image[2];
         s.jineng_zhe = new Image[2];
@@ -407,6 +404,50 @@ public static class ChangJing
             s.buff_ui[i].tu = zujian<Image>(s.buff_ui[i].buff.transform, "tu");
             s.buff_ui[i].text = zujian<Text>(s.buff_ui[i].buff.transform, "text");
         }
+        //按住或指着时的说明: 属性公式, 技能, BUFF
+        Component[] shuxing = { s.Text_gongji, s.Text_sudu, s.Text_fanwei, s.Text_jineng, s.Text_exp_text };
+        for (int i = 0; i < shuxing.Length; i++)
+        {
+            onText t = (onText)tishi(typeof(onText), shuxing[i], s);
+            t.shuxing_no = i + 1;
+        }
+        for (int i = 0; i < 9; i++)
+        {
+            on_zhuxi_Jineng b = (on_zhuxi_Jineng)tishi(typeof(on_zhuxi_Jineng), s.beidong_max[i], s);
+            b.jineng = i;
+            on_zhuxi_Jineng r = (on_zhuxi_Jineng)tishi(typeof(on_zhuxi_Jineng), s.sueiji_max[i], s);
+            r.beidong_sueiji = 1;
+            r.jineng = i;
+        }
+        for (int i = 0; i < s.jineng_button.Length; i++)
+        {
+            ((on_zhuxi_zdJineng)tishi(typeof(on_zhuxi_zdJineng), s.jineng_button[i], s)).zd_jineng = i;
+        }
+        Component[] buff = { s.jili_button, s.guwu_button, s.chengzhang_button, s.tounao_button, s.fanwei_button, s.Text_shuxing };
+        for (int i = 0; i < buff.Length; i++)
+        {
+            ((on_zhuxi_BUFF)tishi(typeof(on_zhuxi_BUFF), buff[i], s)).BUFF = i < 5 ? i + 1 : 10;
+        }
+        Ui_ZhongJi zj = guashang<Ui_ZhongJi>(d.UI_zhongji);
+        zj.UI.transform.SetParent(zj.UI_obj.transform);
+        zj.UI_obj.SetActive(false);
+        //显示开关: 血条, 特效
+        guashang<open_xuetiao>(d.ui_top.xuetiao.gameObject);
+        zujian<Button_guan_texiao>(d.ui_top.transform, "Button_guan_texiao");
+    }
+
+    /// <summary>
+    /// 升级面板上的说明组件, 说明显示在面板的 zhuxi 里
+    /// </summary>
+    static Component tishi(Type lei, Component c, UI_SHENGJI s)
+    {
+        Component t = guashang(lei, c.gameObject, new List<Type> { typeof(UI_SHENGJI), typeof(zhuxi) });
+        ziduan(t, "zhuxi", s.zhuxi);
+        if (lei != typeof(on_zhuxi_BUFF))
+        {
+            ziduan(t, "SHENGJI", s);
+        }
+        return t;
     }
 
     /// <summary>
@@ -429,6 +470,7 @@ public static class ChangJing
         ta.leida.gameObject.layer = 2;
         ta.leida.gameObject.AddComponent<SphereCollider>().isTrigger = true;
         ta.leida.tadata = ta;
+        zujian<texiao_open>(ta.paotai, "texiao_open");
         Ta_CDtiao cd = (Ta_CDtiao)zujian(typeof(Ta_CDtiao), g.transform, "Ta_CDtiao", new List<Type> { typeof(TaData) });
         cd.tadata = ta;
         cd.GH = gezi(cd.transform, "GH").ToArray();
