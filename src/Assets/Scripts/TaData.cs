@@ -303,10 +303,7 @@ public class TaData : MonoBehaviour
         }
         if (zong_dancangmax > 0 && DANCANG <= 0)
         {
-            //换弹
-            penshe(false);
-            huandan = true;
-            cd2(zong_dancangmax / zong_huandansudu);
+            huandan_kaishi();
             return;
         }
         Collider mubiao = leida.Mubiao_Suoding();
@@ -332,11 +329,19 @@ public class TaData : MonoBehaviour
         {
             GameData.gamedata.JINENG.sheji(shu, baoji ? B_zidan_no : zidan_no, baoji ? B_xiaoguo_no : xiaoguo_no, this, mubiao);
         }
-        if (zong_dancangmax > 0)
+        if (zong_dancangmax > 0 && --DANCANG <= 0)
         {
-            DANCANG--;
+            huandan_kaishi();
+            return;
         }
         cd2(1f / zong_sudu);
+    }
+    //换弹:打空了,按弹仓和换弹速度等一会
+    void huandan_kaishi()
+    {
+        penshe(false);
+        huandan = true;
+        cd2(zong_dancangmax / zong_huandansudu);
     }
     //喷射塔的炮口就是喷雾,开火时打开
     void penshe(bool kai)
