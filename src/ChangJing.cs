@@ -378,13 +378,15 @@ public static class ChangJing
         s.sueiji_min = gezi(s.transform, "sueiji_min");
         for (int i = 0; i < 5; i++)
         {
-            GameObject obj = zujian<Image>(s.transform, "fencha_shengji").gameObject;
+            GameObject obj = zujian<Image>(s.transform, "fencha_shengji" + i).gameObject;
             BUTTON_fencha_shengji b = (BUTTON_fencha_shengji)guashang(typeof(BUTTON_fencha_shengji), obj, new List<Type> { typeof(UI_SHENGJI), typeof(TaData) });
             b.ui_shengji = s;
             b.on = i;
             s.button_fencha_shengji.Add(b);
         }
         s.button_chushou.ui_shengji = s;
+        s.button_biye.ui_shengji = s;
+        s.button_biye.gameObject.SetActive(false);
         s.jineng_button = new Button[2];
         s.jineng_tu = new Image[2];
         s.jineng_zhe = new Image[2];
