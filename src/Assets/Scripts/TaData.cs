@@ -272,6 +272,12 @@ public class TaData : MonoBehaviour
         {
             tuhao_jc_time -= dt;
         }
+        //土豪的冷却
+        if (texiao_tuhao != null && texiao_tuhao.FLOAT[1] > 0)
+        {
+            texiao_tuhao.FLOAT[1] -= dt;
+            texiao_tuhao_nowcd = texiao_tuhao.FLOAT[1] > 0 ? (int)texiao_tuhao.FLOAT[1] + 1 : 0;
+        }
         miao += dt;
         if (miao >= 1)
         {
@@ -288,10 +294,19 @@ public class TaData : MonoBehaviour
             }
             get_cd = 0;
         }
-        //辅助,战术,元素塔不开火,靠技能
-        if (ta_fl != TA_FL.辅助 && ta_fl != TA_FL.战术 && ta_fl != TA_FL.元素)
+        switch (ta_fl)
         {
-            kaihuo();
+            case TA_FL.辅助:
+                //辅助塔不开火,每轮重建一次,把光环放给周围的塔
+                NEW();
+                cd2(1f / zong_sudu);
+                break;
+            case TA_FL.战术:
+            case TA_FL.元素:
+                break;
+            default:
+                kaihuo();
+                break;
         }
     }
     void kaihuo()
