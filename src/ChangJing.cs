@@ -322,6 +322,7 @@ public static class ChangJing
         foreach (Button_chuguai b in d.gamechuguai.chuguaikou.GetComponentsInChildren<Button_chuguai>())
         {
             b.gameObject.AddComponent<Button>();
+            b.chuguaikou = d.gamechuguai.chuguaikou;
         }
         d.yidong_jianzhu = new JianZhu[0];
         d.game_keji = new Game_Keji[0];
@@ -359,12 +360,40 @@ public static class ChangJing
         ziduan<GameObject>(v, "wanjieK").SetActive(false);
         ziduan<GameObject>(v, "jiesuanK").SetActive(false);
         v.loading_wawa.SetActive(false);
+        caozuo_changjing(d);
         ta_changjing(d);
         return d;
     }
 
     /// <summary>
-    /// 塔: GameData.Ta 的预制体(Data/Ta.json 列出每座塔的数据文件), 每种子弹, 建造和升级面板的按钮和格子, 选中框
+    /// 战斗中的操作: 设置页(画质、灵敏度), 点选的选中框和敌人面板, 测试加钱
+    /// </summary>
+    static void caozuo_changjing(GameData d)
+    {
+        UI_shezhi shezhi = d.ui_top.shezhi;
+        ziduan<Dropdown>(shezhi, "huazhi").onValueChanged.AddListener(i => shezhi.click_huazhi());
+        ziduan<Slider>(shezhi, "mingan").onValueChanged.AddListener(f => shezhi.mingandu());
+        shezhi.gameObject.SetActive(false);
+        //选中框, 空地基的建造面板, 敌人面板
+        foreach (string ming in new[] { "Kuang_Xuanding", "Kuang_Diren" })
+        {
+            GameObject kuang = Player.CreatePrefab(ming);
+            kuang.AddComponent<UI_Kuang_Diren>();
+            UnityEngine.Object.Destroy(ziduan<GameObject>(d.gamectrl, ming));
+            ziduan(d.gamectrl, ming, kuang);
+        }
+        huan(d.gamectrl.UI_JIANZAO, "tadata", null);
+        huan(d.gamectrl.UI_DIREN, "jihuo", null);
+        d.gamectrl.UI_DIREN.hp_img = zujian<RectTransform>(d.gamectrl.UI_DIREN.transform, "hp_img");
+        foreach (GameObject g in d.Guai)
+        {
+            g.GetComponent<GuaiData>().Renkou = 1;//测试出怪口按预制体上的人口计数
+        }
+        zujian<Test_jiamoney>(null, "Test_jiamoney");
+    }
+
+    /// <summary>
+    /// 塔: GameData.Ta 的预制体(Data/Ta.json 列出每座塔的数据文件), 每种子弹, 建造和升级面板的按钮和格子, 范围框
     /// </summary>
     static void ta_changjing(GameData d)
     {
@@ -372,7 +401,7 @@ public static class ChangJing
         d.Ta = ku.ta.ConvertAll(ta_yuzhi).ToArray();
         d.JINENG.GameObject_zidan = Array.ConvertAll(Enum.GetNames(typeof(zidan_leixing)), zidan_yuzhi);
         d.tupian = new Sprite[101];
-        foreach (string ming in new[] { "Kuang_Xuanding", "Kuang_Fanwei", "Kuang_Fanwei_fuzhu", "Kuang_Diren" })
+        foreach (string ming in new[] { "Kuang_Fanwei", "Kuang_Fanwei_fuzhu" })
         {
             GameObject kuang = Player.CreatePrefab(ming);
             kuang.AddComponent<UI_Kuang_Diren>();
@@ -381,7 +410,6 @@ public static class ChangJing
         }
         //建造面板: 每个可建的塔一个按钮
         UI_JIANZAO jz = d.gamectrl.UI_JIANZAO;
-        huan(jz, "tadata", null);
         jz.beidong = gezi(jz.transform, "beidong");
         foreach (int on in ku.jianzao)
         {
@@ -395,7 +423,6 @@ public static class ChangJing
         UI_SHENGJI s = d.gamectrl.UI_SHENGJI;
         huan(s, "db_tadata", null);
         huan(s.button_biye, "new_tadata", null);
-        huan(d.gamectrl.UI_DIREN, "jihuo", null);
         s.beidong_max = gezi(s.transform, "beidong_max");
         s.beidong_min = gezi(s.transform, "beidong_min");
         s.sueiji_max = gezi(s.transform, "sueiji_max");
