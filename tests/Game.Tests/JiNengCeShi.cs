@@ -1,101 +1,285 @@
+using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
-// Tower skills (B11): JiNeng.xiaoguo as TaData.NEW calls it (刷新) and each second (计时), on towers of a battle's GameData.
+// Tower skills on level 1 (map 2): passive and on-hit skills, auras, debuffs, deliveries, area skills (B11),
+// combos (B10), active skills (B12), timed boosts (B13), power and group skills (B21).
 public class JiNengCeShi : YouXi
 {
-    GameData d;
+    static GameData d { get { return GameData.gamedata; } }
+    static UI_SHENGJI s { get { return d.gamectrl.UI_SHENGJI; } }
 
-    void Zhandou(params string[] xingkeji)
+    // The battle of level 1 with a save owning these techs and star techs.
+    void Zhandou(string[] keji, params string[] xkj)
     {
-        Qidong(false);
-        TD_static.static_GAMEDATASAVE = new GAMEDATASAVE();
-        foreach (string x in xingkeji) TD_static.static_GAMEDATASAVE.get_xingkeji().Add(new xkj_save(x, 1));
-        new GameObject("CHI").AddComponent<CHI>();
-        d = new GameObject("GameData").AddComponent<GameData>();
-        d.enabled = false;
-        UI_BIANSU.SU = 1;
+        GAMEDATASAVE save = new GAMEDATASAVE();
+        foreach (string k in keji) save.kejishu.Add(new keji { name = k, nowji = 1 });
+        foreach (string x in xkj) save.get_xingkeji().Add(new xkj_save(x, 1));
+        GK gk = new GK();
+        gk.newgk(2);
+        save.gk.Add(gk);
+        Caidan(save);
+        Zujian<GuanKa>().button_Start();
+        for (int i = 0; i < 200 && SceneManager.GetActiveScene().buildIndex == 1; i++) Player.Frame();
+        Player.Frames(5);
+        d.money = 2000;
+        Player.errors.Clear();
     }
 
-    static TaData Ta(float x, params jineng[] beidong)
+    // Taps the foundation at (x, z) and presses the tower's build button twice; the tower's panel opens.
+    static TaData Jianzao(string ta, float x, float z)
     {
-        GameObject g = new GameObject("ta" + x);
-        g.tag = "Ta";
-        g.layer = 8;
-        g.AddComponent<SphereCollider>().radius = 1;
-        g.transform.position = new Vector3(x, 0, 0);
-        TaData t = g.AddComponent<TaData>();
-        t.paokou = g.transform;
-        t.leida = g.AddComponent<LeiDa>();
-        t.jichu_gongji2 = 100;
-        t.DNACANG_MAX = 10;
-        t.zong_fanwei = 20;
-        foreach (jineng j in beidong)
-        {
-            JiNeng jn = new JiNeng();
-            jn.set_jineng(j, null);
-            t.beidong.Add(jn);
-            jn.xiaoguo(t, JN_SY.刷新);
-        }
-        return t;
+        Input.mousePosition = Camera.main.WorldToScreenPoint(new Vector3(x, 0, z));
+        Input.Press(0);
+        Player.Frame();
+        Input.Release(0);
+        Player.Frame();
+        BUTTON_JIANZAO b = d.gamectrl.UI_JIANZAO.transform.Find(ta).GetComponent<BUTTON_JIANZAO>();
+        b.BUTTON();
+        b.BUTTON();
+        Player.Frame();
+        return s.tadata;
     }
 
-    [Fact]
-    public void B11_passive_skills_change_the_tower_by_tier_and_star_tech()
+    // Evolves the tower shown in the panel into its N-th branch.
+    static TaData Jinhua(int fencha)
     {
-        Zhandou("星技-星标", "强化技能[暴击]暴击率1");
-        TaData t = Ta(0, jineng.暴击2, jineng.多重箭1, jineng.强化攻击3, jineng.穿透, jineng.强化弹仓1, jineng.星标, jineng.斩杀1, jineng.毒1, jineng.腐蚀领域2);
-        Assert.Equal(17, t.JIACHENG_B_lv);
-        Assert.Equal(1f, t.JIACHENG_B_shang);
-        Assert.Equal(1, t.JIACHENG_GongJiMuBiaoShu);
-        Assert.Equal(30, t.JIACHENG_gongji);
-        Assert.Equal(zidan_xiaoguo.暴击穿透, t.B_xiaoguo_no);
-        Assert.Equal(2, t.JIACHENG_DNACANG_MAX);
-        Assert.Same(t.beidong[5], t.xingbiao);
-        Assert.Null(t.zhansha);
-        Assert.Equal(10, t.TeXiao_Du.du_sh);
-        Assert.Equal(20, t.ZS_HJ.INT[0]);
-        Assert.Equal("暴击：暴击率+15%,暴击伤害+100%。", t.beidong[0].get_jineng_miaoshu());
-        Assert.Equal(Color.yellow, t.beidong[0].get_jineng_color());
-        Assert.Equal(Color.cyan, t.beidong[3].get_jineng_color());
+        Player.Frame();
+        s.button_fencha_shengji[fencha].BUTTON_SHENGJI();
+        s.button_fencha_shengji[fencha].BUTTON_SHENGJI();
+        Player.Frames(2);
+        return s.tadata;
+    }
+
+    static GuaiData Guai(float x, float z)
+    {
+        GuaiData g = CHI.Get_CHI.Instantiate_GuaiData(0, d.Guai[0], new Vector3(x, 0, z), Quaternion.identity);
+        g.new_guai_shezhi(1000000, ShuXing.地, 0, 0, 0, 1, 1, "靶子", Vector3.one, 1, Guai_JiNeng_enum.无);
+        return g;
     }
 
     [Fact]
-    public void B11_auras_reach_towers_in_range_each_second_and_stack_with_the_star_tech()
+    public void B11_passive_skills_show_in_the_panel_and_hits_poison_chill_oil_and_corrode()
     {
-        Zhandou();
-        TaData a = Ta(0, jineng.攻击光环1), b = Ta(5), c = Ta(50);
-        a.beidong[0].xiaoguo(a, JN_SY.刷新);
-        Assert.Equal(10, b.Guanghuan_gongji);
-        Assert.Equal(10f, b.Guanghuan_gongji_time);
-        Assert.Equal(0, c.Guanghuan_gongji);
+        Zhandou(new[] { "喷射-解锁" });
+        Jianzao("机枪塔", 20, 20);
+        TaData cj = Jinhua(0);
+        Assert.Equal("穿甲塔", cj.ta_name);
+        Assert.Equal(10, cj.JIACHENG_Po_jia);
+        Assert.Equal(10, cj.tongji_xishu);
+        Assert.Equal(1, cj.texiao_zhisi_L > 0 ? 1 : 0);
+        Assert.Null(cj.zhansha);
+        Assert.Equal("被动技能(9)- - - - - - ", s.Text_beidong_fenjie.text);
+        s.beidong_max[1].GetComponent<on_zhuxi_Jineng>().OnPointerEnter(null);
+        Assert.Equal("破甲：护甲穿透+10。", s.zhuxi.text.text);
+        Assert.Equal(Color.yellow, s.beidong_max[1].GetComponent<Outline>().effectColor);
 
-        Zhandou("辅助光环叠加");
-        a = Ta(0, jineng.攻击光环3);
-        b = Ta(5);
-        a.beidong[0].xiaoguo(a, JN_SY.刷新);
-        Assert.Equal(0, b.Guanghuan_gongji);
-        Assert.Equal(20, b.xkj_GH_gongji[a.name]);
+        Jianzao("喷火塔", 20, 8);
+        GuaiData g = Guai(20, 0);
+        Player.Wait(1);
+        Assert.True(g.Du.du_time > 0);
+        Assert.True(g.Bing.bing_time > 0);
+        Assert.True(g.you > 0);
+        Assert.True(g.fushi_time > 0);
+        Assert.Empty(Player.errors);
     }
 
     [Fact]
-    public void B11_ammo_delivery_flies_to_a_tower_short_of_ammo_when_its_time_comes()
+    public void B11_star_techs_open_star_skills_and_raise_skill_values()
     {
-        Zhandou();
-        YJ_ZIDAN yj = Player.CreatePrefab("YJzidan").AddComponent<YJ_ZIDAN>();
-        yj.G_speed = 50;
-        yj.R_speed = 100;
-        yj.juli = 1;
-        yj.Die_time = 5;
-        d.YJzidan = new[] { yj.gameObject, yj.gameObject };
-        d.IS_Texiao = false;
-        TaData a = Ta(0, jineng.弹药投递1), b = Ta(5);
-        b.zong_dancangmax = 5;
-        a.beidong[0].xiaoguo(a, JN_SY.计时);
-        Assert.Equal(10, a.danyaotoufang_time_now);
-        a.beidong[0].xiaoguo(a, JN_SY.计时);
-        Assert.Equal(9, a.danyaotoufang_time_now);
-        Player.Frames(10);
-        Assert.Equal(1, b.DANCANG);
+        Zhandou(new string[0], "解锁新段[双枪狂徒]", "星技-斩杀", "强化技能[暴击]暴击率1");
+        Jianzao("机枪塔", 20, 20);
+        TaData cj = Jinhua(0);
+        Assert.Same(cj.beidong[3], cj.zhansha);
+        Assert.Equal(50, cj.JIACHENG_Po_jia);
+        Jianzao("机枪塔", 30, 20);
+        TaData sq = Jinhua(2);
+        Assert.Equal("双枪塔", sq.ta_name);
+        Assert.NotNull(sq.shuangqiang);
+        Assert.Equal(17, sq.zong_baoji_lv);
+        Assert.Empty(Player.errors);
+    }
+
+    [Fact]
+    public void B11_auras_reach_towers_in_range_and_stack_by_star_tech_and_tactics_weaken_monsters()
+    {
+        Zhandou(new[] { "辅助-解锁" });
+        TaData jq = Jianzao("机枪塔", 30, 20);
+        Jianzao("鼓舞塔", 20, 20);
+        Player.Wait(1.5f);
+        Assert.Equal(1, jq.Guanghuan_gongji);
+        Assert.Equal(11, jq.zong_Gongji);
+        Assert.Equal(0.2f, jq.Guanghuan_sudu, 3);
+        Assert.Empty(jq.xkj_GH_gongji);
+        TaData zs = Jinhua(0);
+        GuaiData g = Guai(20, 0);
+        Player.Frames(2);
+        Assert.Equal("战术塔", zs.ta_name);
+        Assert.Equal(20, g.hj);
+        Assert.Equal(0.2f, g.rd, 3);
+        Assert.Equal(0.2f, g.xr, 3);
+
+        Zhandou(new[] { "辅助-解锁" }, "辅助光环叠加");
+        jq = Jianzao("机枪塔", 30, 20);
+        Jianzao("鼓舞塔", 20, 20);
+        Player.Wait(1.5f);
+        Assert.Single(jq.xkj_GH_gongji);
+        Assert.Equal(1, jq.Guanghuan_gongji);
+        Assert.Empty(Player.errors);
+    }
+
+    [Fact]
+    public void B11_deliveries_fly_to_towers_and_area_skills_strike_monsters_in_range()
+    {
+        Zhandou(new[] { "辅助-解锁", "喷射-解锁" });
+        TaData jq = Jianzao("机枪塔", 30, 20);
+        Jianzao("鼓舞塔", 20, 20);
+        TaData sx = Jinhua(2);
+        Assert.Equal("实习生塔", sx.ta_name);
+        jq.DANCANG = 5;
+        Player.Wait(1.5f);
+        Assert.Equal(7, jq.DANCANG);
+        Assert.True(jq.Tkuaijian_nowtime > 28);
+        Assert.Equal(0.3f, jq.Tkuaijian_JC, 2);
+        Assert.Equal(8, sx.danyaotoufang_time_now);
+
+        GuaiData g = Guai(20, 0);
+        Player.Wait(1);
+        Assert.True(g.Cyuyan_time > 0);
+        Assert.True(sx.xuqiu_time_now > 0);
+        Assert.NotEmpty(Object.FindObjectsOfType<texiao_jineng>());
+
+        Jianzao("喷火塔", 20, 8);
+        TaData ys = Jinhua(0);
+        Assert.Equal("元素塔", ys.ta_name);
+        Player.Wait(1);
+        Assert.NotEmpty(Object.FindObjectsOfType<texiao_lengdong>());
+        Assert.Empty(Player.errors);
+    }
+
+    [Fact]
+    public void B10_a_recipe_on_the_building_gives_its_skills_and_floats_its_name_and_losing_it_takes_them_away()
+    {
+        Zhandou(new[] { "辅助-解锁" });
+        TaData gw = Jianzao("鼓舞塔", 20, 20);
+        Assert.Equal(5, gw.sueiji.Count);
+        Assert.Equal(jineng.强化攻击1, gw.sueiji[0].get_jineng);
+        Assert.Equal(1, gw.JIACHENG_jineng);
+        Assert.Contains(Object.FindObjectsOfType<TextMesh>(), t => t.text == "独当一面" && t.color == Color.yellow);
+        Assert.Equal("组合技能(5)- - - - - - ", s.Text_sueiji_fenjie.text);
+        s.sueiji_max[0].GetComponent<on_zhuxi_Jineng>().OnPointerEnter(null);
+        Assert.Equal("强化攻击：攻击+10%。", s.zhuxi.text.text);
+        TaData zs = Jinhua(0);
+        Assert.Empty(zs.sueiji);
+        Assert.Empty(Player.errors);
+    }
+
+    [Fact]
+    public void B12_tuhao_pays_and_boosts_towers_in_range_with_cooldown_and_qiankun_shoots_coins()
+    {
+        Zhandou(new[] { "辅助-解锁" });
+        TaData jq = Jianzao("机枪塔", 30, 20);
+        Jianzao("鼓舞塔", 20, 20);
+        TaData zy = Jinhua(3);
+        Assert.Equal("资源塔", zy.ta_name);
+        Assert.Same(zy.texiao_tuhao, d.hao_kjj[0]);
+        Assert.True(d.hao_kj.gameObject.activeSelf);
+        s.NEW();
+        Assert.True(s.jineng_button[0].gameObject.activeSelf);
+        Assert.True(s.jineng_button[1].interactable);
+
+        d.money = 1000;
+        int gongji = jq.zong_Gongji;
+        s.click_jineng_1(1);
+        Assert.Equal(850, d.money);
+        Assert.Equal(15f, jq.tuhao_jc_time);
+        Assert.Equal(0.30375f, jq.tuhao_jc_xs, 4);
+        Assert.True(jq.zong_Gongji > gongji);
+        Player.Frames(3);
+        Assert.False(s.jineng_button[1].interactable);
+        d.hao_kj.button_kjj();
+        Assert.Equal(850, d.money);
+        zy.texiao_tuhao.FLOAT[1] = 0.5f;
+        Player.Wait(1);
+        d.hao_kj.button_kjj();
+        Assert.Equal(700, d.money);
+
+        s.click_jineng_1(0);
+        Assert.True(zy.texiao_huihuo_IS);
+        Assert.Equal(zidan_leixing.钱, zy.zidan_no);
+        Assert.Equal(2, zy.JIACHENG_GongJiMuBiaoShu);
+        GuaiData g = Guai(20, 0);
+        Player.Wait(1);
+        Assert.True(d.money < 700);
+        d.money = 1;
+        Player.Wait(1);
+        Assert.False(zy.texiao_huihuo_IS);
+        Assert.Equal(zidan_leixing.石头, zy.zidan_no);
+        Assert.Empty(Player.errors);
+    }
+
+    [Fact]
+    public void B13_boosts_raise_the_selected_towers_stats_for_their_time_then_go_with_cooldown()
+    {
+        Zhandou(new[] { "激励", "鼓舞", "成长", "头脑风暴", "范围探测" });
+        TaData jq = Jianzao("机枪塔", 20, 20);
+        Assert.False(s.jili_button.interactable);
+        Player.Wait(60.5f);
+        Assert.True(s.jili_button.interactable);
+        d.jili_click();
+        d.guwu_click();
+        d.chengzhang_click();
+        d.tounao_click();
+        d.fanwei_click();
+        Player.Wait(1);
+        Assert.NotNull(jq.jili);
+        Assert.NotNull(jq.chengzhang);
+        Assert.Equal(2.2f, jq.zong_sudu, 3);
+        Assert.Equal(11, jq.zong_Gongji);
+        Assert.Equal(66, (int)jq.zong_fanwei);
+        Assert.Equal(10, jq.zong_jineng);
+        Assert.False(s.jili_button.interactable);
+        d.jili_click();
+        Assert.Single(jq.GetComponents<JiLi>());
+        Player.Wait(34);
+        Assert.True(jq.jili == null);
+        Assert.Empty(jq.GetComponents<Guwu>());
+        Assert.Equal(2f, jq.zong_sudu, 3);
+        Assert.Empty(Player.errors);
+    }
+
+    [Fact]
+    public void B21_generators_fill_the_store_to_its_cap_lightning_spends_it_and_group_skills_lift_all_towers()
+    {
+        Zhandou(new[] { "辅助-解锁", "能量-终极", "炸弹-终极" });
+        Jianzao("鼓舞塔", 20, 20);
+        TaData dt = Jinhua(1);
+        Assert.Equal("电塔", dt.ta_name);
+        Assert.Contains(dt, d.max_dian);
+        Player.Wait(2);
+        Assert.True(d.Now_DianLiang >= 4);
+        Assert.Equal(0, d.Now_DianLiang % 2);
+        Assert.Equal(d.Now_DianLiang + " / 100", d.ui_top.Dian.text);
+        d.Now_DianLiang = 99.5f;
+        Player.Wait(1);
+        Assert.Equal(100f, d.Now_DianLiang);
+        GuaiData g = Guai(20, 0);
+        Player.Wait(1);
+        Assert.True(d.Now_DianLiang <= 92);
+        Assert.True(g.Hp_now < 1000000);
+
+        Assert.Equal(10, dt.zong_maxdengji);
+        TaData gw = Jianzao("鼓舞塔", 30, 20);
+        Player.Wait(1);
+        Assert.Single(d.Gs_cyjx);
+        Assert.Equal(11, dt.zong_maxdengji);
+        TaData zs = Jianzao("鼓舞塔", 20, 8);
+        Jinhua(0);
+        Player.Wait(1);
+        Assert.Single(d.Gs_dyck);
+        Assert.Equal(11, dt.zong_dancangmax);
+        Assert.Empty(Player.errors);
     }
 }
