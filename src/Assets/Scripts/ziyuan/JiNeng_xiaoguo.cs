@@ -43,14 +43,14 @@ public partial class JiNeng
     public void xiaoguo(TaData ta, JN_SY sy)
     {
         tadata = ta;
+        if (sy == JN_SY.计时)
+        {
+            jishi();
+            return;
+        }
         float[] s;
         int tu;
         shuzhi(out s, out tu);
-        if (sy == JN_SY.计时)
-        {
-            jishi(s);
-            return;
-        }
         switch (now_JINENG)
         {
             case jineng.双枪: shuangqiang(); break;
@@ -195,7 +195,7 @@ public partial class JiNeng
     }
 
     //每秒:定时技能的倒计时和触发
-    void jishi(float[] s)
+    void jishi()
     {
         switch (now_JINENG)
         {
