@@ -190,6 +190,16 @@ public static class ChangJing
         }
         tu.fanghuzhao = fanghuzhao(tu.fanghuzhao.gameObject, new Vector3(0, 0, 20));
         d.gamechuguai.tu15 = tu;
+        //汽车: 两个塔基, 有塔就沿路开
+        JianZhu che = jianzhu(new GameObject("YiDongJianZhu"), 2);
+        che.tag = "YiDongJianZhu";
+        che.gameObject.layer = 8;
+        che.transform.position = new Vector3(-20, 0, -40);
+        che.gameObject.AddComponent<BoxCollider>().size = new Vector3(10, 2, 20);
+        che.gameObject.AddComponent<NavMeshAgent>();
+        che.yinqin = shuju(guashang<YIdong_ta>(che.gameObject), "YIdong_ta");
+        huan(che.yinqin, "shezhi_go", null);
+        d.yidong_jianzhu = new[] { che };
     }
 
     /// <summary>
@@ -339,6 +349,7 @@ public static class ChangJing
         zujian<Fangyuzhao>(tx.transform, "防护罩");
         d.Texiao_on = new GameObject[77];
         Array.Fill(d.Texiao_on, tx.gameObject);
+        d.Texiao_on[21] = guashang<up_3dtext>(Player.CreatePrefab("up_3dtext")).gameObject;//飘字
         Guai_DIE die = Player.CreatePrefab("Guai_DIE").AddComponent<Guai_DIE>();
         die.sueipian = new Transform[0];
         die.text = zujian<TextMesh>(die.transform, "text");

@@ -111,5 +111,51 @@ public class DituCeShi : YouXi
         Dikuai(3, 3);
         m.Map_button(1);
         Assert.Contains(GameData.gamedata.ui_top.GetComponentsInChildren<UnityEngine.UI.Text>(), t => t.text == "(路障)存量不够.");
+
+        m.Map_button(2);
+        Assert.Equal(MapMod.塔基1, m.Map_chi[3, 3].mod);
+        Input.mousePosition = Camera.main.WorldToScreenPoint(m.Map_chi[3, 3].jianzhu.get_diji[0].transform.position);
+        Input.Press(0);
+        Player.Frame();
+        Input.Release(0);
+        Player.Frame();
+        BUTTON_JIANZAO jz = GameData.gamedata.gamectrl.UI_JIANZAO.transform.Find("机枪塔").GetComponent<BUTTON_JIANZAO>();
+        jz.BUTTON();
+        jz.BUTTON();
+        m.JiaoDian = m.Map_chi[3, 3];
+        m.Map_button(0);
+        Assert.Equal(MapMod.塔基1, m.Map_chi[3, 3].mod);
+        Assert.Contains(GameData.gamedata.ui_top.GetComponentsInChildren<UnityEngine.UI.Text>(), t => t.text == "建筑上有防御塔,不能拆除.");
+    }
+
+    [Fact]
+    public void B25_the_car_drives_once_it_carries_a_tower_and_takes_the_road_tags()
+    {
+        Ditu(2);
+        JianZhu che = GameData.gamedata.yidong_jianzhu[0];
+        Vector3 qidian = che.transform.position;
+        Player.Wait(2);
+        Assert.Equal(qidian, che.transform.position);
+        Input.mousePosition = Camera.main.WorldToScreenPoint(qidian);
+        Input.Press(0);
+        Player.Frame();
+        Input.Release(0);
+        Player.Frame();
+        BUTTON_JIANZAO jz = GameData.gamedata.gamectrl.UI_JIANZAO.transform.Find("机枪塔").GetComponent<BUTTON_JIANZAO>();
+        jz.BUTTON();
+        jz.BUTTON();
+        bool yinhang = false, jiasu = false, chuansong = false;
+        Vector3 last = che.transform.position;
+        for (int i = 0; i < 1200 && !(chuansong && (yinhang || jiasu)); i++)
+        {
+            Player.Frame();
+            yinhang |= System.Array.Exists(GameData.gamedata.ui_top.GetComponentsInChildren<UnityEngine.UI.Text>(), t => t.text.StartsWith("路过银行+"));
+            jiasu |= che.yinqin.jiasu_xishu == 2;
+            chuansong |= (che.transform.position - last).magnitude > 20;
+            last = che.transform.position;
+        }
+        Assert.NotEqual(qidian, che.transform.position);
+        Assert.True(yinhang || jiasu);
+        Assert.True(chuansong);
     }
 }
