@@ -349,7 +349,8 @@ public static class ChangJing
         zujian<Fangyuzhao>(tx.transform, "防护罩");
         d.Texiao_on = new GameObject[77];
         Array.Fill(d.Texiao_on, tx.gameObject);
-        d.Texiao_on[21] = guashang<up_3dtext>(Player.CreatePrefab("up_3dtext")).gameObject;//飘字
+        d.Texiao_on[20] = d.Texiao_on[21] = guashang<up_3dtext>(Player.CreatePrefab("up_3dtext")).gameObject;//飘字
+        shuju(d.Texiao_on[21].AddComponent<texiao>(), "up_3dtext");
         Guai_DIE die = Player.CreatePrefab("Guai_DIE").AddComponent<Guai_DIE>();
         die.sueipian = new Transform[0];
         die.text = zujian<TextMesh>(die.transform, "text");
@@ -378,7 +379,7 @@ public static class ChangJing
     }
 
     /// <summary>
-    /// 技能: 建筑的组合配方(Data/Game_zuhe.json), 技能格子的说明, Texiao_on 里的技能区域(texiao_jineng, 冷冻区域)和飘字, 弹药投递和快递的子弹; 数值取自 Data/同名.json
+    /// 技能: 建筑的组合配方(Data/Game_zuhe.json), 技能格子的说明, Texiao_on 里的技能区域(texiao_jineng, 冷冻区域), 弹药投递和快递的子弹; 数值取自 Data/同名.json
     /// </summary>
     static void jineng_changjing(GameData d)
     {
@@ -405,10 +406,6 @@ public static class ChangJing
         shuju(lengdong.AddComponent<texiao_lengdong>(), "texiao_lengdong");
         shuju(lengdong.AddComponent<texiao>(), "texiao_lengdong");
         d.Texiao_on[15] = lengdong;
-        GameObject piaozi = Player.CreatePrefab("up_3dtext");
-        guashang<up_3dtext>(piaozi);
-        shuju(piaozi.AddComponent<texiao>(), "up_3dtext");
-        d.Texiao_on[20] = d.Texiao_on[21] = piaozi;
         d.YJzidan = Array.ConvertAll(new[] { "YJ_danyao", "YJ_kuaidi" }, ming => shuju((YJ_ZIDAN)guashang(typeof(YJ_ZIDAN), Player.CreatePrefab(ming), new List<Type> { typeof(TaData) }), ming).gameObject);
     }
 
