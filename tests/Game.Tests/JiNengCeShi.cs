@@ -11,8 +11,13 @@ public class JiNengCeShi : YouXi
     static GameData d { get { return GameData.gamedata; } }
     static UI_SHENGJI s { get { return d.gamectrl.UI_SHENGJI; } }
 
-    // The battle of level 1 with a save owning these techs and star techs.
+    // The battle of level 1 (or a later one) with a save owning these techs and star techs.
     void Zhandou(string[] keji, params string[] xkj)
+    {
+        Zhandou(0, keji, xkj);
+    }
+
+    void Zhandou(int ye, string[] keji, params string[] xkj)
     {
         GAMEDATASAVE save = new GAMEDATASAVE();
         foreach (string k in keji) save.kejishu.Add(new keji { name = k, nowji = 1 });
@@ -21,6 +26,7 @@ public class JiNengCeShi : YouXi
         gk.newgk(2);
         save.gk.Add(gk);
         Caidan(save);
+        for (int i = 0; i < ye; i++) Zujian<GuanKa>().Dropdown(1);
         Zujian<GuanKa>().button_Start();
         for (int i = 0; i < 200 && SceneManager.GetActiveScene().buildIndex == 1; i++) Player.Frame();
         Player.Frames(5);
@@ -173,6 +179,28 @@ public class JiNengCeShi : YouXi
         Assert.Equal("强化攻击：攻击+10%。", s.zhuxi.text.text);
         TaData zs = Jinhua(0);
         Assert.Empty(zs.sueiji);
+        Assert.Empty(Player.errors);
+    }
+
+    [Fact]
+    public void B10_two_towers_on_map_15s_car_fill_its_two_foundation_recipe_until_one_is_sold()
+    {
+        Zhandou(2, new[] { "辅助-解锁" });
+        DIJI[] diji = d.yidong_jianzhu[0].get_diji;
+        TaData jq = Jianzao("机枪塔", diji[0].transform.position.x, diji[0].transform.position.z);
+        Assert.Empty(jq.sueiji);
+        TaData gw = Jianzao("鼓舞塔", diji[1].transform.position.x, diji[1].transform.position.z);
+        Assert.Equal(5, jq.sueiji.Count);
+        Assert.Equal(jineng.爆炸, gw.sueiji[0].get_jineng);
+        Assert.Equal(zidan_xiaoguo.爆炸, jq.xiaoguo_no);
+        Assert.Equal(2, d.Gs_xstc.Count);
+        Assert.Contains(Object.FindObjectsOfType<TextMesh>(), t => t.text == "火力支援");
+        s.button_chushou.chushou();
+        s.button_chushou.chushou();
+        Player.Frame();
+        Assert.Empty(jq.sueiji);
+        Assert.Equal(zidan_xiaoguo.普攻, jq.xiaoguo_no);
+        Assert.Empty(d.Gs_xstc);
         Assert.Empty(Player.errors);
     }
 
