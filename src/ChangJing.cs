@@ -258,7 +258,6 @@ public static class ChangJing
         d.ui_top.button_wujin.gameObject.SetActive(false);
         d.ui_top.jingbaoqi.SetActive(false);
         texiao tx = Player.CreatePrefab("Texiao").AddComponent<texiao>();
-        zujian<Fangyuzhao>(tx.transform, "防护罩");
         d.Texiao_on = new GameObject[77];
         Array.Fill(d.Texiao_on, tx.gameObject);
         Guai_DIE die = Player.CreatePrefab("Guai_DIE").AddComponent<Guai_DIE>();
@@ -281,7 +280,53 @@ public static class ChangJing
         ziduan<GameObject>(v, "wanjieK").SetActive(false);
         ziduan<GameObject>(v, "jiesuanK").SetActive(false);
         v.loading_wawa.SetActive(false);
+        diren_changjing(d);
         return d;
+    }
+
+    /// <summary>
+    /// 敌人面板: 技能和状态的图标(按住看提示), 集火按钮(要"集火攻击"科技); 选中框; 怪物护罩(第11层挡子弹)
+    /// </summary>
+    static void diren_changjing(GameData d)
+    {
+        UI_Diren u = d.gamectrl.UI_DIREN;
+        huan(u, "jihuo", null);
+        zhuxi tishi = zujian<zhuxi>(u.transform, "zhuxi");
+        tishi.gameObject.SetActive(false);
+        u.buff_img = new List<Image>();
+        u.buff_text = new List<Text>();
+        u.buff_text_zhuxi = new string[10];
+        for (int i = 0; i < u.buff_text_zhuxi.Length; i++)
+        {
+            u.buff_img.Add(zujian<Image>(u.transform, "buff"));
+            u.buff_text.Add(zujian<Text>(u.buff_img[i].transform, "text"));
+            on_zhuxi_Diren_buff on = u.buff_img[i].gameObject.AddComponent<on_zhuxi_Diren_buff>();
+            ziduan(on, "ui_diren", u);
+            ziduan(on, "zhuxi", tishi);
+            ziduan(on, "buff_i", i);
+        }
+        u.jihuo_direntub.AddComponent<Button>();
+        u.jihuo_text.transform.SetParent(u.jihuo_direntub.transform);
+        u.jihuo_img.transform.SetParent(u.jihuo_direntub.transform);
+        u.jihuo_text.text = "集火";
+        u.jihuo_tub.SetActive(false);
+        d.tupian = new Sprite[103];
+        d.gamectrl.TISHIKUANG.text_keji_name.transform.SetParent(d.gamectrl.TISHIKUANG.button_keji.transform);
+        d.gamectrl.TISHIKUANG.text_keji_dj.transform.SetParent(d.gamectrl.TISHIKUANG.button_keji.transform);
+        foreach (string ming in new[] { "Kuang_Xuanding", "Kuang_Fanwei", "Kuang_Fanwei_fuzhu", "Kuang_Diren" })
+        {
+            GameObject kuang = Player.CreatePrefab(ming);
+            kuang.AddComponent<UI_Kuang_Diren>();
+            UnityEngine.Object.Destroy(ziduan<GameObject>(d.gamectrl, ming));
+            ziduan(d.gamectrl, ming, kuang);
+        }
+        texiao huzhao = Player.CreatePrefab("Texiao_huzhao").AddComponent<texiao>();
+        Fangyuzhao f = zujian<Fangyuzhao>(huzhao.transform, "防护罩");
+        UnityEngine.Object.Destroy(f.texiao_);
+        f.texiao_ = f.gameObject;
+        f.gameObject.layer = 11;
+        f.gameObject.AddComponent<SphereCollider>().radius = 2;
+        d.Texiao_on[26] = huzhao.gameObject;
     }
 
     /// <summary>
@@ -294,7 +339,7 @@ public static class ChangJing
         g.AddComponent<SphereCollider>().radius = 1;
         NavMeshAgent nav = g.AddComponent<NavMeshAgent>();
         Guai_GO go = g.AddComponent<Guai_GO>();
-        GuaiData guai = g.AddComponent<GuaiData>();
+        GuaiData guai = shuju(g.AddComponent<GuaiData>(), "Guai");
         ziduan(go, "nav", nav);
         go.guaidata = guai;
         guai.guaigo = go;

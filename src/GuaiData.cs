@@ -919,6 +919,8 @@ public class GuaiData : MonoBehaviour
         this.Hp_now = this.Hp_max;
         this.die = false;
         this.xuetiao.newxuetiao();
+        this.momian = 0;
+        this.wumian = 0;
         this.guai_jineng_shezhi_1();
         this.speed_jisuan(1f);
         this.Du.du_time = 0f;
@@ -962,8 +964,6 @@ public class GuaiData : MonoBehaviour
         this.yuansu = false;
         this.guaigo.xuanyun_time = 0f;
         this.dianci_time = 0f;
-        this.momian = 0;
-        this.wumian = 0;
         this.update_SH = 0;
         this.tadata_SH = null;
     }
