@@ -373,11 +373,9 @@ public static class ChangJing
             ziduan(d.gamectrl, ming, kuang);
         }
         texiao huzhao = Player.CreatePrefab("Texiao_huzhao").AddComponent<texiao>();
-        Fangyuzhao f = zujian<Fangyuzhao>(huzhao.transform, "防护罩");
+        Fangyuzhao f = fanghuzhao(zujian<Fangyuzhao>(huzhao.transform, "防护罩").gameObject, Vector3.zero);
         UnityEngine.Object.Destroy(f.texiao_);
         f.texiao_ = f.gameObject;
-        f.gameObject.layer = 11;
-        f.gameObject.AddComponent<SphereCollider>().radius = 2;
         d.Texiao_on[26] = huzhao.gameObject;
     }
 
