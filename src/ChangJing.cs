@@ -190,6 +190,16 @@ public static class ChangJing
         }
         tu.fanghuzhao = fanghuzhao(tu.fanghuzhao.gameObject, new Vector3(0, 0, 20));
         d.gamechuguai.tu15 = tu;
+        //汽车: 两个塔基, 有塔就沿路开
+        JianZhu che = jianzhu(new GameObject("YiDongJianZhu"), 2);
+        che.tag = "YiDongJianZhu";
+        che.gameObject.layer = 8;
+        che.transform.position = new Vector3(-20, 0, -40);
+        che.gameObject.AddComponent<BoxCollider>().size = new Vector3(10, 2, 20);
+        che.gameObject.AddComponent<NavMeshAgent>();
+        che.yinqin = shuju(guashang<YIdong_ta>(che.gameObject), "YIdong_ta");
+        huan(che.yinqin, "shezhi_go", null);
+        d.yidong_jianzhu = new[] { che };
     }
 
     /// <summary>
@@ -338,10 +348,12 @@ public static class ChangJing
         texiao tx = Player.CreatePrefab("Texiao").AddComponent<texiao>();
         d.Texiao_on = new GameObject[77];
         Array.Fill(d.Texiao_on, tx.gameObject);
+        d.Texiao_on[21] = guashang<up_3dtext>(Player.CreatePrefab("up_3dtext")).gameObject;//飘字
         Guai_DIE die = Player.CreatePrefab("Guai_DIE").AddComponent<Guai_DIE>();
         die.sueipian = new Transform[0];
         die.text = zujian<TextMesh>(die.transform, "text");
-        d.Guai = new GameObject[] { guai_yuzhi(die.gameObject) };
+        d.Guai = new GameObject[] { guai_yuzhi(die.gameObject), guai_yuzhi(die.gameObject) };
+        d.Guai[1].name = "BOSS|老板";//雷达按名字认出老板
         Game_Victory v = d.gamevictory;
         shuju(v, "Game_Victory");
         shuju(guashang<UI_BIANSU>(ziduan<Button>(v, "biansu").gameObject), "UI_BIANSU");
@@ -359,6 +371,7 @@ public static class ChangJing
         ziduan<GameObject>(v, "jiesuanK").SetActive(false);
         v.loading_wawa.SetActive(false);
         caozuo_changjing(d);
+        ta_changjing(d);
         diren_changjing(d);
         return d;
     }
@@ -383,8 +396,192 @@ public static class ChangJing
         huan(d.gamectrl.UI_JIANZAO, "tadata", null);
         huan(d.gamectrl.UI_DIREN, "jihuo", null);
         d.gamectrl.UI_DIREN.hp_img = zujian<RectTransform>(d.gamectrl.UI_DIREN.transform, "hp_img");
-        d.Guai[0].GetComponent<GuaiData>().Renkou = 1;//测试出怪口按预制体上的人口计数
+        foreach (GameObject g in d.Guai)
+        {
+            g.GetComponent<GuaiData>().Renkou = 1;//测试出怪口按预制体上的人口计数
+        }
         zujian<Test_jiamoney>(null, "Test_jiamoney");
+    }
+
+    /// <summary>
+    /// 塔: GameData.Ta 的预制体(Data/Ta.json 列出每座塔的数据文件), 每种子弹, 建造和升级面板的按钮和格子, 范围框
+    /// </summary>
+    static void ta_changjing(GameData d)
+    {
+        ta_ku ku = shuju(new ta_ku(), "Ta");
+        d.Ta = ku.ta.ConvertAll(ta_yuzhi).ToArray();
+        d.JINENG.GameObject_zidan = Array.ConvertAll(Enum.GetNames(typeof(zidan_leixing)), zidan_yuzhi);
+        foreach (string ming in new[] { "Kuang_Fanwei", "Kuang_Fanwei_fuzhu" })
+        {
+            GameObject kuang = Player.CreatePrefab(ming);
+            kuang.AddComponent<UI_Kuang_Diren>();
+            UnityEngine.Object.Destroy(ziduan<GameObject>(d.gamectrl, ming));
+            ziduan(d.gamectrl, ming, kuang);
+        }
+        //建造面板: 每个可建的塔一个按钮
+        UI_JIANZAO jz = d.gamectrl.UI_JIANZAO;
+        jz.beidong = gezi(jz.transform, "beidong");
+        foreach (int on in ku.jianzao)
+        {
+            GameObject obj = zujian<Button>(jz.transform, d.Ta[on].name).gameObject;
+            jz.button_jianzao.Add(obj.AddComponent<Image>());
+            BUTTON_JIANZAO b = (BUTTON_JIANZAO)guashang(typeof(BUTTON_JIANZAO), obj, new List<Type> { typeof(UI_JIANZAO) });
+            b.ui_jianzao = jz;
+            b.ta_on = on;
+        }
+        //升级面板: 技能格子, 分叉升级按钮, 主动技能, BUFF
+        UI_SHENGJI s = d.gamectrl.UI_SHENGJI;
+        huan(s, "db_tadata", null);
+        huan(s.button_biye, "new_tadata", null);
+        s.beidong_max = gezi(s.transform, "beidong_max");
+        s.beidong_min = gezi(s.transform, "beidong_min");
+        s.sueiji_max = gezi(s.transform, "sueiji_max");
+        s.sueiji_min = gezi(s.transform, "sueiji_min");
+        for (int i = 0; i < 5; i++)
+        {
+            GameObject obj = zujian<Image>(s.transform, "fencha_shengji" + i).gameObject;
+            BUTTON_fencha_shengji b = (BUTTON_fencha_shengji)guashang(typeof(BUTTON_fencha_shengji), obj, new List<Type> { typeof(UI_SHENGJI), typeof(TaData) });
+            b.ui_shengji = s;
+            b.on = i;
+            s.button_fencha_shengji.Add(b);
+        }
+        s.button_chushou.ui_shengji = s;
+        s.button_biye.ui_shengji = s;
+        s.button_biye.gameObject.SetActive(false);
+        s.jineng_button = new Button[2];
+        s.jineng_tu = new Image[2];
+        s.jineng_zhe = new Image[2];
+        s.jineng_bian = new Image[2];
+        for (int i = 0; i < 2; i++)
+        {
+            s.jineng_button[i] = zujian<Button>(s.transform, "jineng_button");
+            s.jineng_tu[i] = zujian<Image>(s.jineng_button[i].transform, "tu");
+            s.jineng_zhe[i] = zujian<Image>(s.jineng_button[i].transform, "zhe");
+            s.jineng_bian[i] = zujian<Image>(s.jineng_button[i].transform, "bian");
+        }
+        s.buff_ui = new BUFF_UI[8];
+        for (int i = 0; i < s.buff_ui.Length; i++)
+        {
+            s.buff_ui[i] = new BUFF_UI { buff = new GameObject("buff") };
+            s.buff_ui[i].buff.transform.SetParent(s.transform);
+            s.buff_ui[i].tu = zujian<Image>(s.buff_ui[i].buff.transform, "tu");
+            s.buff_ui[i].text = zujian<Text>(s.buff_ui[i].buff.transform, "text");
+        }
+        //按住或指着时的说明: 属性公式, 技能, BUFF
+        Component[] shuxing = { s.Text_gongji, s.Text_sudu, s.Text_fanwei, s.Text_jineng, s.Text_exp_text };
+        for (int i = 0; i < shuxing.Length; i++)
+        {
+            onText t = (onText)tishi(typeof(onText), shuxing[i], s);
+            t.shuxing_no = i + 1;
+        }
+        for (int i = 0; i < 9; i++)
+        {
+            on_zhuxi_Jineng b = (on_zhuxi_Jineng)tishi(typeof(on_zhuxi_Jineng), s.beidong_max[i], s);
+            b.jineng = i;
+            on_zhuxi_Jineng r = (on_zhuxi_Jineng)tishi(typeof(on_zhuxi_Jineng), s.sueiji_max[i], s);
+            r.beidong_sueiji = 1;
+            r.jineng = i;
+        }
+        for (int i = 0; i < s.jineng_button.Length; i++)
+        {
+            ((on_zhuxi_zdJineng)tishi(typeof(on_zhuxi_zdJineng), s.jineng_button[i], s)).zd_jineng = i;
+        }
+        Component[] buff = { s.jili_button, s.guwu_button, s.chengzhang_button, s.tounao_button, s.fanwei_button, s.Text_shuxing };
+        for (int i = 0; i < buff.Length; i++)
+        {
+            ((on_zhuxi_BUFF)tishi(typeof(on_zhuxi_BUFF), buff[i], s)).BUFF = i < 5 ? i + 1 : 10;
+        }
+        Ui_ZhongJi zj = guashang<Ui_ZhongJi>(d.UI_zhongji);
+        zj.UI.transform.SetParent(zj.UI_obj.transform);
+        zj.UI_obj.SetActive(false);
+        //显示开关: 血条, 特效
+        guashang<open_xuetiao>(d.ui_top.xuetiao.gameObject);
+        zujian<Button_guan_texiao>(d.ui_top.transform, "Button_guan_texiao");
+    }
+
+    /// <summary>
+    /// 升级面板上的说明组件, 说明显示在面板的 zhuxi 里
+    /// </summary>
+    static Component tishi(Type lei, Component c, UI_SHENGJI s)
+    {
+        Component t = guashang(lei, c.gameObject, new List<Type> { typeof(UI_SHENGJI), typeof(zhuxi) });
+        ziduan(t, "zhuxi", s.zhuxi);
+        if (lei != typeof(on_zhuxi_BUFF))
+        {
+            ziduan(t, "SHENGJI", s);
+        }
+        return t;
+    }
+
+    /// <summary>
+    /// 塔的预制体: 第8层带"Ta"标签的碰撞体, 炮台和炮口, 雷达球(触发器), 头顶的CD条; 喷射塔的炮口是粒子喷雾
+    /// </summary>
+    static GameObject ta_yuzhi(string ming)
+    {
+        GameObject g = Player.CreatePrefab(ming);
+        TaData ta = shuju(g.AddComponent<TaData>(), ming);
+        g.name = ta.ta_name;
+        g.tag = "Ta";
+        g.layer = 8;
+        g.AddComponent<BoxCollider>().size = new Vector3(6, 6, 6);
+        ta.paotai = zujian<Transform>(g.transform, "paotai");
+        ta.paokou = zujian<Transform>(ta.paotai, "paokou");
+        ta.paokou_2 = zujian<Transform>(ta.paotai, "paokou_2");
+        ta.paita_donghua = g.AddComponent<Animation>();
+        ta.shengyin = g.AddComponent<AudioSource>();
+        ta.leida = zujian<Transform>(g.transform, "LeiDa").gameObject.AddComponent<LeiDa>();
+        ta.leida.gameObject.layer = 2;
+        ta.leida.gameObject.AddComponent<SphereCollider>().isTrigger = true;
+        ta.leida.tadata = ta;
+        zujian<texiao_open>(ta.paotai, "texiao_open");
+        Ta_CDtiao cd = (Ta_CDtiao)zujian(typeof(Ta_CDtiao), g.transform, "Ta_CDtiao", new List<Type> { typeof(TaData) });
+        cd.tadata = ta;
+        cd.GH = gezi(cd.transform, "GH").ToArray();
+        if (ta.ta_fl == TA_FL.喷射)
+        {
+            ParticleSystem p = ta.paokou.gameObject.AddComponent<ParticleSystem>();
+            ziduan(p, "m_Length", ta.JICHU_fanwei / 2f);
+            ziduan(p, "m_CollidesWith", 1 << 9);
+            ziduan(ta.paokou.gameObject.AddComponent<Penshe>(), "tadata", ta);
+            ta.paokou.gameObject.SetActive(false);
+        }
+        return g;
+    }
+
+    /// <summary>
+    /// 子弹的预制体(zidan_leixing 每种一个): 触发器, 模型, 速度和存在时间取自 Data/ZIDAN.json
+    /// </summary>
+    static GameObject zidan_yuzhi(string ming)
+    {
+        ZIDAN z = shuju((ZIDAN)guashang(typeof(ZIDAN), Player.CreatePrefab(ming), new List<Type> { typeof(GuaiData), typeof(TaData) }), "ZIDAN");
+        SphereCollider c = z.gameObject.AddComponent<SphereCollider>();
+        c.isTrigger = true;
+        c.radius = 1;
+        return z.gameObject;
+    }
+
+    /// <summary>
+    /// 一排九个带描边的图片格子(技能图标, 光环图标)
+    /// </summary>
+    static List<Image> gezi(Transform fu, string ming)
+    {
+        List<Image> ge = new List<Image>();
+        for (int i = 0; i < 9; i++)
+        {
+            ge.Add(zujian<Image>(fu, ming));
+            ge[i].gameObject.AddComponent<Outline>();
+        }
+        return ge;
+    }
+
+    /// <summary>
+    /// 塔的清单(Data/Ta.json): 每座塔的数据文件(下标即 GameData.Ta 的下标), 建造面板上的塔
+    /// </summary>
+    [Serializable]
+    class ta_ku
+    {
+        public List<string> ta = new List<string>();
+        public List<int> jianzao = new List<int>();
     }
 
     /// <summary>
