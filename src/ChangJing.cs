@@ -218,14 +218,17 @@ public static class ChangJing
     }
 
     /// <summary>
-    /// 防护罩: 第11层, 挡子弹
+    /// 防护罩: 第11层, 挡子弹; 打破就关掉自己(texiao_), 不再挡
     /// </summary>
     static Fangyuzhao fanghuzhao(GameObject obj, Vector3 weizhi)
     {
         obj.layer = 11;
         obj.transform.position = weizhi;
         obj.AddComponent<SphereCollider>().radius = 6;
-        return obj.GetComponent<Fangyuzhao>();
+        Fangyuzhao f = obj.GetComponent<Fangyuzhao>();
+        UnityEngine.Object.Destroy(f.texiao_);
+        f.texiao_ = obj;
+        return f;
     }
 
     /// <summary>
@@ -613,9 +616,7 @@ public static class ChangJing
         d.gamectrl.TISHIKUANG.text_keji_name.transform.SetParent(d.gamectrl.TISHIKUANG.button_keji.transform);
         d.gamectrl.TISHIKUANG.text_keji_dj.transform.SetParent(d.gamectrl.TISHIKUANG.button_keji.transform);
         texiao huzhao = Player.CreatePrefab("Texiao_huzhao").AddComponent<texiao>();
-        Fangyuzhao f = fanghuzhao(zujian<Fangyuzhao>(huzhao.transform, "防护罩").gameObject, Vector3.zero);
-        UnityEngine.Object.Destroy(f.texiao_);
-        f.texiao_ = f.gameObject;
+        fanghuzhao(zujian<Fangyuzhao>(huzhao.transform, "防护罩").gameObject, Vector3.zero);
         d.Texiao_on[26] = huzhao.gameObject;
     }
 

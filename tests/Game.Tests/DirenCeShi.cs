@@ -8,7 +8,7 @@ public class DirenCeShi : YouXi
 {
     static GameData d { get { return GameData.gamedata; } }
 
-    // Landing, menu with this save, level 1 (or 2) on this difficulty, until the battle scene runs.
+    // Landing, menu with this save, level 1 (2 or 4) on this difficulty, until the battle scene runs.
     void Zhandou(int nandu = 0, int guanka = 1, params (string, int)[] keji)
     {
         Qidong();
@@ -29,6 +29,7 @@ public class DirenCeShi : YouXi
         Player.Frames(2);
         GuanKa gk_ = Zujian<GuanKa>();
         if (guanka == 2) gk_.Dropdown(0);
+        if (guanka == 4) gk_.Dropdown(1);
         Zujian<GK_map>().xz_nandu_button(nandu);
         gk_.button_Start();
         for (int i = 0; i < 200 && SceneManager.GetActiveScene().buildIndex == 1; i++) Player.Frame();
@@ -51,11 +52,23 @@ public class DirenCeShi : YouXi
         return new List<GuaiData>(CHI.Get_CHI.CHI_MapGuaidata.Values);
     }
 
-    static GuaiData Chu(Guai_JiNeng_enum jineng, string ch = "小兵")
+    // A monster with this skill, standing at (x, z) (20 from the tower's foundation at 20, 20).
+    static GuaiData Chu(Guai_JiNeng_enum jineng, string ch = "小兵", long hp = 100, float x = 0, float z = 20)
     {
-        GuaiData g = CHI.Get_CHI.Instantiate_GuaiData(0, d.Guai[0], new Vector3(0, 0, 20), Quaternion.identity);
-        g.new_guai_shezhi(100, ShuXing.地, 10, 10, 5, 1, 10, ch, Vector3.one, 1, jineng);
+        GuaiData g = CHI.Get_CHI.Instantiate_GuaiData(0, d.Guai[0], new Vector3(x, 0, z), Quaternion.identity);
+        g.new_guai_shezhi(hp, ShuXing.地, 10, 10, 5, 1, 10, ch, Vector3.one, 1, jineng);
         return g;
+    }
+
+    // The machine-gun tower built on the foundation at (20, 20), once it has started.
+    static TaData Ta()
+    {
+        Dian(new Vector3(20, 0, 20));
+        BUTTON_JIANZAO b = d.gamectrl.UI_JIANZAO.transform.Find("机枪塔").GetComponent<BUTTON_JIANZAO>();
+        b.BUTTON();
+        b.BUTTON();
+        Player.Frame();
+        return d.gamectrl.UI_SHENGJI.tadata;
     }
 
     [Fact]
@@ -197,6 +210,158 @@ public class DirenCeShi : YouXi
         t.on_button_keji();
         Assert.Equal(3, jidi.gamekeji.keji_now);
         Assert.Equal("基地维修_满", t.text_keji_name.text);
+        Assert.Empty(Player.errors);
+    }
+
+    [Fact]
+    public void B14_bullets_break_the_shield_first_and_the_panel_counts_the_blocks_left()
+    {
+        Zhandou();
+        Ta();
+        GuaiData guai = Chu(Guai_JiNeng_enum.小护罩);
+        Dian(guai.transform.position);
+        Player.Wait(3);
+        Fangyuzhao f = guai.fanghuzhao;
+        Assert.InRange(f.gedang_now, 1, 9);
+        Assert.Equal(100, guai.Hp_now);
+        Assert.Equal(f.gedang_now.ToString(), d.gamectrl.UI_DIREN.buff_text[0].text);
+        Player.Wait(4);
+        Assert.Equal(0, f.gedang_now);
+        Assert.False(f.gameObject.activeSelf);
+        Assert.True(guai.Hp_now < 100);
+        Assert.Empty(Player.errors);
+    }
+
+    [Fact]
+    public void B14_breaking_the_shield_of_map_16_pays_its_reward()
+    {
+        Zhandou(0, 4);
+        d.gamevictory.shibai = 1000;
+        Zujian<BUTTON_nextbo>().button_start();
+        Ta();
+        Fangyuzhao f = d.gamechuguai.tu16.fanghuzhao;
+        Chu(Guai_JiNeng_enum.无, "小兵", 100000);
+        while (f.gedang_now == 0) Player.Frame();
+        while (f.gedang_now > 0) Player.Frame();
+        Assert.Equal(0, f.poduen_jiangli);
+        Assert.Contains("打破护盾,获得1铜币!", Top());
+        Assert.False(f.gameObject.activeSelf);
+        Assert.Empty(Player.errors);
+    }
+
+    [Fact]
+    public void B14_the_black_hole_drains_rounds_dodgers_let_bullets_pass_and_the_dead_split_and_heal()
+    {
+        Zhandou();
+        TaData ta = Ta();
+        GuaiData heidong = Chu(Guai_JiNeng_enum.黑洞, "小兵", 1000);
+        bool duo = false;
+        for (int i = 0; i < 60 && !duo; i++)
+        {
+            int dancang = ta.DANCANG;
+            Player.Frame();
+            duo = dancang - ta.DANCANG == 2;
+        }
+        Assert.True(duo);
+        heidong.transform.position = new Vector3(100, 0, 100);
+        GuaiData shanbi = Chu(Guai_JiNeng_enum.闪避2, "小兵", 100000);
+        Player.Wait(5);
+        Assert.Contains(Object.FindObjectsOfType<ZIDAN>(), z => z.stop);
+        shanbi.transform.position = new Vector3(100, 0, 100);
+
+        GuaiData shang = Chu(Guai_JiNeng_enum.无, "小兵", 1000, -12);
+        shang.Hp_now = 500;
+        GuaiData fenlie = Chu(Guai_JiNeng_enum.分裂, "小兵", 5);
+        while (!fenlie.die) Player.Frame();
+        List<GuaiData> xiao = Guai().FindAll(g => g.chenghao == "分裂小怪");
+        Assert.Equal(5, xiao.Count);
+        Assert.Equal(2, xiao[0].Hp_max);
+        GuaiData huifu = Chu(Guai_JiNeng_enum.生命恢复, "小兵", 5);
+        while (!huifu.die) Player.Frame();
+        Assert.Equal(650, shang.Hp_now);
+        Assert.Empty(Player.errors);
+    }
+
+    [Fact]
+    public void B15_towers_in_range_turn_to_the_focus_target_until_it_dies_and_the_ring_shows_a_towers_range()
+    {
+        Zhandou(0, 1, ("集火攻击", 1));
+        TaData ta = Ta();
+        Transform fanwei = GameObject.Find("Kuang_Fanwei(Clone)").transform;
+        Assert.Equal(ta.zong_fanwei * 0.5f, fanwei.localScale.x);
+        Assert.Equal(ta.transform.position, fanwei.position);
+        GuaiData a = Chu(Guai_JiNeng_enum.无, "小兵", 100000);
+        Player.Frames(10);
+        GuaiData b = Chu(Guai_JiNeng_enum.无, "小兵", 50, 20, 0);
+        Player.Wait(1);
+        Assert.Equal(50, b.Hp_now);
+        Dian(b.transform.position);
+        UI_Diren u = d.gamectrl.UI_DIREN;
+        u.button_jihuo();
+        Player.Wait(0.5f);
+        Vector3 xiang = b.transform.position - ta.paotai.position;
+        xiang.y = 0;
+        Assert.True(Vector3.Dot(ta.paotai.rotation * Vector3.forward, xiang.normalized) > 0.999f);
+        while (!b.die) Player.Frame();
+        Assert.Null(u.jihuo);
+        Assert.False(u.jihuo_tub.activeSelf);
+        Assert.Contains("集火目标已清除！", Top());
+        Player.Frame();
+        Assert.False(u.gameObject.activeSelf);
+        Assert.Null(GameObject.Find("Kuang_Diren(Clone)"));
+        Assert.Empty(Player.errors);
+    }
+
+    [Fact]
+    public void B14_states_from_hits_tick_each_second_slow_and_tint_and_bati_ignores_stun_and_slow()
+    {
+        Zhandou();
+        TaData ta = Ta();
+        ta.shuxing = ShuXing.火;
+        ta.TeXiao_Du = ta.zong_texiao_du = new du { tadata = ta, du_sh = 20, du_time = 3 };
+        ta.TeXiao_Bing = ta.zong_texiao_bing = new bing { bing_sh = 0.5f, bing_time = 3 };
+        ta.yetifushi = ta.you = ta.shangban = new JiNeng();
+        ta.yetifushi_T = 3;
+        ta.yetifushi_X = 2;
+        ta.shangban_sh = 0.5f;
+        GuaiData guai = Chu(Guai_JiNeng_enum.无, "小兵", 100000);
+        while (guai.you < 2) Player.Frame();
+        guai.transform.position = new Vector3(100, 0, 100);
+        Assert.Equal(40, guai.Du.du_sh);
+        Assert.True(guai.you_huo_dianran);
+        Assert.Equal(60, guai.shangban_time);
+        Assert.Equal(10, guai.shangban_sh);
+        long hp = guai.Hp_now;
+        Player.Wait(1);
+        Assert.True(guai.Hp_now < hp);
+        Assert.Equal(2f, guai.nav.speed, 3);
+        Assert.Equal(Color.green, guai.renderers[0].materials[0].color);
+        Assert.True(guai.mokang < 10);
+        Player.Wait(3);
+        Assert.Equal(0, guai.Du.du_time);
+        Assert.Equal(0, guai.Bing.bing_time);
+        Assert.Equal(0, guai.you);
+        Assert.Equal(10, guai.mokang);
+        Assert.Equal(5f, guai.nav.speed, 3);
+        Assert.Equal(Color.white, guai.renderers[0].materials[0].color);
+        hp = guai.Hp_now;
+        Player.Wait(1);
+        Assert.True(guai.Hp_now < hp);
+
+        ta.Texiao_duenji = 100;
+        ta.TeXiao_Du = null;
+        guai.transform.position = new Vector3(0, 0, 20);
+        while (guai.guaigo.xuanyun_time <= 0) Player.Frame();
+        Player.Frame();
+        Assert.True(guai.nav.isStopped);
+        guai.transform.position = new Vector3(100, 0, 100);
+        GuaiData bati = Chu(Guai_JiNeng_enum.霸体, "小兵", 100000);
+        while (bati.Bing.bing_time <= 0) Player.Frame();
+        Player.Wait(1);
+        Assert.Equal(0, bati.guaigo.xuanyun_time);
+        Assert.False(bati.nav.isStopped);
+        Assert.Equal(10f, bati.nav.speed, 3);
+        Assert.Equal(Color.red, bati.renderers[0].materials[0].color);
         Assert.Empty(Player.errors);
     }
 

@@ -91,8 +91,8 @@ public class UI_Diren : MonoBehaviour
             switch (guaidata.guai_jineng.dengji) { case 1: buff_img[i2].color = Color.white; break; case 2: buff_img[i2].color = Color.yellow; break; case 3: buff_img[i2].color = Color.red; break;default: buff_img[i2].color = Color.white;  break; }
             switch (guaidata.guai_jineng.get_guai_jineng)
             {
-                case Guai_JiNeng_enum.小护罩: buff_text[i2].text = guaidata.fanghuzhao.gedang + ""; break;
-                case Guai_JiNeng_enum.大护罩: buff_text[i2].text = guaidata.fanghuzhao.gedang + ""; break;
+                case Guai_JiNeng_enum.小护罩: buff_text[i2].text = guaidata.fanghuzhao.gedang_now + ""; break;
+                case Guai_JiNeng_enum.大护罩: buff_text[i2].text = guaidata.fanghuzhao.gedang_now + ""; break;
                 default: buff_text[i2].text = ""; break;
             }
             buff_text_zhuxi[i2] = guaidata.guai_jineng.get_miaoshu();
