@@ -11,8 +11,6 @@ public class DirenCeShi : YouXi
     // Landing, menu with this save, level 1 (2 or 4) on this difficulty, until the battle scene runs.
     void Zhandou(int nandu = 0, int guanka = 1, params (string, int)[] keji)
     {
-        Qidong();
-        Player.Frames(3);
         GAMEDATASAVE save = new GAMEDATASAVE();
         GK gk = new GK();
         gk.newgk(2);
@@ -22,11 +20,7 @@ public class DirenCeShi : YouXi
         {
             save.kejishu.Add(new keji { name = name, nowji = ji });
         }
-        IOHelper.SetData("GAMEDATASAVE", save);
-        Zujian<landing>().siyinbaohu.isOn = true;
-        Player.Frames(2);
-        Zujian<landing>().button_go_game();
-        Player.Frames(2);
+        Caidan(save);
         GuanKa gk_ = Zujian<GuanKa>();
         if (guanka == 2) gk_.Dropdown(0);
         if (guanka == 4) gk_.Dropdown(1);
@@ -241,8 +235,8 @@ public class DirenCeShi : YouXi
         Ta();
         Fangyuzhao f = d.gamechuguai.tu16.fanghuzhao;
         Chu(Guai_JiNeng_enum.无, "小兵", 100000);
-        while (f.gedang_now == 0) Player.Frame();
-        while (f.gedang_now > 0) Player.Frame();
+        Dai(() => f.gedang_now > 0);
+        Dai(() => f.gedang_now == 0);
         Assert.Equal(0, f.poduen_jiangli);
         Assert.Contains("打破护盾,获得1铜币!", Top());
         Assert.False(f.gameObject.activeSelf);
@@ -272,12 +266,12 @@ public class DirenCeShi : YouXi
         GuaiData shang = Chu(Guai_JiNeng_enum.无, "小兵", 1000, -12);
         shang.Hp_now = 500;
         GuaiData fenlie = Chu(Guai_JiNeng_enum.分裂, "小兵", 5);
-        while (!fenlie.die) Player.Frame();
+        Dai(() => fenlie.die);
         List<GuaiData> xiao = Guai().FindAll(g => g.chenghao == "分裂小怪");
         Assert.Equal(5, xiao.Count);
         Assert.Equal(2, xiao[0].Hp_max);
         GuaiData huifu = Chu(Guai_JiNeng_enum.生命恢复, "小兵", 5);
-        while (!huifu.die) Player.Frame();
+        Dai(() => huifu.die);
         Assert.Equal(650, shang.Hp_now);
         Assert.Empty(Player.errors);
     }
@@ -302,7 +296,7 @@ public class DirenCeShi : YouXi
         Vector3 xiang = b.transform.position - ta.paotai.position;
         xiang.y = 0;
         Assert.True(Vector3.Dot(ta.paotai.rotation * Vector3.forward, xiang.normalized) > 0.999f);
-        while (!b.die) Player.Frame();
+        Dai(() => b.die);
         Assert.Null(u.jihuo);
         Assert.False(u.jihuo_tub.activeSelf);
         Assert.Contains("集火目标已清除！", Top());
@@ -325,7 +319,7 @@ public class DirenCeShi : YouXi
         ta.yetifushi_X = 2;
         ta.shangban_sh = 0.5f;
         GuaiData guai = Chu(Guai_JiNeng_enum.无, "小兵", 100000);
-        while (guai.you < 2) Player.Frame();
+        Dai(() => guai.you >= 2);
         guai.transform.position = new Vector3(100, 0, 100);
         Assert.Equal(40, guai.Du.du_sh);
         Assert.True(guai.you_huo_dianran);
@@ -351,18 +345,25 @@ public class DirenCeShi : YouXi
         ta.Texiao_duenji = 100;
         ta.TeXiao_Du = null;
         guai.transform.position = new Vector3(0, 0, 20);
-        while (guai.guaigo.xuanyun_time <= 0) Player.Frame();
+        Dai(() => guai.guaigo.xuanyun_time > 0);
         Player.Frame();
         Assert.True(guai.nav.isStopped);
         guai.transform.position = new Vector3(100, 0, 100);
         GuaiData bati = Chu(Guai_JiNeng_enum.霸体, "小兵", 100000);
-        while (bati.Bing.bing_time <= 0) Player.Frame();
+        Dai(() => bati.Bing.bing_time > 0);
         Player.Wait(1);
         Assert.Equal(0, bati.guaigo.xuanyun_time);
         Assert.False(bati.nav.isStopped);
         Assert.Equal(10f, bati.nav.speed, 3);
         Assert.Equal(Color.red, bati.renderers[0].materials[0].color);
         Assert.Empty(Player.errors);
+    }
+
+    // Frames until this holds (at most 20 seconds).
+    static void Dai(System.Func<bool> ok)
+    {
+        for (int i = 0; i < 600 && !ok(); i++) Player.Frame();
+        Assert.True(ok());
     }
 
     static string Top()
