@@ -218,14 +218,17 @@ public static class ChangJing
     }
 
     /// <summary>
-    /// 防护罩: 第11层, 挡子弹
+    /// 防护罩: 第11层, 挡子弹; 打破就关掉自己(texiao_), 不再挡
     /// </summary>
     static Fangyuzhao fanghuzhao(GameObject obj, Vector3 weizhi)
     {
         obj.layer = 11;
         obj.transform.position = weizhi;
         obj.AddComponent<SphereCollider>().radius = 6;
-        return obj.GetComponent<Fangyuzhao>();
+        Fangyuzhao f = obj.GetComponent<Fangyuzhao>();
+        UnityEngine.Object.Destroy(f.texiao_);
+        f.texiao_ = obj;
+        return f;
     }
 
     /// <summary>
@@ -346,7 +349,6 @@ public static class ChangJing
         d.ui_top.button_wujin.gameObject.SetActive(false);
         d.ui_top.jingbaoqi.SetActive(false);
         texiao tx = Player.CreatePrefab("Texiao").AddComponent<texiao>();
-        zujian<Fangyuzhao>(tx.transform, "防护罩");
         d.Texiao_on = new GameObject[77];
         Array.Fill(d.Texiao_on, tx.gameObject);
         d.Texiao_on[20] = d.Texiao_on[21] = guashang<up_3dtext>(Player.CreatePrefab("up_3dtext")).gameObject;//飘字
@@ -375,6 +377,7 @@ public static class ChangJing
         caozuo_changjing(d);
         ta_changjing(d);
         jineng_changjing(d);
+        diren_changjing(d);
         return d;
     }
 
@@ -444,7 +447,6 @@ public static class ChangJing
         ta_ku ku = shuju(new ta_ku(), "Ta");
         d.Ta = ku.ta.ConvertAll(ta_yuzhi).ToArray();
         d.JINENG.GameObject_zidan = Array.ConvertAll(Enum.GetNames(typeof(zidan_leixing)), zidan_yuzhi);
-        d.tupian = new Sprite[101];
         foreach (string ming in new[] { "Kuang_Fanwei", "Kuang_Fanwei_fuzhu" })
         {
             GameObject kuang = Player.CreatePrefab(ming);
@@ -619,6 +621,39 @@ public static class ChangJing
     }
 
     /// <summary>
+    /// 敌人面板: 技能和状态的图标(按住看提示), 集火按钮(要"集火攻击"科技); 提示框的科技按钮; 怪物护罩(第11层挡子弹)
+    /// </summary>
+    static void diren_changjing(GameData d)
+    {
+        UI_Diren u = d.gamectrl.UI_DIREN;
+        zhuxi tishi = zujian<zhuxi>(u.transform, "zhuxi");
+        tishi.gameObject.SetActive(false);
+        u.buff_img = new List<Image>();
+        u.buff_text = new List<Text>();
+        u.buff_text_zhuxi = new string[10];
+        for (int i = 0; i < u.buff_text_zhuxi.Length; i++)
+        {
+            u.buff_img.Add(zujian<Image>(u.transform, "buff"));
+            u.buff_text.Add(zujian<Text>(u.buff_img[i].transform, "text"));
+            on_zhuxi_Diren_buff on = u.buff_img[i].gameObject.AddComponent<on_zhuxi_Diren_buff>();
+            ziduan(on, "ui_diren", u);
+            ziduan(on, "zhuxi", tishi);
+            ziduan(on, "buff_i", i);
+        }
+        u.jihuo_direntub.AddComponent<Button>();
+        u.jihuo_text.transform.SetParent(u.jihuo_direntub.transform);
+        u.jihuo_img.transform.SetParent(u.jihuo_direntub.transform);
+        u.jihuo_text.text = "集火";
+        u.jihuo_tub.SetActive(false);
+        d.tupian = new Sprite[103];
+        d.gamectrl.TISHIKUANG.text_keji_name.transform.SetParent(d.gamectrl.TISHIKUANG.button_keji.transform);
+        d.gamectrl.TISHIKUANG.text_keji_dj.transform.SetParent(d.gamectrl.TISHIKUANG.button_keji.transform);
+        texiao huzhao = Player.CreatePrefab("Texiao_huzhao").AddComponent<texiao>();
+        fanghuzhao(zujian<Fangyuzhao>(huzhao.transform, "防护罩").gameObject, Vector3.zero);
+        d.Texiao_on[26] = huzhao.gameObject;
+    }
+
+    /// <summary>
     /// 怪物预制体: GuaiData, Guai_GO, NavMeshAgent, 碰撞体(第9层), 模型和血条
     /// </summary>
     static GameObject guai_yuzhi(GameObject die)
@@ -628,7 +663,7 @@ public static class ChangJing
         g.AddComponent<SphereCollider>().radius = 1;
         NavMeshAgent nav = g.AddComponent<NavMeshAgent>();
         Guai_GO go = g.AddComponent<Guai_GO>();
-        GuaiData guai = g.AddComponent<GuaiData>();
+        GuaiData guai = shuju(g.AddComponent<GuaiData>(), "Guai");
         ziduan(go, "nav", nav);
         go.guaidata = guai;
         guai.guaigo = go;
