@@ -24,6 +24,7 @@ public abstract class YouXi : IDisposable
         Environment.SetEnvironmentVariable("TD_USER", yonghu);
         Player.Reset();
         Player.output = shuchu.Add;
+        UnityEngine.Random.InitState(1);
         Player.Boot();
     }
 
