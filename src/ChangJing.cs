@@ -387,6 +387,11 @@ public static class ChangJing
     static void jineng_changjing(GameData d)
     {
         shuju(d.gamezuhe, "Game_zuhe");
+        //组合配方一览: 每个配方一条, 条件是塔类图标
+        zuhe_peifang pf = zujian<zuhe_peifang>(null, "zuhe_peifang");
+        pf.tubiao = new Sprite[Enum.GetValues(typeof(TA_FL)).Length];
+        ZUHE_ZHANSHI zs = moban<ZUHE_ZHANSHI>(pf, "dange_zh");
+        ziduan(zs, "tiaojian", new[] { zujian<Image>(zs.transform, "tiaojian"), zujian<Image>(zs.transform, "tiaojian"), zujian<Image>(zs.transform, "tiaojian"), zujian<Image>(zs.transform, "tiaojian"), zujian<Image>(zs.transform, "tiaojian"), zujian<Image>(zs.transform, "tiaojian") });
         //升级面板的技能格子:指上去显示技能描述
         UI_SHENGJI s = d.gamectrl.UI_SHENGJI;
         foreach ((List<Image> ge, int lei) in new[] { (s.beidong_max, 0), (s.sueiji_max, 1) })

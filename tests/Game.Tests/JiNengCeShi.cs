@@ -310,4 +310,18 @@ public class JiNengCeShi : YouXi
         Assert.Equal(11, dt.zong_dancangmax);
         Assert.Empty(Player.errors);
     }
+
+    [Fact]
+    public void M15_the_recipe_list_shows_the_recipes_of_one_building_size()
+    {
+        Zhandou(new string[0]);
+        zuhe_peifang pf = Zujian<zuhe_peifang>();
+        Assert.Equal(2, pf.GetComponentsInChildren<ZUHE_ZHANSHI>().Length);
+        pf.xianshi(2);
+        ZUHE_ZHANSHI[] tiao = pf.GetComponentsInChildren<ZUHE_ZHANSHI>();
+        Assert.Equal(3, tiao.Length);
+        Assert.Equal("适用2格(车)", pf.transform.Find("shiyong").GetComponent<Text>().text);
+        Assert.Equal("火力支援", tiao[0].transform.Find("zuhe_name").GetComponent<Text>().text);
+        Assert.StartsWith("全员1级: 爆炸 集束炸弹1", tiao[0].transform.Find("jiangli").GetComponent<Text>().text);
+    }
 }
