@@ -158,4 +158,39 @@ public class DituCeShi : YouXi
         Assert.True(yinhang || jiasu);
         Assert.True(chuansong);
     }
+
+    [Fact]
+    public void B24_a_boss_killed_on_the_grid_adds_building_stock()
+    {
+        GAMEDATASAVE save = new GAMEDATASAVE();
+        GK gk = new GK();
+        gk.newgk(2);
+        gk.xx[0] = 3;
+        save.gk.Add(gk);
+        save.kejishu.Add(new keji { name = "加速", nowji = 3 });
+        Ditu(3, save);
+        Map_guanli m = Map_guanli.Get_Map_guanli;
+        Dikuai(2, 2);
+        m.Map_button(2);
+        Input.mousePosition = Camera.main.WorldToScreenPoint(m.Map_chi[2, 2].jianzhu.get_diji[0].transform.position);
+        Input.Press(0);
+        Player.Frame();
+        Input.Release(0);
+        Player.Frame();
+        BUTTON_JIANZAO jz = GameData.gamedata.gamectrl.UI_JIANZAO.transform.Find("机枪塔").GetComponent<BUTTON_JIANZAO>();
+        jz.BUTTON();
+        jz.BUTTON();
+        TaData ta = m.Map_chi[2, 2].jianzhu.get_diji[0].tadata;
+        ta.JICHU_gongJi = 3000;
+        ta.JICHU_sudu = 20;
+        ta.JICHU_fanwei = 200;
+        ta.NEW();
+        for (int i = 0; i < 4; i++) Zujian<UI_BIANSU>().biansu();
+        int kucun = m.Luzhang + m.Taji_1 + m.Taji_2 + m.Taji_4 + m.Taji_6;
+        System.Func<UnityEngine.UI.Text> jiangli = () => System.Array.Find(GameData.gamedata.ui_top.GetComponentsInChildren<UnityEngine.UI.Text>(), t => t.text.StartsWith("奖励: 1人口, 怪物上限MAX,"));
+        for (int i = 0; i < 6000 && jiangli() == null; i++) Player.Frame();
+        string[] jl = jiangli().text.Split('[');
+        Assert.Equal(4, jl.Length);
+        Assert.Equal(kucun + 3 - System.Array.FindAll(jl, x => x.StartsWith("怪物上限+10]")).Length, m.Luzhang + m.Taji_1 + m.Taji_2 + m.Taji_4 + m.Taji_6);
+    }
 }
