@@ -391,7 +391,7 @@ public static class ChangJing
         zuhe_peifang pf = zujian<zuhe_peifang>(null, "zuhe_peifang");
         pf.tubiao = new Sprite[Enum.GetValues(typeof(TA_FL)).Length];
         ZUHE_ZHANSHI zs = moban<ZUHE_ZHANSHI>(pf, "dange_zh");
-        ziduan(zs, "tiaojian", new[] { zujian<Image>(zs.transform, "tiaojian"), zujian<Image>(zs.transform, "tiaojian"), zujian<Image>(zs.transform, "tiaojian"), zujian<Image>(zs.transform, "tiaojian"), zujian<Image>(zs.transform, "tiaojian"), zujian<Image>(zs.transform, "tiaojian") });
+        ziduan(zs, "tiaojian", Array.ConvertAll(new int[6], i => zujian<Image>(zs.transform, "tiaojian")));
         //升级面板的技能格子:指上去显示技能描述
         UI_SHENGJI s = d.gamectrl.UI_SHENGJI;
         foreach ((List<Image> ge, int lei) in new[] { (s.beidong_max, 0), (s.sueiji_max, 1) })
@@ -426,8 +426,8 @@ public static class ChangJing
         ziduan<Dropdown>(shezhi, "huazhi").onValueChanged.AddListener(i => shezhi.click_huazhi());
         ziduan<Slider>(shezhi, "mingan").onValueChanged.AddListener(f => shezhi.mingandu());
         shezhi.gameObject.SetActive(false);
-        //选中框, 空地基的建造面板, 敌人面板
-        foreach (string ming in new[] { "Kuang_Xuanding", "Kuang_Diren" })
+        //选中框和范围框, 空地基的建造面板, 敌人面板
+        foreach (string ming in new[] { "Kuang_Xuanding", "Kuang_Diren", "Kuang_Fanwei", "Kuang_Fanwei_fuzhu" })
         {
             GameObject kuang = Player.CreatePrefab(ming);
             kuang.AddComponent<UI_Kuang_Diren>();
@@ -445,20 +445,13 @@ public static class ChangJing
     }
 
     /// <summary>
-    /// 塔: GameData.Ta 的预制体(Data/Ta.json 列出每座塔的数据文件), 每种子弹, 建造和升级面板的按钮和格子, 范围框
+    /// 塔: GameData.Ta 的预制体(Data/Ta.json 列出每座塔的数据文件), 每种子弹, 建造和升级面板的按钮和格子
     /// </summary>
     static void ta_changjing(GameData d)
     {
         ta_ku ku = shuju(new ta_ku(), "Ta");
         d.Ta = ku.ta.ConvertAll(ta_yuzhi).ToArray();
         d.JINENG.GameObject_zidan = Array.ConvertAll(Enum.GetNames(typeof(zidan_leixing)), zidan_yuzhi);
-        foreach (string ming in new[] { "Kuang_Fanwei", "Kuang_Fanwei_fuzhu" })
-        {
-            GameObject kuang = Player.CreatePrefab(ming);
-            kuang.AddComponent<UI_Kuang_Diren>();
-            UnityEngine.Object.Destroy(ziduan<GameObject>(d.gamectrl, ming));
-            ziduan(d.gamectrl, ming, kuang);
-        }
         //建造面板: 每个可建的塔一个按钮
         UI_JIANZAO jz = d.gamectrl.UI_JIANZAO;
         jz.beidong = gezi(jz.transform, "beidong");
