@@ -5,26 +5,18 @@ using Xunit;
 // In battle: the camera, tapping the map, buying population, silver for copper, the test spawner.
 public class CaozuoCeShi : ZhanDouYouXi
 {
-    // A finger on the map: press and release over the world point (x, z).
-    static void Dian(float x, float z)
-    {
-        Input.mousePosition = Camera.main.WorldToScreenPoint(new Vector3(x, 0, z));
-        Input.Press(0);
-        Player.Frame();
-        Input.Release(0);
-        Player.Frames(2);
-    }
-
     [Fact]
     public void B22_a_tap_opens_the_foundation_waypoint_or_monster_panel()
     {
         Kaishi(Caidan());
         GameCtrl ctrl = d.gamectrl;
         Dian(20, 20);
+        Player.Frame();
         Assert.True(ctrl.UI_JIANZAO.gameObject.activeSelf);
         Assert.Equal("选择要建造防御塔", ctrl.UI_JIANZAO.ta_name.text);
         Assert.Equal(new Vector3(20, 0, 20), GameObject.Find("Kuang_Xuanding(Clone)").transform.position);
         Dian(40, 40);
+        Player.Frame();
         Assert.False(ctrl.UI_JIANZAO.gameObject.activeSelf);
         Assert.Null(GameObject.Find("Kuang_Xuanding(Clone)"));
         Assert.True(ctrl.TISHIKUANG.gameObject.activeSelf);
@@ -33,15 +25,18 @@ public class CaozuoCeShi : ZhanDouYouXi
         Player.Wait(2);
         GuaiData guai = Guai()[0];
         Dian(guai.transform.position.x, guai.transform.position.z);
+        Player.Frame();
         Assert.True(ctrl.UI_DIREN.gameObject.activeSelf);
         Assert.Same(guai, ctrl.UI_DIREN.guaidata);
         Assert.Equal("小兵", ctrl.UI_DIREN.diren_name.text.Substring(0, 2));
         Assert.Equal(guai.Hp_max + " / " + guai.Hp_now, ctrl.UI_DIREN.hp_text.text);
         Input.overUI = true;
         Dian(20, 20);
+        Player.Frame();
         Assert.True(ctrl.UI_DIREN.gameObject.activeSelf);
         Input.overUI = false;
         Dian(-100, -100);
+        Player.Frame();
         Assert.False(ctrl.UI_DIREN.gameObject.activeSelf);
         Assert.Empty(Player.errors);
     }

@@ -25,20 +25,7 @@ public class DirenCeShi : YouXi
         if (guanka == 2) gk_.Dropdown(0);
         if (guanka == 4) gk_.Dropdown(1);
         Zujian<GK_map>().xz_nandu_button(nandu);
-        gk_.button_Start();
-        for (int i = 0; i < 200 && SceneManager.GetActiveScene().buildIndex == 1; i++) Player.Frame();
-        Player.Frames(5);
-        Player.errors.Clear();
-    }
-
-    // A finger on the map over this point.
-    static void Dian(Vector3 p)
-    {
-        Input.mousePosition = Camera.main.WorldToScreenPoint(p);
-        Input.Press(0);
-        Player.Frame();
-        Input.Release(0);
-        Player.Frame();
+        Kaishi(gk_);
     }
 
     static List<GuaiData> Guai()

@@ -14,9 +14,7 @@ public class DituCeShi : YouXi
         Caidan(cundang);
         GuanKa guanka = Zujian<GuanKa>();
         for (int i = 0; i < ye; i++) guanka.Dropdown(1);
-        guanka.button_Start();
-        for (int i = 0; i < 200 && SceneManager.GetActiveScene().buildIndex == 1; i++) Player.Frame();
-        Player.Frames(5);
+        Kaishi(guanka);
         GameData.gamedata.gamevictory.shibai = 1000;
         Zujian<BUTTON_nextbo>().button_start();
     }
@@ -64,11 +62,7 @@ public class DituCeShi : YouXi
     // A tap on the grid tile [h, l] (tiles are laid 30 apart from -240).
     static void Dikuai(int h, int l)
     {
-        Input.mousePosition = Camera.main.WorldToScreenPoint(new Vector3(l * 30 - 240, 0, h * 30 - 240));
-        Input.Press(0);
-        Player.Frame();
-        Input.Release(0);
-        Player.Frame();
+        Dian(l * 30 - 240, h * 30 - 240);
     }
 
     [Fact]
@@ -114,14 +108,7 @@ public class DituCeShi : YouXi
 
         m.Map_button(2);
         Assert.Equal(MapMod.塔基1, m.Map_chi[3, 3].mod);
-        Input.mousePosition = Camera.main.WorldToScreenPoint(m.Map_chi[3, 3].jianzhu.get_diji[0].transform.position);
-        Input.Press(0);
-        Player.Frame();
-        Input.Release(0);
-        Player.Frame();
-        BUTTON_JIANZAO jz = GameData.gamedata.gamectrl.UI_JIANZAO.transform.Find("机枪塔").GetComponent<BUTTON_JIANZAO>();
-        jz.BUTTON();
-        jz.BUTTON();
+        Jianzao("机枪塔", m.Map_chi[3, 3].jianzhu.get_diji[0].transform.position);
         m.JiaoDian = m.Map_chi[3, 3];
         m.Map_button(0);
         Assert.Equal(MapMod.塔基1, m.Map_chi[3, 3].mod);
@@ -136,14 +123,7 @@ public class DituCeShi : YouXi
         Vector3 qidian = che.transform.position;
         Player.Wait(2);
         Assert.Equal(qidian, che.transform.position);
-        Input.mousePosition = Camera.main.WorldToScreenPoint(qidian);
-        Input.Press(0);
-        Player.Frame();
-        Input.Release(0);
-        Player.Frame();
-        BUTTON_JIANZAO jz = GameData.gamedata.gamectrl.UI_JIANZAO.transform.Find("机枪塔").GetComponent<BUTTON_JIANZAO>();
-        jz.BUTTON();
-        jz.BUTTON();
+        Jianzao("机枪塔", qidian);
         bool yinhang = false, jiasu = false, chuansong = false;
         Vector3 last = che.transform.position;
         for (int i = 0; i < 1200 && !(chuansong && (yinhang || jiasu)); i++)
@@ -172,15 +152,7 @@ public class DituCeShi : YouXi
         Map_guanli m = Map_guanli.Get_Map_guanli;
         Dikuai(2, 2);
         m.Map_button(2);
-        Input.mousePosition = Camera.main.WorldToScreenPoint(m.Map_chi[2, 2].jianzhu.get_diji[0].transform.position);
-        Input.Press(0);
-        Player.Frame();
-        Input.Release(0);
-        Player.Frame();
-        BUTTON_JIANZAO jz = GameData.gamedata.gamectrl.UI_JIANZAO.transform.Find("机枪塔").GetComponent<BUTTON_JIANZAO>();
-        jz.BUTTON();
-        jz.BUTTON();
-        TaData ta = m.Map_chi[2, 2].jianzhu.get_diji[0].tadata;
+        TaData ta = Jianzao("机枪塔", m.Map_chi[2, 2].jianzhu.get_diji[0].transform.position);
         ta.JICHU_gongJi = 3000;
         ta.JICHU_sudu = 20;
         ta.JICHU_fanwei = 200;

@@ -27,26 +27,13 @@ public class JiNengCeShi : YouXi
         save.gk.Add(gk);
         Caidan(save);
         for (int i = 0; i < ye; i++) Zujian<GuanKa>().Dropdown(1);
-        Zujian<GuanKa>().button_Start();
-        for (int i = 0; i < 200 && SceneManager.GetActiveScene().buildIndex == 1; i++) Player.Frame();
-        Player.Frames(5);
+        Kaishi(Zujian<GuanKa>());
         d.money = 2000;
-        Player.errors.Clear();
     }
 
-    // Taps the foundation at (x, z) and presses the tower's build button twice; the tower's panel opens.
     static TaData Jianzao(string ta, float x, float z)
     {
-        Input.mousePosition = Camera.main.WorldToScreenPoint(new Vector3(x, 0, z));
-        Input.Press(0);
-        Player.Frame();
-        Input.Release(0);
-        Player.Frame();
-        BUTTON_JIANZAO b = d.gamectrl.UI_JIANZAO.transform.Find(ta).GetComponent<BUTTON_JIANZAO>();
-        b.BUTTON();
-        b.BUTTON();
-        Player.Frame();
-        return s.tadata;
+        return Jianzao(ta, new Vector3(x, 0, z));
     }
 
     // Evolves the tower shown in the panel into its N-th branch.

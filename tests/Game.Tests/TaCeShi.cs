@@ -23,20 +23,7 @@ public class TaCeShi : YouXi
         Caidan(save);
         GuanKa guanka = Zujian<GuanKa>();
         Object.FindObjectsOfType<GK_map>()[0].xz_nandu_button(nandu);
-        guanka.button_Start();
-        for (int i = 0; i < 200 && SceneManager.GetActiveScene().buildIndex == 1; i++) Player.Frame();
-        Player.Frames(5);
-        Player.errors.Clear();
-    }
-
-    // A finger on the map at (x, z).
-    static void Dian(float x, float z)
-    {
-        Input.mousePosition = Camera.main.WorldToScreenPoint(new Vector3(x, 0, z));
-        Input.Press(0);
-        Player.Frame();
-        Input.Release(0);
-        Player.Frame();
+        Kaishi(guanka);
     }
 
     static BUTTON_JIANZAO Anniu(string ta)
@@ -44,14 +31,9 @@ public class TaCeShi : YouXi
         return d.gamectrl.UI_JIANZAO.transform.Find(ta).GetComponent<BUTTON_JIANZAO>();
     }
 
-    // Taps the foundation at (x, z) and presses the tower's build button twice.
     static TaData Jianzao(string ta, float x, float z)
     {
-        Dian(x, z);
-        Anniu(ta).BUTTON();
-        Anniu(ta).BUTTON();
-        Player.Frame();
-        return s.tadata;
+        return Jianzao(ta, new Vector3(x, 0, z));
     }
 
     static string Tishi()

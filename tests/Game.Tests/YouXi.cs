@@ -55,6 +55,44 @@ public abstract class YouXi : IDisposable
         return address;
     }
 
+    // Starts the level shown on the page, waits for the battle scene.
+    protected static void Kaishi(GuanKa guanka)
+    {
+        guanka.button_Start();
+        for (int i = 0; i < 200 && SceneManager.GetActiveScene().buildIndex == 1; i++)
+        {
+            Player.Frame();
+        }
+        Player.Frames(5);
+        Player.errors.Clear();
+    }
+
+    // A finger on the map: press and release over this world point.
+    protected static void Dian(Vector3 p)
+    {
+        Input.mousePosition = Camera.main.WorldToScreenPoint(p);
+        Input.Press(0);
+        Player.Frame();
+        Input.Release(0);
+        Player.Frame();
+    }
+
+    protected static void Dian(float x, float z)
+    {
+        Dian(new Vector3(x, 0, z));
+    }
+
+    // Taps the foundation at this point and presses the tower's build button twice; the tower's panel opens.
+    protected static TaData Jianzao(string ta, Vector3 p)
+    {
+        Dian(p);
+        BUTTON_JIANZAO b = GameData.gamedata.gamectrl.UI_JIANZAO.transform.Find(ta).GetComponent<BUTTON_JIANZAO>();
+        b.BUTTON();
+        b.BUTTON();
+        Player.Frame();
+        return GameData.gamedata.gamectrl.UI_SHENGJI.tadata;
+    }
+
     protected static T Zujian<T>() where T : UnityEngine.Object
     {
         return UnityEngine.Object.FindObjectOfType<T>();
@@ -108,18 +146,6 @@ public abstract class ZhanDouYouXi : YouXi
         Zujian<landing>().button_go_game();
         Player.Frames(2);
         return Zujian<GuanKa>();
-    }
-
-    // Starts the level shown on the page, waits for the battle scene.
-    protected static void Kaishi(GuanKa guanka)
-    {
-        guanka.button_Start();
-        for (int i = 0; i < 200 && SceneManager.GetActiveScene().buildIndex == 1; i++)
-        {
-            Player.Frame();
-        }
-        Player.Frames(5);
-        Player.errors.Clear();
     }
 
     protected static string Tishi()
