@@ -15,16 +15,6 @@ public class CaidanCeShi : YouXi
         return GameObject.Find(ming).GetComponent<Text>();
     }
 
-    static GAMEDATASAVE Xingxing(int xing)
-    {
-        GAMEDATASAVE save = new GAMEDATASAVE();
-        GK gk = new GK();
-        gk.newgk(1);
-        gk.xx[0] = xing;
-        save.gk.Add(gk);
-        return save;
-    }
-
     [Fact]
     public void M1_first_start_makes_settings_and_save_later_starts_load_it()
     {

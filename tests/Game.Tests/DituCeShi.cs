@@ -68,12 +68,7 @@ public class DituCeShi : YouXi
     [Fact]
     public void B24_grid_tiles_take_roadblocks_from_stock_and_keep_a_road_open()
     {
-        GAMEDATASAVE save = new GAMEDATASAVE();
-        GK gk = new GK();
-        gk.newgk(2);
-        gk.xx[0] = 3;
-        save.gk.Add(gk);
-        Ditu(3, save);
+        Ditu(3, Xingxing(3));
         Map_guanli m = Map_guanli.Get_Map_guanli;
         Dikuai(2, 2);
         Assert.True(m.UI.gameObject.activeSelf);
@@ -142,11 +137,7 @@ public class DituCeShi : YouXi
     [Fact]
     public void B24_a_boss_killed_on_the_grid_adds_building_stock()
     {
-        GAMEDATASAVE save = new GAMEDATASAVE();
-        GK gk = new GK();
-        gk.newgk(2);
-        gk.xx[0] = 3;
-        save.gk.Add(gk);
+        GAMEDATASAVE save = Xingxing(3);
         save.kejishu.Add(new keji { name = "加速", nowji = 3 });
         Ditu(3, save);
         Map_guanli m = Map_guanli.Get_Map_guanli;

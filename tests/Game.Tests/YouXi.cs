@@ -67,6 +67,17 @@ public abstract class YouXi : IDisposable
         Player.errors.Clear();
     }
 
+    // A save with these stars on the easy level of a map.
+    protected static GAMEDATASAVE Xingxing(int xing)
+    {
+        GAMEDATASAVE save = new GAMEDATASAVE();
+        GK gk = new GK();
+        gk.newgk(1);
+        gk.xx[0] = xing;
+        save.gk.Add(gk);
+        return save;
+    }
+
     // A finger on the map: press and release over this world point.
     protected static void Dian(Vector3 p)
     {
