@@ -46,7 +46,7 @@ static class Program
         Console.WriteLine("scene " + scene.buildIndex + " " + scene.name);
         foreach (Component t in UnityEngine.Object.FindObjectsOfType<Component>())
         {
-            string text = t is Text x ? x.text : t is TextMesh m ? m.text : null;
+            string text = t is Text x ? x.text : t is TextMesh m ? m.text : t is Animation a ? a.playing : null;
             if (text == null) continue;
             string path = lujing(t);
             if (word == null || path.Contains(word) || text.Contains(word)) Console.WriteLine(path + ": " + text);

@@ -371,6 +371,11 @@ public static class ChangJing
                 t.gameObject.SetActive(f.Name.Contains("zhanji") || f.Name.Contains("zhanli") || f.Name.StartsWith("jiesuanK_text") || f.Name == "jiesuank_button_1" || f.Name == "jiesuank_button_2");
             }
         }
+        foreach (string hy in new[] { "hy_sb", "hy_ssb" })
+        {
+            ziduan<Text>(v, hy + "_text").transform.SetParent(ziduan<Button>(v, hy).transform);//会员券的字在它的按钮上
+            ziduan<Text>(v, hy + "_text").gameObject.SetActive(true);
+        }
         ziduan<GameObject>(v, "wanjieK").SetActive(false);
         ziduan<GameObject>(v, "jiesuanK").SetActive(false);
         v.loading_wawa.SetActive(false);
@@ -442,6 +447,11 @@ public static class ChangJing
             g.GetComponent<GuaiData>().Renkou = 1;//测试出怪口按预制体上的人口计数
         }
         zujian<Test_jiamoney>(null, "Test_jiamoney");
+        zujian<Test_button>(null, "Test_button");//测试面板, 动画 open/close
+        zujian<test_wwwform>(null, "test_wwwform");
+        //场景特效(空白占位): 关掉特效就隐藏
+        IS_texiao tx = zujian<IS_texiao>(null, "IS_texiao");
+        ziduan(tx, "texiao_ctrl", new[] { zujian<Transform>(tx.transform, "texiao").gameObject });
     }
 
     /// <summary>

@@ -1,5 +1,5 @@
 // Stand-in for the phone SDK (namespace game): sign-in logs in the user of TD_USER, billing answers unpaid,
-// ads report a loaded ad and its reward, analytics print what they are given.
+// ads report a loaded ad and its reward (and the next ad loaded after one has played), analytics print what they are given.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -114,9 +114,9 @@ namespace game
             }
             else if (name == "showAd" && loaded)
             {
-                loaded = false;
                 report(40004, "ad finished");
                 report(40005, "reward");
+                report(40001, "ad loaded");// the next ad is ready
             }
         }
     }

@@ -109,7 +109,7 @@ public class GameServer
     {
         string[] save;
         saves.TryGetValue(f["uid"], out save);
-        switch (f["lei"])
+        switch (f.GetValueOrDefault("lei"))
         {
             case "1": return save == null ? "null" : save[0];
             case "2": return save == null ? "null" : save[1];

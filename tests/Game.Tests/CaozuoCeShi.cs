@@ -119,6 +119,13 @@ public class CaozuoCeShi : ZhanDouYouXi
         Assert.All(Guai(), g => Assert.True(g.chenghao == "测试怪-" && g.Hp_max >= 10000 && g.caidian == 9999));
         Assert.Equal(3, d.nowGuai);
         Assert.Equal(0, chuguai.now_bo);
+
+        Test_button mianban = Zujian<Test_button>();
+        mianban.test_button();
+        Assert.Equal("open", mianban.GetComponentInChildren<Animation>().playing);
+        mianban.test_button();
+        Assert.Equal("close", mianban.GetComponentInChildren<Animation>().playing);
+        Assert.Contains("null", shuchu);//test_wwwform 的测试上传, 服务器的回答
         Assert.Empty(Player.errors);
     }
 }

@@ -102,6 +102,8 @@ public class CundangCeShi : ZhanDouYouXi
         Assert.Equal(Color.red, texiao.color);
         Assert.Equal(Color.green, shezhi.transform.Find("jiadian_2").GetComponent<Image>().color);
         Assert.False(d.IS_Texiao);
+        Player.Frame();
+        Assert.False(Zujian<IS_texiao>().transform.Find("texiao").gameObject.activeSelf);
         Assert.True(d.IS_Xuetiao);
         Assert.False(d.ui_top.xuetiao.gameObject.activeSelf);
         Assert.Equal(0, AudioListener.volume);

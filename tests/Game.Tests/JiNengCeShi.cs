@@ -192,6 +192,22 @@ public class JiNengCeShi : YouXi
     }
 
     [Fact]
+    public void B11_the_flamethrowers_spray_carries_its_combo_bottle_with_no_bullet()
+    {
+        Zhandou(2, new[] { "喷射-解锁" });
+        DIJI[] diji = d.yidong_jianzhu[0].get_diji;
+        Jianzao("机枪塔", diji[0].transform.position.x, diji[0].transform.position.z);
+        Vector3 p = diji[1].transform.position;
+        TaData ph = Jianzao("喷火塔", p);
+        Assert.Equal(zidan_xiaoguo.燃烧瓶, ph.xiaoguo_no);
+        GuaiData g = Guai(p.x, p.z - 8);
+        Player.Wait(1);
+        Assert.Contains(Object.FindObjectsOfType<texiao_jineng>(), t => t.name.StartsWith("texiao_ranshaoping"));
+        Assert.True(g.Hp_now < g.Hp_max);
+        Assert.Empty(Player.errors);
+    }
+
+    [Fact]
     public void B12_tuhao_pays_and_boosts_towers_in_range_with_cooldown_and_qiankun_shoots_coins()
     {
         Zhandou(new[] { "辅助-解锁" });

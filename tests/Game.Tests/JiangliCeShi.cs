@@ -168,8 +168,6 @@ public class JiangliCeShi : YouXi
         Assert.True(b.interactable);
         Zujian<test_GG>().button_gg();
         Assert.True(GuangGao.IS_ads_ok && GuangGao.IS_ads_jiangli);
-        Assert.Equal("|41|44|45", GameObject.Find("test_jiqima_text").GetComponent<Text>().text);
-        Player.Frames(30);
-        Assert.False(b.interactable);
+        Assert.Equal("|41|44|45|41", GameObject.Find("test_jiqima_text").GetComponent<Text>().text);
     }
 }

@@ -305,11 +305,9 @@ public class ZhanDouCeShi : ZhanDouYouXi
     [Fact]
     public void B17_rewards_double_by_the_ad_or_a_membership_ticket()
     {
-        Shengli(Caidan());
-        GuangGao.IS_GuangGao = true;
-        GuangGao.GuangGao_2 = 1;
-        GuangGao.IS_ads_ok = true;
-        GuangGao.as_load();
+        GuanKa guanka = Caidan();
+        Zujian<test_GG>().button_gg();
+        Shengli(guanka);
         v.button_zhanli();
         Player.Frames(5);
         Transform jiesuan = v.transform.Find("jiesuanK");
@@ -321,7 +319,7 @@ public class ZhanDouCeShi : ZhanDouYouXi
         v.button_huojiang(true);
         Assert.Equal(3000, TD_static.static_GAMEDATASAVE.keyanbi);
 
-        GuanKa guanka = Caidan();
+        guanka = Caidan();
         GAMEDATASAVE save = TD_static.static_GAMEDATASAVE;
         save.sb = 1;
         TD_static.Save_GAMEDATASAVE();
@@ -329,6 +327,8 @@ public class ZhanDouCeShi : ZhanDouYouXi
         v.button_zhanli();
         Assert.True(v.transform.Find("jiesuanK/hy_sb").gameObject.activeSelf);
         Assert.False(v.transform.Find("jiesuanK/hy_ssb").gameObject.activeSelf);
+        Assert.Equal("两倍x1会员", v.transform.Find("jiesuanK/hy_sb/hy_sb_text").GetComponent<Text>().text);
+        Assert.True(v.transform.Find("jiesuanK/hy_sb/hy_sb_text").gameObject.activeInHierarchy);
         v.hy_sb_click(1);
         Assert.Equal("+1500", v.transform.Find("jiesuanK/jl_tishi").GetComponent<Text>().text);
         v.button_huojiang(false);

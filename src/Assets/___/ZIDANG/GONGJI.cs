@@ -56,7 +56,7 @@ public class GONGJI : MonoBehaviour
     }
     public void jiance_jineng(TaData tadata, GuaiData guaidata, ZIDAN zidan = null)
     {
-        if (tadata.ta_fl == TA_FL.枪 && GameData.gamedata.IS_Texiao )
+        if (tadata.ta_fl == TA_FL.枪 && GameData.gamedata.IS_Texiao && zidan)
         { GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[37], zidan.transform.position, zidan.transform.rotation); }
 
         if (tadata.tongji_xishu > 0 && guaidata.Hujia < tadata.tongji_hujia)
@@ -496,12 +496,12 @@ public class GONGJI : MonoBehaviour
         {
             if (guaidata.guai_jineng.get_guai_jineng == Guai_JiNeng_enum.闪避1 && TD_static.Is_JiLv(35))
             {
-                zidan.stop = true;
+                if (zidan) zidan.stop = true;
                 return;
             }
             if (guaidata.guai_jineng.get_guai_jineng == Guai_JiNeng_enum.闪避2 && TD_static.Is_JiLv(70))
             {
-                zidan.stop = true;
+                if (zidan) zidan.stop = true;
                 return;
             }
         }
@@ -666,7 +666,7 @@ public class GONGJI : MonoBehaviour
         }
         if (!FPS.fps_open() && GameData.gamedata.IS_Texiao)
         { GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[4], guaidata.transform.position, guaidata.transform.rotation); }
-        zidan.shan();
+        if (zidan) zidan.shan();
     }
     private void xiaoguo_7(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
@@ -716,14 +716,14 @@ public class GONGJI : MonoBehaviour
         xiaoguo_6(tadata, guaidata, zidan);
         Vector3 a = new Vector3(guaidata.transform.position.x, guaidata.transform.position.y, guaidata.transform.position.z);
         GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[6], a, guaidata.transform.rotation).GetComponent<texiao_jineng>().NEW(tadata);
-        zidan.shan();
+        if (zidan) zidan.shan();
     }
     private void xiaoguo_9(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         xiaoguo_6(tadata, guaidata, zidan);
         Vector3 a = new Vector3(guaidata.transform.position.x, guaidata.transform.position.y, guaidata.transform.position.z);
         GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[7], a, guaidata.transform.rotation).GetComponent<texiao_jineng>().NEW(tadata);
-        zidan.shan();
+        if (zidan) zidan.shan();
     }
     private void xiaoguo_10(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
@@ -735,7 +735,7 @@ public class GONGJI : MonoBehaviour
         }
         guaidata.shoushang((int)(tadata.zong_Gongji * 0.5f), tadata);
         jiance_jineng(tadata, guaidata, zidan);
-        zidan.shan();
+        if (zidan) zidan.shan();
     }
     private void xiaoguo_10_b(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
