@@ -30,7 +30,7 @@ static class Program
                     case "drag": drag(int.Parse(w[1]), w[2].Split(' ').Select(float.Parse).ToArray()); break;
                     case "key": Input.PressKey(Enum.Parse<KeyCode>(w[1], true)); Player.Frame(); break;
                     case "quit": return;
-                    default: Console.WriteLine("commands: frames N, wait SECONDS, show [WORD], press Class.method [ARG], set Class.field VALUE, tap X Z, drag N DX DY [DISTANCE], key NAME, quit"); break;
+                    default: Console.WriteLine("commands: frames N, wait SECONDS, show [WORD], press [WORD/]Class.method [ARG] | press PATH, set Class.field VALUE, tap X Z, drag N DX DY [DISTANCE], key NAME, quit"); break;
                 }
             }
             catch (Exception e)
@@ -74,6 +74,13 @@ static class Program
 
     static void press(string name, string arg)
     {
+        if (!name.Contains('.'))
+        {
+            // A plain button, by its object path: what the scene wired to it.
+            Button k = UnityEngine.Object.FindObjectsOfType<Button>().FirstOrDefault(x => lujing(x).EndsWith(name)) ?? throw new ArgumentException("no button " + name);
+            if (k.interactable) k.onClick.Invoke(); else Console.WriteLine("host: " + name + " is not interactable");
+            return;
+        }
         string method;
         Component c = find(name, out method);
         // A pointer handler (OnPointerEnter, ...) gets the pointer's event; a button that is not interactable does nothing.

@@ -47,6 +47,8 @@ public static class ChangJing
         guashang<user_luru>(ziduan<GameObject>(g, "luru_name")).gameObject.SetActive(false);
         zujian<user_name_text>(null, "user_name_text");
         zujian<Text>(g.exit_win.transform, "tishi").text = "确定退出游戏吗?";
+        zujian<Button>(g.exit_win.transform, "queding").onClick.AddListener(() => Application.Quit());//确认后退出游戏，取消则关闭窗口
+        zujian<Button>(g.exit_win.transform, "quxiao").onClick.AddListener(() => g.exit_win.SetActive(false));
         g.exit_win.SetActive(false);
         g.queding.transform.SetParent(ziduan<GameObject>(g.shezhi, "new_game_windows").transform);
         ziduan<GameObject>(g.shezhi, "new_game_windows").SetActive(false);
@@ -140,6 +142,11 @@ public static class ChangJing
             j.xkj_no = i;
             j.xian = new Image[] { zujian<Image>(j.transform, "xian") };
         }
+        //星科技按钮: 打开或关上面板, 打开时刷新解锁的科技页按键
+        Button kai = zujian<Button>(g.transform, "button_xkj");
+        kai.onClick.AddListener(() => x.gameObject.SetActive(!x.gameObject.activeSelf));
+        kai.onClick.AddListener(x.keji_fenye);
+        x.gameObject.SetActive(false);
     }
 
     /// <summary>

@@ -150,6 +150,13 @@ public class CaidanCeShi : YouXi
         Input.PressKey(KeyCode.Escape);
         Player.Frame();
         Assert.True(g.exit_win.activeSelf);
+        g.exit_win.transform.Find("quxiao").GetComponent<Button>().onClick.Invoke();
+        Assert.False(g.exit_win.activeSelf);
+        Assert.False(Player.quitRequested);
+        Input.PressKey(KeyCode.Escape);
+        Player.Frame();
+        g.exit_win.transform.Find("queding").GetComponent<Button>().onClick.Invoke();
+        Assert.True(Player.quitRequested);
     }
 
     [Fact]

@@ -23,7 +23,15 @@ public class KejiCeShi : YouXi
         Player.Frames(2);
         Zujian<landing>().button_go_game();
         Player.Frames(3);
+        Xingkeji();
         Player.errors.Clear();
+    }
+
+    // The menu's star-tech button: opens or closes the panel.
+    static void Xingkeji()
+    {
+        GameObject.Find("button_xkj").GetComponent<Button>().onClick.Invoke();
+        Player.Frame();
     }
 
     static T Ui<T>(object o, string field)
@@ -158,11 +166,15 @@ public class KejiCeShi : YouXi
         xkj_kuang[] k = UnityEngine.Object.FindObjectsOfType<xkj_kuang>();
         Assert.False(k[0].suo.activeSelf);
         Assert.True(k[1].suo.activeSelf);
+        Assert.True(xkj.xkj_ye[0].gameObject.activeSelf);
+        Assert.False(xkj.xkj_ye[1].gameObject.activeSelf);
         kjs.button_open_close();
         Hang("增加星科技页").button_shengji();
-        k[1].gameObject.SetActive(false);
-        k[1].gameObject.SetActive(true);
+        Xingkeji();
+        Assert.False(xkj.gameObject.activeSelf);
+        Xingkeji();
         Assert.False(k[1].suo.activeSelf);
+        Assert.True(xkj.xkj_ye[1].gameObject.activeSelf);
     }
 
     [Fact]
