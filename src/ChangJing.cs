@@ -193,9 +193,9 @@ public static class ChangJing
         Tu15 tu = zujian<Tu15>(null, "Tu15");
         for (int i = 1; i <= 4; i++)
         {
-            huan(tu, "Guaiwu_shangdian_" + i, lb[i % 4 + 1]);
+            huan(tu, "Guaiwu_shangdian_" + i, lb.Find(l => l.CompareTag("LuBiao_T15") && l.LuBiao_zy == i));
         }
-        tu.fanghuzhao = fanghuzhao(tu.fanghuzhao.gameObject, new Vector3(0, 0, 20));
+        tu.fanghuzhao = fanghuzhao(tu.fanghuzhao.gameObject, tu.Guaiwu_shangdian_3.transform.position);//防护罩在幻形化意
         d.gamechuguai.tu15 = tu;
         //汽车: 两个塔基, 有塔就沿路开
         JianZhu che = jianzhu(new GameObject("YiDongJianZhu"), 2);
@@ -710,6 +710,7 @@ public static class ChangJing
         lb.dh = obj.AddComponent<Animation>();
         lb.biaoti = dian.biaoti;
         lb.neirong = dian.neirong;
+        lb.LuBiao_zy = dian.LuBiao_zy;
         if (dian.keji_name != null)
         {
             lb.gamekeji = obj.AddComponent<Game_Keji>();
@@ -743,6 +744,7 @@ public static class ChangJing
         public List<int> next = new List<int>();
         public string biaoti;
         public string neirong;
+        public int LuBiao_zy;
         public string keji_name;
         public int keji_max;
         public int now_money;

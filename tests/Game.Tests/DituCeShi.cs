@@ -39,6 +39,55 @@ public class DituCeShi : YouXi
         Assert.Equal(2, tu.fanghuzhao.boshu);
     }
 
+    // A still monster put on this waypoint, with 9 copper, its life at 100.
+    static GuaiData Guai(LuBiao lb)
+    {
+        GuaiData g = CHI.Get_CHI.Instantiate_GuaiData(0, GameData.gamedata.Guai[0], lb.transform.position, Quaternion.identity);
+        g.new_guai_shezhi(1000000, ShuXing.水, 10, 10, 0, 1, 9, "靶子", Vector3.one, 1, Guai_JiNeng_enum.无);
+        g.money = 9;
+        g.Hp_now = 100;
+        return g;
+    }
+
+    [Fact]
+    public void B26_map_15s_shops_take_their_toll_the_crossing_gives_its_element_and_the_shield_shows_and_pays()
+    {
+        Ditu(2);
+        Tu15 tu = chuguai.tu15;
+        TISHIKUANG ts = GameData.gamedata.gamectrl.TISHIKUANG;
+        Dian(tu.Guaiwu_shangdian_4.transform.position);
+        Assert.Equal("路口", ts.biaoti.text);
+        Player.Wait(1);
+        Dian(tu.Guaiwu_shangdian_3.transform.position);
+        Assert.Equal("幻形化意:<color=red>20</color> $1", ts.biaoti.text);
+
+        GuaiData diqi = Guai(tu.Guaiwu_shangdian_1), huichun = Guai(tu.Guaiwu_shangdian_2), huanxing = Guai(tu.Guaiwu_shangdian_3), lukou = Guai(tu.Guaiwu_shangdian_4);
+        int jia = diqi.hujia_;
+        Player.Frame();
+        Assert.Equal(jia + (int)(jia * 0.2f) + 1, diqi.hujia_);
+        Assert.Equal(100 + huichun.Hp_max * 30 / 100, huichun.Hp_now);
+        Assert.Equal(100, huanxing.Hp_now);
+        Assert.All(new[] { diqi, huichun, huanxing }, g => Assert.Equal(6, g.money));
+        Assert.All(new[] { diqi, huichun, huanxing }, g => Assert.Equal(new Vector3(0, 0, 50), g.guaigo.now_go));//商店之后走向传送门
+        Assert.Equal(9, lukou.money);
+        Assert.Equal(tu.sx, lukou.hujia_leixing);
+        Assert.Equal(tu.Guaiwu_shangdian_4.next_lubiao[0].position, lukou.guaigo.now_go);
+
+        diqi.siwang(null);
+        huichun.siwang(null);
+        lukou.siwang(null);
+        TaData ta = Jianzao("机枪塔", new Vector3(35, 0, 35));
+        ta.JICHU_gongJi = 100000;
+        ta.JICHU_sudu = 20;
+        ta.JICHU_fanwei = 200;
+        ta.NEW();
+        for (int i = 0; i < 600 && tu.fanghuzhao.gedang_now > 0; i++) Player.Frame();
+        Assert.Equal(0, tu.fanghuzhao.gedang_now);
+        Assert.Contains(GameData.gamedata.ui_top.GetComponentsInChildren<UnityEngine.UI.Text>(), t => t.text == "打破护盾,获得1铜币!");
+        Assert.Equal(100, huanxing.Hp_now);//子弹打在防护罩上
+        Assert.Empty(Player.errors);
+    }
+
     [Fact]
     public void B26_map_16_fuses_three_alike_monsters_into_a_stronger_one()
     {
@@ -46,6 +95,8 @@ public class DituCeShi : YouXi
         Assert.Equal(16, SceneManager.GetActiveScene().buildIndex);
         Player.Wait(1);
         Assert.Equal(20, chuguai.tu16.fanghuzhao.gedang_now);
+        Dian(0, 20);
+        Assert.Equal("防护罩:<color=red>20</color> $1", GameData.gamedata.gamectrl.TISHIKUANG.biaoti.text);
         long hp = new List<GuaiData>(CHI.Get_CHI.CHI_MapGuaidata.Values)[0].Hp_max;
         GuaiData xing = null;
         for (int i = 0; i < 600 && xing == null; i++)
