@@ -68,7 +68,7 @@ public class DituCeShi : YouXi
         Assert.Equal(100 + huichun.Hp_max * 30 / 100, huichun.Hp_now);
         Assert.Equal(100, huanxing.Hp_now);
         Assert.All(new[] { diqi, huichun, huanxing }, g => Assert.Equal(6, g.money));
-        Assert.All(new[] { diqi, huichun, huanxing }, g => Assert.Equal(new Vector3(0, 0, 50), g.guaigo.now_go));//商店之后走向传送门
+        Assert.All(new[] { diqi, huichun, huanxing }, g => Assert.Equal(new Vector3(0, 0, 40), g.guaigo.now_go));//商店之后经铁匠铺走向传送门
         Assert.Equal(9, lukou.money);
         Assert.Equal(tu.sx, lukou.hujia_leixing);
         Assert.Equal(tu.Guaiwu_shangdian_4.next_lubiao[0].position, lukou.guaigo.now_go);
