@@ -380,8 +380,9 @@ public static class ChangJing
         }
         foreach (string hy in new[] { "hy_sb", "hy_ssb" })
         {
-            ziduan<Text>(v, hy + "_text").transform.SetParent(ziduan<Button>(v, hy).transform);//会员券的字在它的按钮上
-            ziduan<Text>(v, hy + "_text").gameObject.SetActive(true);
+            Text zi = ziduan<Text>(v, hy + "_text");
+            zi.transform.SetParent(ziduan<Button>(v, hy).transform);//会员券的字在它的按钮上
+            zi.gameObject.SetActive(true);
         }
         ziduan<GameObject>(v, "wanjieK").SetActive(false);
         ziduan<GameObject>(v, "jiesuanK").SetActive(false);
