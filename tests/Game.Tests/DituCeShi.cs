@@ -39,11 +39,11 @@ public class DituCeShi : YouXi
         Assert.Equal(2, tu.fanghuzhao.boshu);
     }
 
-    // A still monster put on this waypoint, with 9 copper, its life at 100.
+    // A still target put on this waypoint, of element 水, with 9 copper, its life at 100.
     static GuaiData Guai(LuBiao lb)
     {
-        GuaiData g = CHI.Get_CHI.Instantiate_GuaiData(0, GameData.gamedata.Guai[0], lb.transform.position, Quaternion.identity);
-        g.new_guai_shezhi(1000000, ShuXing.水, 10, 10, 0, 1, 9, "靶子", Vector3.one, 1, Guai_JiNeng_enum.无);
+        GuaiData g = Guai(lb.transform.position.x, lb.transform.position.z);
+        g.hujia_leixing = ShuXing.水;
         g.money = 9;
         g.Hp_now = 100;
         return g;

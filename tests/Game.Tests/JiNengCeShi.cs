@@ -46,13 +46,6 @@ public class JiNengCeShi : YouXi
         return s.tadata;
     }
 
-    static GuaiData Guai(float x, float z)
-    {
-        GuaiData g = CHI.Get_CHI.Instantiate_GuaiData(0, d.Guai[0], new Vector3(x, 0, z), Quaternion.identity);
-        g.new_guai_shezhi(1000000, ShuXing.地, 0, 0, 0, 1, 1, "靶子", Vector3.one, 1, Guai_JiNeng_enum.无);
-        return g;
-    }
-
     [Fact]
     public void B11_passive_skills_show_in_the_panel_and_hits_poison_chill_oil_and_corrode()
     {

@@ -123,8 +123,7 @@ public class TaCeShi : YouXi
     {
         Zhandou(new string[0]);
         TaData ta = Jianzao("机枪塔", 20, 20);
-        GuaiData guai = CHI.Get_CHI.Instantiate_GuaiData(0, d.Guai[0], new Vector3(20, 0, 0), Quaternion.identity);
-        guai.new_guai_shezhi(1000000, ShuXing.地, 0, 0, 0, 1, 1, "靶子", Vector3.one, 1, Guai_JiNeng_enum.无);
+        GuaiData guai = Guai(20, 0);
         while (ta.DANCANG > 0) Player.Frame();
         Assert.Equal(2f, ta.get_cd, 1);
         Player.Wait(1.9f);
@@ -140,10 +139,8 @@ public class TaCeShi : YouXi
     {
         Zhandou(new[] { "喷射-解锁" });
         TaData ta = Jianzao("喷火塔", 20, 8);
-        GuaiData guai = CHI.Get_CHI.Instantiate_GuaiData(0, d.Guai[0], new Vector3(20, 0, 0), Quaternion.identity);
-        guai.new_guai_shezhi(1000000, ShuXing.地, 0, 0, 0, 1, 1, "靶子", Vector3.one, 1, Guai_JiNeng_enum.无);
-        GuaiData beihou = CHI.Get_CHI.Instantiate_GuaiData(0, d.Guai[0], new Vector3(20, 0, 30), Quaternion.identity);
-        beihou.new_guai_shezhi(1000000, ShuXing.地, 0, 0, 0, 1, 1, "靶子", Vector3.one, 1, Guai_JiNeng_enum.无);
+        GuaiData guai = Guai(20, 0);
+        GuaiData beihou = Guai(20, 30);
         Assert.False(ta.paokou.gameObject.activeSelf);
         Player.Wait(1);
         Assert.True(ta.paokou.gameObject.activeSelf);
@@ -298,8 +295,7 @@ public class TaCeShi : YouXi
         Zhandou(new string[0]);
         TaData ta = Jianzao("机枪塔", 20, 20);
         Ta_CDtiao cd = ta.GetComponentInChildren<Ta_CDtiao>();
-        GuaiData guai = CHI.Get_CHI.Instantiate_GuaiData(0, d.Guai[0], new Vector3(20, 0, 0), Quaternion.identity);
-        guai.new_guai_shezhi(1000000, ShuXing.地, 0, 0, 0, 1, 1, "靶子", Vector3.one, 1, Guai_JiNeng_enum.无);
+        GuaiData guai = Guai(20, 0);
         ta.SJD_Now = 3;
         ta.Guanghuan_gongji = 5;
         ta.Guanghuan_gongji_time = 10;

@@ -104,6 +104,14 @@ public abstract class YouXi : IDisposable
         return GameData.gamedata.gamectrl.UI_SHENGJI.tadata;
     }
 
+    // A still target monster (靶子, 地) at this point of the battle.
+    protected static GuaiData Guai(float x, float z)
+    {
+        GuaiData g = CHI.Get_CHI.Instantiate_GuaiData(0, GameData.gamedata.Guai[0], new Vector3(x, 0, z), Quaternion.identity);
+        g.new_guai_shezhi(1000000, ShuXing.地, 0, 0, 0, 1, 1, "靶子", Vector3.one, 1, Guai_JiNeng_enum.无);
+        return g;
+    }
+
     protected static T Zujian<T>() where T : UnityEngine.Object
     {
         return UnityEngine.Object.FindObjectOfType<T>();
