@@ -33,5 +33,6 @@ public class rexianshi : MonoBehaviour
             }
             print(www.text);
         }
+        www.Dispose();
     }
 }

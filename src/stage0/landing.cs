@@ -40,7 +40,7 @@ public class landing : MonoBehaviour {
                 test.text = "6666666666";
                 print("start " + game.Game.getInstance().isUserPluginExist());
                 sdk_start();//首先走SDK_START.如果是过审的话会直接跳过网络请求的过程
-                if (!game.Game.getInstance().isUserPluginExist()) {//如果SDK不是过审状态则会直接跳过第一次的网络游戏请求
+                if (!game.Game.getInstance().isUserPluginExist() && Application.platform == RuntimePlatform.Android) {//如果SDK不是过审状态则会直接跳过第一次的网络游戏请求
                     test.text = "start" + game.Game.getInstance().getChannelId();
                     sdk_init();
                 }
@@ -407,6 +407,7 @@ public class landing : MonoBehaviour {
         try {
             xmlNodeList = data.ChildNodes;
         } catch {
+            return;
 
         }
         foreach (XmlNode oneNode in xmlNodeList)       // Data..   
@@ -542,7 +543,7 @@ public class landing : MonoBehaviour {
                 GAMEDATASAVE gameseva = IOHelper.yz_save(www.text, typeof(GAMEDATASAVE)) as GAMEDATASAVE;
                 if (gameseva.user_id == game.GameUser.getInstance().getUserID()) {
                     PlayerPrefs.SetString(game.GameUser.getInstance().getUserID(), www.text);
-                    PlayerPrefs.DeleteKey(TD_static.gameid + "zhandou_save");
+                    PlayerPrefs.DeleteKey(game.GameUser.getInstance().getUserID() + "zhandou_save");
                     loading_text.text = "网络存档已覆盖!!";
                 } else {
                     loading_text.text = "网络存档异常!!";

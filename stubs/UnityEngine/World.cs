@@ -334,6 +334,7 @@ namespace UnityEngine
                 RunInvokes();
                 Phase("LateUpdate");
                 Phase("OnGUI");
+                Phase("OnGUI");// as Unity, a layout and a repaint event each frame
                 FlushDestroys();
                 AdvanceLoads();
                 WWW.Settle();

@@ -47,7 +47,7 @@ public class PaihangCeShi : YouXi
     public void M4_a_level_page_shows_its_board_by_difficulty_and_multi_monster_level()
     {
         TD_static.pxb = new PXB(2, 0, 12, 30, 0);
-        Caidan(new GAMEDATASAVE { is_name = true, user_name = "甲" });
+        Caidan(new GAMEDATASAVE { is_name = true, user_name = "甲 & 乙" });
         GK_map ye = Object.FindObjectOfType<GK_map>();
         map_paixingbang pxb = GameStart.gamestart.pxb;
         Text biaoti = pxb.transform.Find("biaoti").GetComponent<Text>(), neirong = pxb.transform.Find("neirong").GetComponent<Text>();
@@ -56,7 +56,7 @@ public class PaihangCeShi : YouXi
         Assert.Equal("正在读取loading....", neirong.text);
         Player.Frame();
         Assert.Equal("<color=#00FF00FF>1-荒野小道(简单)</color>", biaoti.text);
-        Assert.Equal("1. 甲 第12波 击杀30", neirong.text);
+        Assert.Equal("1. 甲 & 乙 第12波 击杀30", neirong.text);
         Assert.False(pxb.lj.activeSelf);
         Input.Press(0);
         Player.Frame();

@@ -324,7 +324,11 @@ public class ZhanDouCeShi : ZhanDouYouXi
         save.sb = 1;
         TD_static.Save_GAMEDATASAVE();
         Shengli(guanka);
+        System.Environment.SetEnvironmentVariable("TD_SERVER", "http://127.0.0.1:1");
         v.button_zhanli();
+        Player.Frames(2);
+        Assert.False(v.transform.Find("jiesuanK/jiesuank_lianjie").gameObject.activeSelf);
+        Assert.False(v.transform.Find("jiesuanK/jiesuank_button_2").GetComponent<Button>().interactable);
         Assert.True(v.transform.Find("jiesuanK/hy_sb").gameObject.activeSelf);
         Assert.False(v.transform.Find("jiesuanK/hy_ssb").gameObject.activeSelf);
         Assert.Equal("两倍x1会员", v.transform.Find("jiesuanK/hy_sb/hy_sb_text").GetComponent<Text>().text);

@@ -510,6 +510,14 @@ public class Game_Victory : MonoBehaviour
             }
             jiesuank_lianjie.SetActive(false);
         }
+        else
+        {
+            jiesuank_button_2.interactable = false;
+            jiesuank_button_1.interactable = true;
+            SB_GG();
+            jiesuank_lianjie.SetActive(false);
+        }
+        SB.Dispose();
     }
 
 

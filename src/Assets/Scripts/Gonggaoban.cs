@@ -40,6 +40,8 @@ public class Gonggaoban : MonoBehaviour
                 GameStart.gamestart.shengyin_3.Play();
             }
         }
+        nr.Dispose();
+        bt.Dispose();
         AssetBundle.UnloadAllAssetBundles(false);
     }
 

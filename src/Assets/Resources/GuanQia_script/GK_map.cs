@@ -259,6 +259,7 @@ public class GK_map : MonoBehaviour
             GameStart.gamestart.pxb.NEW_pxb(bt, "连接失败");
             GameStart.gamestart.pxb.lj.SetActive(false);
         }
+        www_phb.Dispose();
         AssetBundle.UnloadAllAssetBundles(false);
     }
 

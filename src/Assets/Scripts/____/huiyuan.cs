@@ -181,6 +181,8 @@ public class huiyuan : MonoBehaviour
         {
             IS_hy_data = false;
         }
+        CZS.Dispose();
+        hy_data.Dispose();
         hy_dj();
     }
     void hy(string t)

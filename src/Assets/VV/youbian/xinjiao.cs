@@ -156,6 +156,7 @@ public class youbian : MonoBehaviour
             db = db.Replace(" ", string.Empty);//删除所有空字符
             dataDB = Convert.ToInt32(db);
         }
+        czdata.Dispose();
         if (dataDB > now_cz_jinbi)
         {
             jinbi_daozhang.SetActive(true);
@@ -196,7 +197,7 @@ public class youbian : MonoBehaviour
         WWW money = new WWW("http://www.game-server.example/KHD/GuangGao/");
         yield return bi;
         yield return money;
-        if (bi.error == null)
+        if (bi.error == null && money.error == null)
         {
             TD_static.GG_BI = Convert.ToInt32(bi.text);
             TD_static.GG_SHU = Convert.ToInt32(money.text);
@@ -205,6 +206,8 @@ public class youbian : MonoBehaviour
             else
                 TD_static.GG = false;
         }
+        bi.Dispose();
+        money.Dispose();
     }
 
     private void sb()//检查双倍卡

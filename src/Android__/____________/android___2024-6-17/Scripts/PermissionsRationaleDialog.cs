@@ -18,7 +18,8 @@ public class android_quanxian : MonoBehaviour
     {
         if (!Permission.HasUserAuthorizedPermission(Permission.Microphone))
         {
-            dialog.AddComponent<PermissionsRationaleDialog>();
+            if (dialog.GetComponent<PermissionsRationaleDialog>() == null)
+                dialog.AddComponent<PermissionsRationaleDialog>();
         }
         else if (dialog != null)
         {

@@ -138,7 +138,7 @@ public class GameStart : MonoBehaviour
     {
         int g = TD_static.game_bb;
         print(g);
-        WWW www_phb = new WWW("http://www.backend.example/KHD/PHBSC.php?sbm=" + SystemInfo.deviceUniqueIdentifier + "&uid=" + TD_static.gameid + "&mz=" + TD_static.static_GAMEDATASAVE.user_name + "&map=" + TD_static.pxb.map + "&nd=" + TD_static.pxb.nandu + "&bo=" + TD_static.pxb.bo + "&sg=" + TD_static.pxb.shaguai + "&DG=" + TD_static.pxb.Dg_Nd + "&BB=" + g);
+        WWW www_phb = new WWW("http://www.backend.example/KHD/PHBSC.php?sbm=" + SystemInfo.deviceUniqueIdentifier + "&uid=" + TD_static.gameid + "&mz=" + System.Uri.EscapeDataString(TD_static.static_GAMEDATASAVE.user_name) + "&map=" + TD_static.pxb.map + "&nd=" + TD_static.pxb.nandu + "&bo=" + TD_static.pxb.bo + "&sg=" + TD_static.pxb.shaguai + "&DG=" + TD_static.pxb.Dg_Nd + "&BB=" + g);
         yield return www_phb;
         if (www_phb.error == null)
         {
@@ -211,7 +211,7 @@ public class GameStart : MonoBehaviour
         }
         else
         {
-            GameObject.Find("test_jiqima_text").GetComponent<Text>().text = "KOCZ_" + www.text;
+            GameObject.Find("test_jiqima_text").GetComponent<Text>().text = "KOCZ_" + www.error;
         }
     }
     public void wangluo_save()
