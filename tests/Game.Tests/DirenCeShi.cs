@@ -250,6 +250,8 @@ public class DirenCeShi : YouXi
         Assert.Contains(Object.FindObjectsOfType<ZIDAN>(), z => z.stop);
         shanbi.transform.position = new Vector3(100, 0, 100);
 
+        GuaiData laoban = Chu(Guai_JiNeng_enum.无, "老板", 1000, -12, 26);
+        laoban.Hp_now = 500;
         GuaiData shang = Chu(Guai_JiNeng_enum.无, "小兵", 1000, -12);
         shang.Hp_now = 500;
         GuaiData fenlie = Chu(Guai_JiNeng_enum.分裂, "小兵", 5);
@@ -259,7 +261,12 @@ public class DirenCeShi : YouXi
         Assert.Equal(2, xiao[0].Hp_max);
         GuaiData huifu = Chu(Guai_JiNeng_enum.生命恢复, "小兵", 5);
         Dai(() => huifu.die);
+        Assert.Equal(560, laoban.Hp_now);
         Assert.Equal(650, shang.Hp_now);
+        texiao tx = d.chu_GameObject(d.Texiao_on[74], Vector3.zero).GetComponent<texiao>();
+        tx.NEW(shang.gameObject, false);
+        Player.Frame();
+        Assert.Equal(shang.transform.position, tx.transform.position);
         Assert.Empty(Player.errors);
     }
 

@@ -73,6 +73,25 @@ public class JiNengCeShi : YouXi
     }
 
     [Fact]
+    public void B11_an_earth_stone_deals_crit_damage_only_on_a_crit()
+    {
+        Zhandou(new string[0]);
+        TaData jq = Jianzao("机枪塔", 20, 20);
+        GuaiData g = Guai(80, 80);
+        jq.zong_baoji_sh = 10;
+        long[] sh = new long[2];
+        for (int i = 0; i < 40; i++)
+        {
+            jq.zong_baoji_lv = i % 2 * 100;
+            g.update_SH = 0;
+            d.JINENG.xiaoguo(zidan_xiaoguo.大地之石, jq, g, d.chu_GameObject(d.JINENG.GameObject_zidan[0], g.transform.position).GetComponent<ZIDAN>());
+            sh[i % 2] = System.Math.Max(sh[i % 2], g.update_SH);
+        }
+        Assert.True(sh[1] > 2 * sh[0], sh[0] + " " + sh[1]);
+        Assert.Empty(Player.errors);
+    }
+
+    [Fact]
     public void B11_star_techs_open_star_skills_and_raise_skill_values()
     {
         Zhandou(new string[0], "解锁新段[双枪狂徒]", "星技-斩杀", "强化技能[暴击]暴击率1");

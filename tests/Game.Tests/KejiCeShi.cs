@@ -60,7 +60,7 @@ public class KejiCeShi : YouXi
         Jinru(1000, 0);
         GameObject kuang = kjs.Get_kejikuang();
         Assert.False(kuang.activeSelf);
-        Assert.Equal("46", Ui<Text>(kjs, "hqbz_dow").text);
+        Assert.Equal("45", Ui<Text>(kjs, "hqbz_dow").text);
         kjs.button_open_close();
         Assert.True(kuang.activeSelf);
         Assert.Equal("ALL", Ui<Text>(kjs, "keji_fl").text);

@@ -18,7 +18,7 @@ public class yanjing : MonoBehaviour
 
     void Start()
     {
-               
+        xs = new Vector2(Screen.width, Screen.height);
     }
 
     // Update is called once per frame

@@ -224,7 +224,7 @@ public class LeiDa : MonoBehaviour
 
     public void other_Qingkong()
     {
-        for (int i = 0;i < leida.Count; i++)
+        for (int i = leida.Count - 1;i >= 0; i--)
         {
             if(leida[i] == null)
             {

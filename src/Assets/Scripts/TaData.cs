@@ -369,7 +369,7 @@ public class TaData : MonoBehaviour
     //光环到时消失
     void guanghuan_time()
     {
-        float dt = Time.deltaTime;
+        float dt = Time.deltaTime * UI_BIANSU.SU;
         if (Guanghuan_gongji_time > 0 && (Guanghuan_gongji_time -= dt) <= 0)
         {
             Guanghuan_gongji = 0;

@@ -538,7 +538,7 @@ public partial class JiNeng
                 TaData td2=CHI.Get_CHI.GetChi_Tadata(colliders[item].gameObject );
                 if(!GameData.gamedata.game_xkj.fuzhu_die)
                 {
-                    if((td2.jichu_gongji2+td2.JIACHENG_gongji)*xishu!=0&&td2.jichu_gongji2*xishu>=td2.Guanghuan_gongji)
+                    if((td2.jichu_gongji2+td2.JIACHENG_gongji)*xishu!=0&&(td2.jichu_gongji2+td2.JIACHENG_gongji)*xishu>=td2.Guanghuan_gongji)
                     {
                         td2.Guanghuan_gongji=(int)((td2.jichu_gongji2+td2.JIACHENG_gongji)*xishu);
                         td2.Guanghuan_gongji_time=10f*UI_BIANSU.SU;

@@ -114,7 +114,7 @@ public class KEJISHU : MonoBehaviour
             for (int j = 0; j < sc_keyan[i].Count; j++)
             {
                 sc_keyan[i][j].tianxie();
-                if (!sc_keyan[i][j].keji.IS_suo || TD_static.ta_suo(sc_keyan[i][j].keji.ta_fl))
+                if ((!sc_keyan[i][j].keji.IS_suo || TD_static.ta_suo(sc_keyan[i][j].keji.ta_fl)) && (sc_keyan[i][j].keji.name_suo == string.Empty || TD_static.UP_suo(sc_keyan[i][j].keji.name_suo)))
                     if (sc_keyan[i][j].save_keji == null || sc_keyan[i][j].keji.maxji > sc_keyan[i][j].save_keji.nowji)
                         newS++;
             }

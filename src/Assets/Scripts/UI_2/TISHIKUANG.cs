@@ -79,7 +79,7 @@ public class TISHIKUANG : MonoBehaviour
                     {
                         if (gamekeji.keji_now < gamekeji.keji_max)
                         {
-                            text_keji_name.text = gamekeji.keji_name +string.Empty+ (gamekeji.keji_now + 1);
+                            text_keji_name.text = gamekeji.keji_name +"_"+ (gamekeji.keji_now + 1);
                             text_keji_dj.text = gamekeji.now_money+string.Empty;
                         }
                         else

@@ -51,6 +51,10 @@ public class texiao : MonoBehaviour
     public void NEW(GameObject genmubiao_, bool bu_gz)
     {
         genmubiao = genmubiao_;
+        if (genmubiao != null)
+        {
+            genmubiao_tran = genmubiao.transform;
+        }
         //设置死亡时间
         die_time = Time.time + Destroy_time;
         //防止更新的时候位置发生变化

@@ -237,7 +237,7 @@ public partial class JiNeng
                 {
                     GuaiData guai = CHI.Get_CHI.GetChi_Guaidata(tadata.leida.leida[0].gameObject);
                     guai.mofashanghai((long)((tadata.zong_Gongji + tadata.zong_jineng) * jineng_float[0]), tadata);
-                    jineng_float[2] = jineng_float[1];
+                    jineng_float[2] = jineng_float[1] - 1;
                 }
                 break;
             case jineng.电疗1: case jineng.电疗2: case jineng.电疗3:
@@ -251,7 +251,7 @@ public partial class JiNeng
                         guai.guaigo.xuanyun_time = jineng_float[0];
                         guai.yanse();
                     }
-                    jineng_float[2] = jineng_float[1];
+                    jineng_float[2] = jineng_float[1] - 1;
                 }
                 break;
             case jineng.冻结1: case jineng.冻结2: case jineng.冻结3:
@@ -261,7 +261,7 @@ public partial class JiNeng
                 else if (tadata.leida.leida.Count > 0)
                 {
                     fang(15, tadata.leida.leida[0].transform.position).GetComponent<texiao_lengdong>().NEW(tadata);
-                    jineng_int[0] = game_xkj.dongjie ? (int)(10 * game_xkj.dongjie_x) : 10;
+                    jineng_int[0] = (game_xkj.dongjie ? (int)(10 * game_xkj.dongjie_x) : 10) - 1;
                 }
                 break;
             case jineng.龙卷风1: case jineng.龙卷风2: case jineng.龙卷风3:

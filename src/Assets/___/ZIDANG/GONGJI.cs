@@ -138,7 +138,7 @@ public class GONGJI : MonoBehaviour
                     int money = (int)(guaidata.money * tadata.texiao_sougua_xs);
                     if (tadata.texiao_sougua_xs > 1)
                     {
-                        guaidata.money += 1;
+                        money += 1;
                         if (GameData.gamedata.game_xkj.huoqu)
                         {
                             money += GameData.gamedata.game_xkj.huoqu_x;
@@ -222,7 +222,8 @@ public class GONGJI : MonoBehaviour
                         tadata.texiao_huihuo_IS = false;
                         tadata.texiao_huihuo.xiaoguo(tadata, JN_SY.更换技能启动);
                     }
-                    GameData.gamedata.money -= tadata.texiao_huihuo_tb;
+                    else
+                        GameData.gamedata.money -= tadata.texiao_huihuo_tb;
                     GameData.gamedata.ui_top.ui_new_money();
                 }
             }
@@ -368,7 +369,7 @@ public class GONGJI : MonoBehaviour
                             {
                                 guaidata.you -= 3;
                                 int sh = 2;
-                                if (TD_static.guai_shu_chuguai > 5)
+                                if (TD_static.guai_shu_chuguai > 5 && TD_static.guai_shu_chuguai != 10)
                                 {
                                     sh -= 1;
                                 }
@@ -662,7 +663,7 @@ public class GONGJI : MonoBehaviour
                 if (tadata)
                 { gda.shoushang(tadata.zong_Gongji, tadata); }
             }
-            jiance_jineng(tadata, gda, zidan);
+            if (gda != null) jiance_jineng(tadata, gda, zidan);
         }
         if (!FPS.fps_open() && GameData.gamedata.IS_Texiao)
         { GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[4], guaidata.transform.position, guaidata.transform.rotation); }
@@ -684,7 +685,7 @@ public class GONGJI : MonoBehaviour
             {
                 gda.shoushang((int)(tadata.zong_Gongji * tadata.zong_baoji_sh), tadata);
             }
-            jiance_jineng(tadata, gda, zidan);
+            if (gda != null) jiance_jineng(tadata, gda, zidan);
         }
         if (!FPS.fps_open() && GameData.gamedata.IS_Texiao)
         { GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[5], guaidata.transform.position, guaidata.transform.rotation); }
@@ -705,7 +706,7 @@ public class GONGJI : MonoBehaviour
             {
                 gda.shoushang((int)(tadata.zong_Gongji * tadata.zong_baoji_sh / 5), tadata);
             }
-            jiance_jineng(tadata, gda, zidan);
+            if (gda != null) jiance_jineng(tadata, gda, zidan);
         }
         if (!FPS.fps_open() && GameData.gamedata.IS_Texiao)
         { GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[5], guaidata.transform.position, guaidata.transform.rotation); }
@@ -731,6 +732,7 @@ public class GONGJI : MonoBehaviour
         for (int i = 0; i < coll.Length; i++)
         {
             GuaiData gda = CHI.Get_CHI.GetChi_Guaidata(coll[i].gameObject);
+            if (gda == null) continue;
             gda.shoushang((int)(tadata.zong_Gongji * 0.5f), tadata);
         }
         guaidata.shoushang((int)(tadata.zong_Gongji * 0.5f), tadata);
@@ -740,10 +742,11 @@ public class GONGJI : MonoBehaviour
     private void xiaoguo_10_b(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         Collider[] coll = Physics.OverlapSphere(guaidata.transform.position, 10, (1 << 9));
-        int shanghai = tadata.zong_Gongji * (int)(tadata.zong_baoji_sh * 100) / 100;
+        long shanghai = (long)tadata.zong_Gongji * (int)(tadata.zong_baoji_sh * 100) / 100;
         for (int i = 0; i < coll.Length; i++)
         {
             GuaiData gda = CHI.Get_CHI.GetChi_Guaidata(coll[i].gameObject);
+            if (gda == null) continue;
             gda.shoushang(shanghai, tadata);
             if (GameData.gamedata.IS_Texiao)
             { GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[8], coll[i].transform.position, coll[i].transform.rotation); }
@@ -756,6 +759,7 @@ public class GONGJI : MonoBehaviour
         for (int i = 0; i < coll.Length; i++)
         {
             GuaiData gda = CHI.Get_CHI.GetChi_Guaidata(coll[i].gameObject);
+            if (gda == null) continue;
             gda.shoushang((tadata.zong_Gongji), tadata);
             jiance_jineng(tadata, gda, zidan);
         }
@@ -784,11 +788,11 @@ public class GONGJI : MonoBehaviour
         {
             if (b == true)
             {
-                xiaoguo_0(tadata, guaidata, zidan);
+                xiaoguo_1(tadata, guaidata, zidan);
             }
             else
             {
-                xiaoguo_1(tadata, guaidata, zidan);
+                xiaoguo_0(tadata, guaidata, zidan);
             }
         }
         zidan.stop = true;

@@ -77,7 +77,7 @@ public class UI_Diren : MonoBehaviour
             case ShuXing.火: shuxing.color = Color.red; hujia_leixing.color = Color.red; break;
             case ShuXing.风: shuxing.color = Color.yellow; hujia_leixing.color = Color.yellow; break;
         }
-        hp_text.text = guaidata.Hp_max + " / " +  guaidata.Hp_now;
+        hp_text.text = guaidata.Hp_now + " / " +  guaidata.Hp_max;
         Vector2 sh = new Vector2(592, 32);
         sh.x *= (float)(guaidata.Hp_now) / (float)(guaidata.Hp_max);
         hp_img.sizeDelta = sh;

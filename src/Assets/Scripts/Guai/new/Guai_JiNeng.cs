@@ -498,8 +498,9 @@ public class Guai_JiNeng
         for (int i = 0; i < cols.Length; i++)
         {
             GuaiData guaidam = CHI.Get_CHI.GetChi_Guaidata(cols[i].gameObject);
-            if (guaidam.chenghao == "老板") xishu = 6;
-            long zhi = (guaidam.Hp_max * xishu) / 100;
+            int xs = xishu;
+            if (guaidam.chenghao == "老板") xs = 6;
+            long zhi = (guaidam.Hp_max * xs) / 100;
             guaidam.ziliao(zhi);
 
         }

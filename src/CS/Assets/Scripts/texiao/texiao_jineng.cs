@@ -38,6 +38,7 @@ public class texiao_jineng:MonoBehaviour
             if (cf >= cf_cishu)
             {
                 GameData.gamedata.shan_GameObject(gameObject);
+                return;
             }
         }
         else

@@ -72,7 +72,12 @@ public class GameCtrl : MonoBehaviour
         //缩放
         if (Input.touchCount > 1 && !TD_static.IsUi())
         {
-            if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)//任一指移动时执行
+            if (Input.GetTouch(1).phase == TouchPhase.Began)
+            {
+                oldPosition1 = Input.GetTouch(0).position;
+                oldPosition2 = Input.GetTouch(1).position;
+            }
+            else if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)//任一指移动时执行
             {
 
                 var tempPosition1 = Input.GetTouch(0).position;
