@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Scene 0, the landing scene (stage0/landing.cs).
+// Scene 0, the landing scene (landing.cs).
 public class LandingCeShi : YouXi
 {
     landing l { get { return Zujian<landing>(); } }
