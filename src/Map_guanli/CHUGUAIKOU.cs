@@ -27,13 +27,13 @@ public class CHUGUAIKOU : MonoBehaviour
     {
         if (guaishui < guaishu && cd_ok)
         {
-            int _z = Random.Range(0, gamedata.Guai.Length);//怪物种类
+            int moxing = Random.Range(0, gamedata.Guai.Length);//怪物种类
             Vector3 chuguai_zuobiao = chuguaidian[Random.Range(0, chuguaidian.Length)].position;//出怪坐标
-            GuaiData cfgg = CHI.Get_CHI.Instantiate_GuaiData(_z, gamedata.Guai[_z], chuguai_zuobiao, transform.rotation);//生成怪
-            gamedata.maxGuai += cfgg.Renkou;
-            gamedata.nowGuai += cfgg.Renkou;
-            cfgg.new_guai_shezhi(UnityEngine.Random.Range(10000, 50000), (ShuXing)UnityEngine.Random.Range(0, 3), UnityEngine.Random.Range(10, 100), UnityEngine.Random.Range(10, 100), UnityEngine.Random.Range(5, 25), 1, 8, "测试怪-", new Vector3(1, 1, 1), 9999, Guai_JiNeng_enum.无);
-            cfgg.moxing = _z;
+            GuaiData guai = CHI.Get_CHI.Instantiate_GuaiData(moxing, gamedata.Guai[moxing], chuguai_zuobiao, transform.rotation);//生成怪
+            gamedata.maxGuai += guai.Renkou;
+            gamedata.nowGuai += guai.Renkou;
+            guai.new_guai_shezhi(UnityEngine.Random.Range(10000, 50000), (ShuXing)UnityEngine.Random.Range(0, 3), UnityEngine.Random.Range(10, 100), UnityEngine.Random.Range(10, 100), UnityEngine.Random.Range(5, 25), 1, 8, "测试怪-", new Vector3(1, 1, 1), 9999, Guai_JiNeng_enum.无);
+            guai.moxing = moxing;
             guaishui++;
             gamedata.ui_top.ui_new();
             cd_ok = false;
