@@ -59,7 +59,7 @@ public class Map_guanli : MonoBehaviour
     }
     public void Start_()
     {
-        Mpayushe();
+        Mapyushe();
         FengLu_jisuan();
     }
     #region 按钮集
@@ -358,7 +358,7 @@ public class Map_guanli : MonoBehaviour
         return zifu;
     }
     #endregion
-    void Mpayushe()
+    void Mapyushe()
     {
         for (int i = 0; i < yushe.Length; i++)
         {
