@@ -51,26 +51,26 @@ public class xingkeji : MonoBehaviour {
 
         if (jiaodian != null)
         {
-            string ok = string.Empty;
-            string ok1 = string.Empty;
+            string jiesuo_tiaojian = string.Empty;
+            string chongtu_xiang = string.Empty;
             for (int i = 0; i < jiaodian.Xkj.xkj_jiesuo.Count; i++)
             {
-                ok = ok + "\\n" + jiaodian.Xkj.xkj_jiesuo[i] + string.Empty;
+                jiesuo_tiaojian = jiesuo_tiaojian + "\\n" + jiaodian.Xkj.xkj_jiesuo[i] + string.Empty;
             }
             for (int i = 0; i < jiaodian.Xkj.xkj_chongtu.Count; i++)
             {
-                ok1 = ok1 + "\\n" + jiaodian.Xkj.xkj_chongtu[i] + string.Empty;
+                chongtu_xiang = chongtu_xiang + "\\n" + jiaodian.Xkj.xkj_chongtu[i] + string.Empty;
             }
 
             biaoti.text = jiaodian.Xkj.xkj_name;
             neirong.text = jiaodian.Xkj.xkj_jieshao  + "\\n";
-            if (ok != string.Empty)
+            if (jiesuo_tiaojian != string.Empty)
             {
-                neirong.text += "\\n<color=red><size=28>" + "条件(任一):" + ok + "</size></color>";
+                neirong.text += "\\n<color=red><size=28>" + "条件(任一):" + jiesuo_tiaojian + "</size></color>";
             }
-            if (ok1 != string.Empty)
+            if (chongtu_xiang != string.Empty)
             {
-                neirong.text += "\\n<color=red><size=28>冲突项:" + ok1 + "</size></color>";
+                neirong.text += "\\n<color=red><size=28>冲突项:" + chongtu_xiang + "</size></color>";
             }
             neirong.text = neirong.text.Replace("\\n", "\n");//通过此方法解决换行
             yin_text.text = jiaodian.Xkj.xkj_feiyong * 1000 + string.Empty;
