@@ -66,8 +66,7 @@ public class KEJISHU : MonoBehaviour
             sc_keyan[tafl][i].gameObject.SetActive(true);
         }
 
-        Vector2 cd = new Vector2(sc_lujing.sizeDelta.x, 20 + sc_keyan[tafl].Count * 140);
-        sc_lujing.sizeDelta = cd;
+        sc_lujing.sizeDelta = new Vector2(sc_lujing.sizeDelta.x, 20 + sc_keyan[tafl].Count * 140);
 
         ALL_new();
     }
@@ -107,7 +106,7 @@ public class KEJISHU : MonoBehaviour
     //刷新几个科研条
     public void ALL_new()
     {
-        int gaiS = 0;
+        int zongS = 0;
         for (int i = 0; i < sc_keyan.Count; i++)
         {
             int newS = 0;
@@ -118,13 +117,13 @@ public class KEJISHU : MonoBehaviour
                     if (sc_keyan[i][j].save_keji == null || sc_keyan[i][j].keji.maxji > sc_keyan[i][j].save_keji.nowji)
                         newS++;
             }
-            gaiS += newS;
+            zongS += newS;
             hqbz_text[i].text = newS + string.Empty;
         }
 
-        if (gaiS != 0)
+        if (zongS != 0)
         {
-            hqbz_dow.text = gaiS + string.Empty;
+            hqbz_dow.text = zongS + string.Empty;
             hqbz_dow_obj.SetActive(true);
         }
         else
