@@ -6,10 +6,10 @@ public class zhuxi : MonoBehaviour
 
     public Text text;
     private float yanchi_time;//展示时间
-    public void NEW(string i,Color c)
+    public void NEW(string neirong,Color c)
     {
         text.color = c;
-        text.text = i;
+        text.text = neirong;
         text.text = text.text.Replace("\\n", "\n");
     }
     // Update is called once per frame
