@@ -932,91 +932,89 @@ public class GameData : MonoBehaviour
 
         foreach (GuaiData guaidata in CHI.Get_CHI.CHI_MapGuaidata.Values)
         {
-            GuaiData tadata = guaidata;
-            GUAI_save ta = new GUAI_save();
-            ta.moxing = tadata.moxing;
-            ta.positon_x = tadata.transform.position.x;
-            ta.positon_y = tadata.transform.position.y;
-            ta.positon_z = tadata.transform.position.z;
-            ta.rotation_x = tadata.transform.rotation.x;
-            ta.rotation_y = tadata.transform.rotation.y;
-            ta.rotation_z = tadata.transform.rotation.z;
-            ta.rotation_w = tadata.transform.rotation.w;
-            ta.scale_x = tadata.transform.localScale.x;
-            ta.scale_y = tadata.transform.localScale.y;
-            ta.scale_z = tadata.transform.localScale.z;
+            GUAI_save guai = new GUAI_save();
+            guai.moxing = guaidata.moxing;
+            guai.positon_x = guaidata.transform.position.x;
+            guai.positon_y = guaidata.transform.position.y;
+            guai.positon_z = guaidata.transform.position.z;
+            guai.rotation_x = guaidata.transform.rotation.x;
+            guai.rotation_y = guaidata.transform.rotation.y;
+            guai.rotation_z = guaidata.transform.rotation.z;
+            guai.rotation_w = guaidata.transform.rotation.w;
+            guai.scale_x = guaidata.transform.localScale.x;
+            guai.scale_y = guaidata.transform.localScale.y;
+            guai.scale_z = guaidata.transform.localScale.z;
 
-            Guai_GO guaigo = tadata.GetComponent<Guai_GO>();
-            ta.now_go_x = guaigo.now_go.x;
-            ta.now_go_y = guaigo.now_go.y;
-            ta.now_go_z = guaigo.now_go.z;
+            Guai_GO guaigo = guaidata.GetComponent<Guai_GO>();
+            guai.now_go_x = guaigo.now_go.x;
+            guai.now_go_y = guaigo.now_go.y;
+            guai.now_go_z = guaigo.now_go.z;
 
-            ta.chenghao = tadata.chenghao;
-            ta.Guai_Xing = tadata.Guai_Xing;
-            ta.Hp_max = tadata.Hp_max;
-            ta.Hp_now = tadata.Hp_now;
-            ta.hujia_leixing = tadata.hujia_leixing;
-            ta.Hujia = tadata.hujia_;
-            ta.Mokang = tadata.mokang_;
-            ta.max_speed = tadata.max_speed;
-            ta.money = tadata.money;
-            ta.caidian = tadata.caidian;
-            ta.Renkou = tadata.Renkou;
-            ta.shangkou = tadata.Shang_buff;
-            ta.yuansu = tadata.yuansu;
-            ta.you = tadata.you;
+            guai.chenghao = guaidata.chenghao;
+            guai.Guai_Xing = guaidata.Guai_Xing;
+            guai.Hp_max = guaidata.Hp_max;
+            guai.Hp_now = guaidata.Hp_now;
+            guai.hujia_leixing = guaidata.hujia_leixing;
+            guai.Hujia = guaidata.hujia_;
+            guai.Mokang = guaidata.mokang_;
+            guai.max_speed = guaidata.max_speed;
+            guai.money = guaidata.money;
+            guai.caidian = guaidata.caidian;
+            guai.Renkou = guaidata.Renkou;
+            guai.shangkou = guaidata.Shang_buff;
+            guai.yuansu = guaidata.yuansu;
+            guai.you = guaidata.you;
 
-            ta.du_sh = tadata.Du.du_sh;
-            ta.du_time = tadata.Du.du_time;
+            guai.du_sh = guaidata.Du.du_sh;
+            guai.du_time = guaidata.Du.du_time;
 
-            ta.guai_jineng = tadata.guai_jineng.get_guai_jineng;
-            save.guai.Add(ta);
+            guai.guai_jineng = guaidata.guai_jineng.get_guai_jineng;
+            save.guai.Add(guai);
         }
 
         foreach (TaData tadata in CHI.Get_CHI.CHI_Tadata.Values)
         {
-            TaData tadata1 = tadata;
-            if (tadata1.diji != null)
+            if (tadata.diji != null)
             {
                 TA_save ta = new TA_save();
-                ta.moxing = tadata1.moxing;
-                ta.suoding = tadata1.suoding;
-                ta.positon_x = tadata1.diji.transform.position.x;
-                ta.positon_y = tadata1.diji.transform.position.y;
-                ta.positon_z = tadata1.diji.transform.position.z;
-                ta.rotation_x = tadata1.transform.rotation.x;
-                ta.rotation_y = tadata1.transform.rotation.y;
-                ta.rotation_z = tadata1.transform.rotation.z;
-                ta.rotation_w = tadata1.transform.rotation.w;
-                ta.JICHU_gongJi = tadata1.JICHU_gongJi;
-                ta.JICHU_sudu = tadata1.JICHU_sudu;
-                ta.JICHU_fanwei = tadata1.JICHU_fanwei;
-                ta.JICHU_jineng = tadata1.JICHU_jineng;
-                ta.ZUEIHOU_gongji = tadata1.ZUEIHOU_gongji;
-                ta.ZUEIHOU_sudu = tadata1.ZUEIHOU_sudu;
-                ta.ZUEIHOU_fanwei = tadata1.ZUEIHOU_fanwei;
-                ta.ZUEIHOU_jineng = tadata1.ZUEIHOU_jineng;
-                ta.DNACANG_MAX = tadata1.DNACANG_MAX;
-                ta.DNACANG_HUANDAN_sudu = tadata1.DNACANG_HUANDAN_sudu;
-                ta.jingyan_beishu = tadata1.jingyan_beishu;
-                ta.zong_dengji = tadata1.zong_dengji;
-                ta.dengji = tadata1.dengji;
-                ta.exp = tadata1.exp;
-                ta.SJD_Now = tadata1.SJD_Now;
-                ta.shengzhi_1 = tadata1.shengzhi_1;
-                ta.shengzhi_2 = tadata1.shengzhi_2;
-                ta.shengzhi_3 = tadata1.shengzhi_3;
-                ta.Shadi = tadata1.Shadi;
-                ta.ShaBoss = tadata1.shaboss;
-                ta.mairu_money = tadata1.mairu_money;
-                ta.maichu_money = tadata1.maichu_money;
-                ta.maichu_money_you = tadata1.maichu_money_you_;
-                for (int i = 0; i < tadata1.sueiji.Count; i++)
+                ta.moxing = tadata.moxing;
+                ta.suoding = tadata.suoding;
+                ta.positon_x = tadata.diji.transform.position.x;
+                ta.positon_y = tadata.diji.transform.position.y;
+                ta.positon_z = tadata.diji.transform.position.z;
+                ta.rotation_x = tadata.transform.rotation.x;
+                ta.rotation_y = tadata.transform.rotation.y;
+                ta.rotation_z = tadata.transform.rotation.z;
+                ta.rotation_w = tadata.transform.rotation.w;
+                ta.JICHU_gongJi = tadata.JICHU_gongJi;
+                ta.JICHU_sudu = tadata.JICHU_sudu;
+                ta.JICHU_fanwei = tadata.JICHU_fanwei;
+                ta.JICHU_jineng = tadata.JICHU_jineng;
+                ta.ZUEIHOU_gongji = tadata.ZUEIHOU_gongji;
+                ta.ZUEIHOU_sudu = tadata.ZUEIHOU_sudu;
+                ta.ZUEIHOU_fanwei = tadata.ZUEIHOU_fanwei;
+                ta.ZUEIHOU_jineng = tadata.ZUEIHOU_jineng;
+                ta.DNACANG_MAX = tadata.DNACANG_MAX;
+                ta.DNACANG_HUANDAN_sudu = tadata.DNACANG_HUANDAN_sudu;
+                ta.jingyan_beishu = tadata.jingyan_beishu;
+                ta.zong_dengji = tadata.zong_dengji;
+                ta.dengji = tadata.dengji;
+                ta.exp = tadata.exp;
+                ta.SJD_Now = tadata.SJD_Now;
+                ta.shengzhi_1 = tadata.shengzhi_1;
+                ta.shengzhi_2 = tadata.shengzhi_2;
+                ta.shengzhi_3 = tadata.shengzhi_3;
+                ta.Shadi = tadata.Shadi;
+                ta.ShaBoss = tadata.shaboss;
+                ta.mairu_money = tadata.mairu_money;
+                ta.maichu_money = tadata.maichu_money;
+                ta.maichu_money_you = tadata.maichu_money_you_;
+                for (int i = 0; i < tadata.sueiji.Count; i++)
                 {
-                    ta.sueiji.Add(tadata1.sueiji[i].get_jineng);
+                    ta.sueiji.Add(tadata.sueiji[i].get_jineng);
                 }
 
-                DIJI d = tadata1.diji.GetComponent<DIJI>();
+                DIJI d = tadata.diji.GetComponent<DIJI>();
                 if (d.g_jianzhu.yinqin != null)
                 {
                     ta.IS_YD = true;
