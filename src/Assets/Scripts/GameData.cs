@@ -493,8 +493,7 @@ public class GameData : MonoBehaviour
     {
         get
         {
-            float f = TD_static.ZhongJi(TA_FL.炸弹) * dyck.Count * 0.035f;
-            return f;
+            return TD_static.ZhongJi(TA_FL.炸弹) * dyck.Count * 0.035f;
         }
     }
     private List<TaData> cyjx = new List<TaData>();
@@ -877,8 +876,7 @@ public class GameData : MonoBehaviour
 
     public SAVE Load()
     {
-        SAVE save = (SAVE)IOHelper.GetData(TD_static.gameid + "zhandou_save", typeof(SAVE));
-        return save;
+        return (SAVE)IOHelper.GetData(TD_static.gameid + "zhandou_save", typeof(SAVE));
     }
 
 
@@ -1214,10 +1212,9 @@ public class GameData : MonoBehaviour
             Quaternion r = new Quaternion(save.guai[i].rotation_x, save.guai[i].rotation_y, save.guai[i].rotation_z, save.guai[i].rotation_w);
             Vector3 s = new Vector3(save.guai[i].scale_x, save.guai[i].scale_y, save.guai[i].scale_z);
 
-            GuaiData guai = CHI.Get_CHI.Instantiate_GuaiData(save.guai[i].moxing, Guai[save.guai[i].moxing], p, r);
-            guai.transform.localScale = s;
+            GuaiData guaidata = CHI.Get_CHI.Instantiate_GuaiData(save.guai[i].moxing, Guai[save.guai[i].moxing], p, r);
+            guaidata.transform.localScale = s;
 
-            GuaiData guaidata = guai;
             CHI.Get_CHI.ADD_Guaidata(guaidata);
 
             guaidata.moxing = save.guai[i].moxing;
@@ -1256,7 +1253,7 @@ public class GameData : MonoBehaviour
             guaidata.guai_jineng.texiao(guaidata);
 
             Vector3 v = new Vector3(save.guai[i].now_go_x, save.guai[i].now_go_y, save.guai[i].now_go_z);
-            guai.guaigo.go_nextlubiao(v);
+            guaidata.guaigo.go_nextlubiao(v);
         }
 
         for (int i = 0; i < save.ta.Count; i++)
