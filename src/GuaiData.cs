@@ -162,10 +162,7 @@ public class GuaiData : MonoBehaviour
     {
         get
         {
-            int hj = this.hj;
-            int shangban_j = this.shangban_j;
-            int cyuyan_j = this.Cyuyan_j;
-            return this.hujia_ - hj - shangban_j - cyuyan_j;
+            return this.hujia_ - this.hj - this.shangban_j - this.Cyuyan_j;
         }
         set
         {
@@ -177,11 +174,7 @@ public class GuaiData : MonoBehaviour
     {
         get
         {
-            int fufeishi_js = this.fushi_jia_;
-            int mk = this.mk;
-            int shangban_k = this.shangban_k;
-            int cyuyan_k = this.Cyuyan_k;
-            return this.mokang_ - fufeishi_js - mk - shangban_k - cyuyan_k;
+            return this.mokang_ - this.fushi_jia_ - this.mk - this.shangban_k - this.Cyuyan_k;
         }
         set
         {
@@ -526,11 +519,11 @@ public class GuaiData : MonoBehaviour
                 S = 1 + TD_static.hujia_jisuan_shanghai(this.hujia_leixing, this.Hujia * (100 - tadata.zong_pojia) / 100, tadata.shuxing, S);
                 if (this.wumian > 0)
                 {
-                    S = S * (long)(10 - this.wumian) / (long)10;
+                    S = S * (10 - this.wumian) / 10;
                 }
                 if (this.momian > 0)
                 {
-                    S = S * 14 / (long)10;
+                    S = S * 14 / 10;
                 }
                 if (this.rd > 0f)
                 {
@@ -556,11 +549,11 @@ public class GuaiData : MonoBehaviour
                 S = 1 + TD_static.hujia_jisuan_shanghai(this.hujia_leixing, this.mokang, tadata.shuxing, S);
                 if (this.momian > 0)
                 {
-                    S = S * (long)(10 - this.momian) / (long)10;
+                    S = S * (10 - this.momian) / 10;
                 }
                 if (this.wumian > 0)
                 {
-                    S = S * 14 / (long)10;
+                    S = S * 14 / 10;
                 }
                 if (this.rd > 0f)
                 {
@@ -606,11 +599,11 @@ public class GuaiData : MonoBehaviour
                 S = 1 + TD_static.hujia_jisuan_shanghai(this.hujia_leixing, this.Hujia * (100 - tadata.zong_pojia) / 100, tadata_shuxing, S);
                 if (this.wumian > 0)
                 {
-                    S = S * (long)(10 - this.wumian) / (long)10;
+                    S = S * (10 - this.wumian) / 10;
                 }
                 if (this.momian > 0)
                 {
-                    S = S * 14 / (long)10;
+                    S = S * 14 / 10;
                 }
                 if (this.rd > 0f)
                 {
@@ -631,11 +624,11 @@ public class GuaiData : MonoBehaviour
                 S = 1 + TD_static.hujia_jisuan_shanghai(this.hujia_leixing, this.mokang, tadata_shuxing, S);
                 if (this.momian > 0)
                 {
-                    S = S * (long)(10 - this.momian) / (long)10;
+                    S = S * (10 - this.momian) / 10;
                 }
                 if (this.wumian > 0)
                 {
-                    S = S * 14 / (long)10;
+                    S = S * 14 / 10;
                 }
                 if (this.rd > 0f)
                 {
@@ -694,7 +687,7 @@ public class GuaiData : MonoBehaviour
 
     public void ziliao(long zhi)
     {
-        zhi = zhi * (long)(100 - this.zhiliaojianban) / (long)100;
+        zhi = zhi * (100 - this.zhiliaojianban) / 100;
         this.Hp_now = this.Hp_now + zhi;
         if (this.Hp_now > this.Hp_max)
         {

@@ -291,14 +291,13 @@ public class GK
     public void newgk(int mapid)
     {
         this.map = mapid;
-        GK gK = this;
         List<int> nums = new List<int>()
         {
             0,
             0,
             0
         };
-        gK.xx = nums;
+        this.xx = nums;
         nums = new List<int>()
         {
             0,

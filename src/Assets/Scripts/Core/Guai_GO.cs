@@ -180,8 +180,8 @@ public class Guai_GO : MonoBehaviour
                             sf *= 2f;
                         }
 
-                        int sf2 = (int)((float)guaidata.Renkou * sf);
-                        guaidata.money += (int)((float)sf2 * (1 + lubiao.gamekeji.keji_now * 0.1f) + lubiao.gamekeji.keji_now);
+                        int sf2 = (int)(guaidata.Renkou * sf);
+                        guaidata.money += (int)(sf2 * (1 + lubiao.gamekeji.keji_now * 0.1f) + lubiao.gamekeji.keji_now);
 
                         if (lubiao.next_lubiao.Length > 0)
                         {
@@ -218,8 +218,8 @@ public class Guai_GO : MonoBehaviour
                             go_nextlubiao(lubiao.next_lubiao[UnityEngine.Random.Range(0, lubiao.next_lubiao.Length)].position);
                         }
 
-                        guaidata.hujia_ += (int)((float)guaidata.hujia_ * 0.1f) + 1;
-                        guaidata.mokang_ += (int)((float)guaidata.mokang_ * 0.1f) + 1;
+                        guaidata.hujia_ += (int)(guaidata.hujia_ * 0.1f) + 1;
+                        guaidata.mokang_ += (int)(guaidata.mokang_ * 0.1f) + 1;
                         if (guaidata.tran.localScale.x > 8)
                         {
                             guaidata.tran.localScale = new Vector3(8, 8, 8);
@@ -287,12 +287,12 @@ public class Guai_GO : MonoBehaviour
                             {
                                 kouqian();
 
-                                guaidata.hujia_ += (int)((float)guaidata.hujia_ * 0.2f) + 1;
+                                guaidata.hujia_ += (int)(guaidata.hujia_ * 0.2f) + 1;
                                 if (guaidata.hujia_ > 1000000)
                                 {
                                     guaidata.hujia_ = 1000000;
                                 }
-                                guaidata.mokang_ += (int)((float)guaidata.mokang_ * 0.2f) + 1;
+                                guaidata.mokang_ += (int)(guaidata.mokang_ * 0.2f) + 1;
                                 if (guaidata.mokang_ > 1000000)
                                 {
                                     guaidata.mokang_ = 1000000;
