@@ -478,7 +478,7 @@ public class GuaiData : MonoBehaviour
     {
         this.IS_fanghuzhao = false;
         this.fanghuzhao = null;
-        if (this.guai_jineng.get_guai_jineng != default(Guai_JiNeng_enum) && this.guai_jineng.leixing() == default(Guai_JiNeng_leixing))
+        if (this.guai_jineng.get_guai_jineng != Guai_JiNeng_enum.无 && this.guai_jineng.leixing() == Guai_JiNeng_leixing.一次)
         {
             this.guai_jineng.xiaoguo(this);
         }
@@ -487,7 +487,7 @@ public class GuaiData : MonoBehaviour
 
     private void guai_jineng_die()
     {
-        if (this.guai_jineng.get_guai_jineng != default(Guai_JiNeng_enum) && this.guai_jineng.leixing() == Guai_JiNeng_leixing.死亡)
+        if (this.guai_jineng.get_guai_jineng != Guai_JiNeng_enum.无 && this.guai_jineng.leixing() == Guai_JiNeng_leixing.死亡)
         {
             this.guai_jineng.xiaoguo(this);
         }
