@@ -511,7 +511,7 @@ public class GuaiData : MonoBehaviour
     public void SH(int S_LEI, long S, TaData tadata)
     {
         tadata.JY_data = tadata.JY_data + S;
-        float single = 1f;
+        float beishu = 1f;
         switch (S_LEI)
         {
             case 0:
@@ -527,20 +527,20 @@ public class GuaiData : MonoBehaviour
                 }
                 if (this.rd > 0f)
                 {
-                    single += this.rd;
+                    beishu += this.rd;
                 }
                 if (this.dianci_time > 0f)
                 {
-                    single = single + TD_static.ZhongJi(TA_FL.电) * xuqiu_shjs;
+                    beishu = beishu + TD_static.ZhongJi(TA_FL.电) * xuqiu_shjs;
                 }
                 if (this.xuqiu > 0)
                 {
-                    single = single + xuqiu_shjs;
+                    beishu = beishu + xuqiu_shjs;
                     this.xuqiu--;
                 }
-                if (single > 1f)
+                if (beishu > 1f)
                 {
-                    S = S * (long)(single * 100f) / 100;
+                    S = S * (long)(beishu * 100f) / 100;
                 }
                 break;
             }
@@ -557,20 +557,20 @@ public class GuaiData : MonoBehaviour
                 }
                 if (this.rd > 0f)
                 {
-                    single += this.rd;
+                    beishu += this.rd;
                 }
                 if (this.dianci_time > 0f)
                 {
-                    single = single + TD_static.ZhongJi(TA_FL.电) * xuqiu_shjs;
+                    beishu = beishu + TD_static.ZhongJi(TA_FL.电) * xuqiu_shjs;
                 }
                 if (this.xuqiu > 0)
                 {
-                    single = single + xuqiu_shjs;
+                    beishu = beishu + xuqiu_shjs;
                     this.xuqiu--;
                 }
-                if (single > 1f)
+                if (beishu > 1f)
                 {
-                    S = S * (long)(single * 100f) / 100;
+                    S = S * (long)(beishu * 100f) / 100;
                 }
                 break;
             }
@@ -591,7 +591,7 @@ public class GuaiData : MonoBehaviour
     public void SH(int S_LEI, long S, TaData tadata, ShuXing tadata_shuxing)
     {
         tadata.JY_data = tadata.JY_data + S;
-        float single = 1f;
+        float beishu = 1f;
         switch (S_LEI)
         {
             case 0:
@@ -607,15 +607,15 @@ public class GuaiData : MonoBehaviour
                 }
                 if (this.rd > 0f)
                 {
-                    single += this.rd;
+                    beishu += this.rd;
                 }
                 if (this.dianci_time > 0f)
                 {
-                    single = single + TD_static.ZhongJi(TA_FL.电) * xuqiu_shjs;
+                    beishu = beishu + TD_static.ZhongJi(TA_FL.电) * xuqiu_shjs;
                 }
-                if (single > 1f)
+                if (beishu > 1f)
                 {
-                    S = S * (long)(single * 100f) / 100;
+                    S = S * (long)(beishu * 100f) / 100;
                 }
                 break;
             }
@@ -632,15 +632,15 @@ public class GuaiData : MonoBehaviour
                 }
                 if (this.rd > 0f)
                 {
-                    single += this.rd;
+                    beishu += this.rd;
                 }
                 if (this.dianci_time > 0f)
                 {
-                    single = single + TD_static.ZhongJi(TA_FL.电) * xuqiu_shjs;
+                    beishu = beishu + TD_static.ZhongJi(TA_FL.电) * xuqiu_shjs;
                 }
-                if (single > 1f)
+                if (beishu > 1f)
                 {
-                    S = S * (long)(single * 100f) / 100;
+                    S = S * (long)(beishu * 100f) / 100;
                 }
                 break;
             }
@@ -698,55 +698,55 @@ public class GuaiData : MonoBehaviour
 
     public void yanse()
     {
-        Color white = new Color();
+        Color se = new Color();
         if (this.Bing.bing_time > 0f || this.Du.du_time > 0f || this.guaigo.xuanyun_time > 0f || this.you_huo_dianran || this.you > 0)
         {
             if (this.guaigo.xuanyun_time > 0f)
             {
                 if (this.guai_jineng.get_guai_jineng == Guai_JiNeng_enum.霸体)
                 {
-                    white = Color.red;
+                    se = Color.red;
                 }
                 else
                 {
-                    white = Color.yellow;
+                    se = Color.yellow;
                 }
             }
             else if (this.Du.du_time > 0f)
             {
-                white = Color.green;
+                se = Color.green;
             }
             else if (this.Bing.bing_time > 0f)
             {
                 if (this.guai_jineng.get_guai_jineng == Guai_JiNeng_enum.霸体)
                 {
-                    white = Color.red;
+                    se = Color.red;
                 }
                 else
                 {
-                    white = new Color(0.5f, 0.5f, 1f, 1f);
+                    se = new Color(0.5f, 0.5f, 1f, 1f);
                 }
             }
             else if (this.you_huo_dianran)
             {
-                white = Color.red;
+                se = Color.red;
             }
             else if (this.you > 0)
             {
-                white = new Color(0.15f, 0f, 0.3f, 1f);
+                se = new Color(0.15f, 0f, 0.3f, 1f);
             }
         }
         else if (this.guai_jineng.get_guai_jineng == Guai_JiNeng_enum.霸体)
         {
-            white = Color.red;
+            se = Color.red;
         }
         else
         {
-            white = Color.white;
+            se = Color.white;
         }
         for (int i = 0; i < this.renderers.Length; i++)
         {
-            this.renderers[i].materials[0].color = white;
+            this.renderers[i].materials[0].color = se;
         }
     }
 
@@ -765,53 +765,53 @@ public class GuaiData : MonoBehaviour
 
     private void LIJI_jiansu_()
     {
-        float single = 1f;
+        float xishu = 1f;
         if (this.guai_jineng.get_guai_jineng != Guai_JiNeng_enum.霸体)
         {
             if (this.you > 0)
             {
-                single = single - 0.1f;
+                xishu = xishu - 0.1f;
             }
-            single = single - this.Bing.bing_sh;
-            single = single - this.xr;
-            single = single + this.xf;
+            xishu = xishu - this.Bing.bing_sh;
+            xishu = xishu - this.xr;
+            xishu = xishu + this.xf;
             if (this.Cyuyan_time > 0f)
             {
-                single = single - 0.3f;
+                xishu = xishu - 0.3f;
             }
             if (this.dianci_time > 0f)
             {
-                single = single + 0.5f;
+                xishu = xishu + 0.5f;
             }
         }
-        if (this.now_speed != single)
+        if (this.now_speed != xishu)
         {
-            this.speed_jisuan(single);
+            this.speed_jisuan(xishu);
         }
     }
 
     public void LIJI_jiansu()
     {
-        float single = 1f;
+        float xishu = 1f;
         if (this.guai_jineng.get_guai_jineng != Guai_JiNeng_enum.霸体)
         {
             if (this.you > 0)
             {
-                single = single - 0.1f;
+                xishu = xishu - 0.1f;
             }
-            single = single - this.Bing.bing_sh;
-            single = single - this.xr;
-            single = single + this.xf;
+            xishu = xishu - this.Bing.bing_sh;
+            xishu = xishu - this.xr;
+            xishu = xishu + this.xf;
             if (this.Cyuyan_time > 0f)
             {
-                single = single - 0.3f;
+                xishu = xishu - 0.3f;
             }
             if (this.dianci_time > 0f)
             {
-                single = single + 0.5f;
+                xishu = xishu + 0.5f;
             }
         }
-        this.speed_jisuan(single);
+        this.speed_jisuan(xishu);
     }
 
     public void siwang(TaData tadata)
