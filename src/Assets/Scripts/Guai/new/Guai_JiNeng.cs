@@ -100,219 +100,219 @@ public class Guai_JiNeng
 
     //获取图标
     public Sprite get_tubiao() {
-        Sprite sss = null;
+        Sprite tubiao = null;
         switch (guai_jineng) {
             case Guai_JiNeng_enum.霸体:
-                sss = GameData.gamedata.tupian[82];
+                tubiao = GameData.gamedata.tupian[82];
                 break;
             case Guai_JiNeng_enum.轻甲:
-                sss = GameData.gamedata.tupian[41];
+                tubiao = GameData.gamedata.tupian[41];
                 break;
             case Guai_JiNeng_enum.战甲:
-                sss = GameData.gamedata.tupian[41];
+                tubiao = GameData.gamedata.tupian[41];
                 break;
             case Guai_JiNeng_enum.小护罩:
-                sss = GameData.gamedata.tupian[42];
+                tubiao = GameData.gamedata.tupian[42];
                 break;
             case Guai_JiNeng_enum.大护罩:
-                sss = GameData.gamedata.tupian[42];
+                tubiao = GameData.gamedata.tupian[42];
                 break;
             case Guai_JiNeng_enum.生命值1:
-                sss = GameData.gamedata.tupian[43];
+                tubiao = GameData.gamedata.tupian[43];
                 break;
             case Guai_JiNeng_enum.生命值2:
-                sss = GameData.gamedata.tupian[43];
+                tubiao = GameData.gamedata.tupian[43];
                 break;
             case Guai_JiNeng_enum.疾走1:
-                sss = GameData.gamedata.tupian[44];
+                tubiao = GameData.gamedata.tupian[44];
                 break;
             case Guai_JiNeng_enum.疾走2:
-                sss = GameData.gamedata.tupian[44];
+                tubiao = GameData.gamedata.tupian[44];
                 break;
             case Guai_JiNeng_enum.有钱人1:
-                sss = GameData.gamedata.tupian[45];
+                tubiao = GameData.gamedata.tupian[45];
                 break;
             case Guai_JiNeng_enum.有钱人2:
-                sss = GameData.gamedata.tupian[45];
+                tubiao = GameData.gamedata.tupian[45];
                 break;
             case Guai_JiNeng_enum.分裂:
-                sss = GameData.gamedata.tupian[46];
+                tubiao = GameData.gamedata.tupian[46];
                 break;
             case Guai_JiNeng_enum.魔甲:
-                sss = GameData.gamedata.tupian[41];
+                tubiao = GameData.gamedata.tupian[41];
                 break;
             case Guai_JiNeng_enum.大魔甲:
-                sss = GameData.gamedata.tupian[41];
+                tubiao = GameData.gamedata.tupian[41];
                 break;
             case Guai_JiNeng_enum.无双甲:
-                sss = GameData.gamedata.tupian[41];
+                tubiao = GameData.gamedata.tupian[41];
                 break;
             case Guai_JiNeng_enum.物免:
-                sss = GameData.gamedata.tupian[19];
+                tubiao = GameData.gamedata.tupian[19];
                 break;
             case Guai_JiNeng_enum.魔免:
-                sss = GameData.gamedata.tupian[19];
+                tubiao = GameData.gamedata.tupian[19];
                 break;
             case Guai_JiNeng_enum.生命恢复:
-                sss = GameData.gamedata.tupian[3];
+                tubiao = GameData.gamedata.tupian[3];
                 break;
             case Guai_JiNeng_enum.黑洞:
             case Guai_JiNeng_enum.大黑洞:
-                sss = GameData.gamedata.tupian[101];
+                tubiao = GameData.gamedata.tupian[101];
                 break;
             case Guai_JiNeng_enum.闪避1:
             case Guai_JiNeng_enum.闪避2:
-                sss = GameData.gamedata.tupian[102];
+                tubiao = GameData.gamedata.tupian[102];
                 break;
         }
 
-        return sss;
+        return tubiao;
     }
 
 
     //获取等级
     public int dengji { get
         {
-            int ssss = 0;
+            int dj = 0;
 
             switch (guai_jineng)
             {
                 case Guai_JiNeng_enum.霸体:
-                    ssss = 3;
+                    dj = 3;
                     break;
                 case Guai_JiNeng_enum.轻甲:
-                    ssss = 1;
+                    dj = 1;
                     break;
                 case Guai_JiNeng_enum.战甲:
-                    ssss = 2;
+                    dj = 2;
                     break;
                 case Guai_JiNeng_enum.小护罩:
-                    ssss = 1;
+                    dj = 1;
                     break;
                 case Guai_JiNeng_enum.大护罩:
-                    ssss = 2;
+                    dj = 2;
                     break;
                 case Guai_JiNeng_enum.生命值1:
-                    ssss = 1;
+                    dj = 1;
                     break;
                 case Guai_JiNeng_enum.生命值2:
-                    ssss = 2;
+                    dj = 2;
                     break;
                 case Guai_JiNeng_enum.疾走1:
-                    ssss = 1;
+                    dj = 1;
                     break;
                 case Guai_JiNeng_enum.疾走2:
-                    ssss = 2;
+                    dj = 2;
                     break;
                 case Guai_JiNeng_enum.有钱人1:
-                    ssss = 1;
+                    dj = 1;
                     break;
                 case Guai_JiNeng_enum.有钱人2:
-                    ssss = 2;
+                    dj = 2;
                     break;
                 case Guai_JiNeng_enum.魔甲:
-                    ssss = 1;
+                    dj = 1;
                     break;
                 case Guai_JiNeng_enum.大魔甲:
-                    ssss = 2;
+                    dj = 2;
                     break;
                 case Guai_JiNeng_enum.无双甲:
-                    ssss = 3;
+                    dj = 3;
                     break;
                 case Guai_JiNeng_enum.物免:
-                    ssss = 3;
+                    dj = 3;
                     break;
                 case Guai_JiNeng_enum.魔免:
-                    ssss = 3;
+                    dj = 3;
                     break;
                 case Guai_JiNeng_enum.生命恢复:
-                    ssss = 3;
+                    dj = 3;
                     break;
                 case Guai_JiNeng_enum.黑洞:
                 case Guai_JiNeng_enum.大黑洞:
-                    ssss = 3;
+                    dj = 3;
                     break;
                 case Guai_JiNeng_enum.闪避1:
                 case Guai_JiNeng_enum.闪避2:
-                    ssss = 3;
+                    dj = 3;
                     break;
                     
 
             }
-            return ssss; } }
+            return dj; } }
 
    //获取类型
     public Guai_JiNeng_leixing leixing() {
-        Guai_JiNeng_leixing ssss =    Guai_JiNeng_leixing.一次;
+        Guai_JiNeng_leixing lx =    Guai_JiNeng_leixing.一次;
 
         switch (guai_jineng)
         {
             case Guai_JiNeng_enum.霸体:
-                ssss = Guai_JiNeng_leixing.一次;
+                lx = Guai_JiNeng_leixing.一次;
                 break;
             case Guai_JiNeng_enum.轻甲:
-                ssss = Guai_JiNeng_leixing.一次;
+                lx = Guai_JiNeng_leixing.一次;
                 break;
             case Guai_JiNeng_enum.战甲:
-                ssss = Guai_JiNeng_leixing.一次;
+                lx = Guai_JiNeng_leixing.一次;
                 break;
             case Guai_JiNeng_enum.小护罩:
-                ssss = Guai_JiNeng_leixing.一次;
+                lx = Guai_JiNeng_leixing.一次;
                 break;
             case Guai_JiNeng_enum.大护罩:
-                ssss = Guai_JiNeng_leixing.一次;
+                lx = Guai_JiNeng_leixing.一次;
                 break;
             case Guai_JiNeng_enum.生命值1:
-                ssss = Guai_JiNeng_leixing.一次;
+                lx = Guai_JiNeng_leixing.一次;
                 break;
             case Guai_JiNeng_enum.生命值2:
-                ssss = Guai_JiNeng_leixing.一次;
+                lx = Guai_JiNeng_leixing.一次;
                 break;
             case Guai_JiNeng_enum.疾走1:
-                ssss = Guai_JiNeng_leixing.一次;
+                lx = Guai_JiNeng_leixing.一次;
                 break;
             case Guai_JiNeng_enum.疾走2:
-                ssss = Guai_JiNeng_leixing.一次;
+                lx = Guai_JiNeng_leixing.一次;
                 break;
             case Guai_JiNeng_enum.有钱人1:
-                ssss = Guai_JiNeng_leixing.一次;
+                lx = Guai_JiNeng_leixing.一次;
                 break;
             case Guai_JiNeng_enum.有钱人2:
-                ssss = Guai_JiNeng_leixing.一次;
+                lx = Guai_JiNeng_leixing.一次;
                 break;
             case Guai_JiNeng_enum.分裂:
-                ssss = Guai_JiNeng_leixing.死亡;
+                lx = Guai_JiNeng_leixing.死亡;
                 break;
             case Guai_JiNeng_enum.魔甲:
-                ssss = Guai_JiNeng_leixing.一次;
+                lx = Guai_JiNeng_leixing.一次;
                 break;
             case Guai_JiNeng_enum.大魔甲:
-                ssss = Guai_JiNeng_leixing.一次;
+                lx = Guai_JiNeng_leixing.一次;
                 break;
             case Guai_JiNeng_enum.无双甲:
-                ssss = Guai_JiNeng_leixing.一次;
+                lx = Guai_JiNeng_leixing.一次;
                 break;
             case Guai_JiNeng_enum.物免:
-                ssss = Guai_JiNeng_leixing.一次;
+                lx = Guai_JiNeng_leixing.一次;
                 break;
             case Guai_JiNeng_enum.魔免:
-                ssss = Guai_JiNeng_leixing.一次;
+                lx = Guai_JiNeng_leixing.一次;
                 break;
             case Guai_JiNeng_enum.生命恢复:
-                ssss = Guai_JiNeng_leixing.死亡;
+                lx = Guai_JiNeng_leixing.死亡;
                 break;
             case Guai_JiNeng_enum.黑洞:
             case Guai_JiNeng_enum.大黑洞:
-                ssss = Guai_JiNeng_leixing.击中;
+                lx = Guai_JiNeng_leixing.击中;
                 break;
             case Guai_JiNeng_enum.闪避1:
             case Guai_JiNeng_enum.闪避2:
-                ssss = Guai_JiNeng_leixing.一次;
+                lx = Guai_JiNeng_leixing.一次;
                 break;
         }
 
 
-        return ssss; }
+        return lx; }
 
     //执行效果
     public void xiaoguo(GuaiData guai) {
@@ -666,13 +666,12 @@ public class Guai_JiNeng
                 guaidata.transform.rotation);
 
             int hp = (int)(guaidata.Hp_max * 0.5f);
-            int mokang = 1;
+            int qian = 1;
             int hujia = guaidata.hujia_;
-            int momian = guaidata.mokang_;
-            Guai_JiNeng_enum cc = Guai_JiNeng_enum.无;
-            fen_guaidata.new_guai_shezhi(hp, guaidata.hujia_leixing, hujia, momian,
-                guaidata.max_speed, 0, mokang, "分裂小怪",
-                new Vector3(0.3f, 0.3f, 0.3f), guaidata.caidian, cc);
+            int mokang = guaidata.mokang_;
+            fen_guaidata.new_guai_shezhi(hp, guaidata.hujia_leixing, hujia, mokang,
+                guaidata.max_speed, 0, qian, "分裂小怪",
+                new Vector3(0.3f, 0.3f, 0.3f), guaidata.caidian, Guai_JiNeng_enum.无);
 
             fen_guaidata.moxing = guaidata.moxing;
             fen_guaidata.guaigo.go_nextlubiao(guaidata.guaigo.now_go);
