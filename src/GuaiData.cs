@@ -162,10 +162,7 @@ public class GuaiData : MonoBehaviour
     {
         get
         {
-            int hj = this.hj;
-            int shangban_j = this.shangban_j;
-            int cyuyan_j = this.Cyuyan_j;
-            return this.hujia_ - hj - shangban_j - cyuyan_j;
+            return this.hujia_ - this.hj - this.shangban_j - this.Cyuyan_j;
         }
         set
         {
@@ -177,11 +174,7 @@ public class GuaiData : MonoBehaviour
     {
         get
         {
-            int fufeishi_js = this.fushi_jia_;
-            int mk = this.mk;
-            int shangban_k = this.shangban_k;
-            int cyuyan_k = this.Cyuyan_k;
-            return this.mokang_ - fufeishi_js - mk - shangban_k - cyuyan_k;
+            return this.mokang_ - this.fushi_jia_ - this.mk - this.shangban_k - this.Cyuyan_k;
         }
         set
         {
@@ -485,7 +478,7 @@ public class GuaiData : MonoBehaviour
     {
         this.IS_fanghuzhao = false;
         this.fanghuzhao = null;
-        if (this.guai_jineng.get_guai_jineng != default(Guai_JiNeng_enum) && this.guai_jineng.leixing() == default(Guai_JiNeng_leixing))
+        if (this.guai_jineng.get_guai_jineng != Guai_JiNeng_enum.无 && this.guai_jineng.leixing() == Guai_JiNeng_leixing.一次)
         {
             this.guai_jineng.xiaoguo(this);
         }
@@ -494,7 +487,7 @@ public class GuaiData : MonoBehaviour
 
     private void guai_jineng_die()
     {
-        if (this.guai_jineng.get_guai_jineng != default(Guai_JiNeng_enum) && this.guai_jineng.leixing() == Guai_JiNeng_leixing.死亡)
+        if (this.guai_jineng.get_guai_jineng != Guai_JiNeng_enum.无 && this.guai_jineng.leixing() == Guai_JiNeng_leixing.死亡)
         {
             this.guai_jineng.xiaoguo(this);
         }
@@ -518,7 +511,7 @@ public class GuaiData : MonoBehaviour
     public void SH(int S_LEI, long S, TaData tadata)
     {
         tadata.JY_data = tadata.JY_data + S;
-        float single = 1f;
+        float beishu = 1f;
         switch (S_LEI)
         {
             case 0:
@@ -526,28 +519,28 @@ public class GuaiData : MonoBehaviour
                 S = 1 + TD_static.hujia_jisuan_shanghai(this.hujia_leixing, this.Hujia * (100 - tadata.zong_pojia) / 100, tadata.shuxing, S);
                 if (this.wumian > 0)
                 {
-                    S = S * (long)(10 - this.wumian) / (long)10;
+                    S = S * (10 - this.wumian) / 10;
                 }
                 if (this.momian > 0)
                 {
-                    S = S * 14 / (long)10;
+                    S = S * 14 / 10;
                 }
                 if (this.rd > 0f)
                 {
-                    single += this.rd;
+                    beishu += this.rd;
                 }
                 if (this.dianci_time > 0f)
                 {
-                    single = single + TD_static.ZhongJi(TA_FL.电) * xuqiu_shjs;
+                    beishu = beishu + TD_static.ZhongJi(TA_FL.电) * xuqiu_shjs;
                 }
                 if (this.xuqiu > 0)
                 {
-                    single = single + xuqiu_shjs;
+                    beishu = beishu + xuqiu_shjs;
                     this.xuqiu--;
                 }
-                if (single > 1f)
+                if (beishu > 1f)
                 {
-                    S = S * (long)(single * 100f) / 100;
+                    S = S * (long)(beishu * 100f) / 100;
                 }
                 break;
             }
@@ -556,28 +549,28 @@ public class GuaiData : MonoBehaviour
                 S = 1 + TD_static.hujia_jisuan_shanghai(this.hujia_leixing, this.mokang, tadata.shuxing, S);
                 if (this.momian > 0)
                 {
-                    S = S * (long)(10 - this.momian) / (long)10;
+                    S = S * (10 - this.momian) / 10;
                 }
                 if (this.wumian > 0)
                 {
-                    S = S * 14 / (long)10;
+                    S = S * 14 / 10;
                 }
                 if (this.rd > 0f)
                 {
-                    single += this.rd;
+                    beishu += this.rd;
                 }
                 if (this.dianci_time > 0f)
                 {
-                    single = single + TD_static.ZhongJi(TA_FL.电) * xuqiu_shjs;
+                    beishu = beishu + TD_static.ZhongJi(TA_FL.电) * xuqiu_shjs;
                 }
                 if (this.xuqiu > 0)
                 {
-                    single = single + xuqiu_shjs;
+                    beishu = beishu + xuqiu_shjs;
                     this.xuqiu--;
                 }
-                if (single > 1f)
+                if (beishu > 1f)
                 {
-                    S = S * (long)(single * 100f) / 100;
+                    S = S * (long)(beishu * 100f) / 100;
                 }
                 break;
             }
@@ -598,7 +591,7 @@ public class GuaiData : MonoBehaviour
     public void SH(int S_LEI, long S, TaData tadata, ShuXing tadata_shuxing)
     {
         tadata.JY_data = tadata.JY_data + S;
-        float single = 1f;
+        float beishu = 1f;
         switch (S_LEI)
         {
             case 0:
@@ -606,23 +599,23 @@ public class GuaiData : MonoBehaviour
                 S = 1 + TD_static.hujia_jisuan_shanghai(this.hujia_leixing, this.Hujia * (100 - tadata.zong_pojia) / 100, tadata_shuxing, S);
                 if (this.wumian > 0)
                 {
-                    S = S * (long)(10 - this.wumian) / (long)10;
+                    S = S * (10 - this.wumian) / 10;
                 }
                 if (this.momian > 0)
                 {
-                    S = S * 14 / (long)10;
+                    S = S * 14 / 10;
                 }
                 if (this.rd > 0f)
                 {
-                    single += this.rd;
+                    beishu += this.rd;
                 }
                 if (this.dianci_time > 0f)
                 {
-                    single = single + TD_static.ZhongJi(TA_FL.电) * xuqiu_shjs;
+                    beishu = beishu + TD_static.ZhongJi(TA_FL.电) * xuqiu_shjs;
                 }
-                if (single > 1f)
+                if (beishu > 1f)
                 {
-                    S = S * (long)(single * 100f) / 100;
+                    S = S * (long)(beishu * 100f) / 100;
                 }
                 break;
             }
@@ -631,23 +624,23 @@ public class GuaiData : MonoBehaviour
                 S = 1 + TD_static.hujia_jisuan_shanghai(this.hujia_leixing, this.mokang, tadata_shuxing, S);
                 if (this.momian > 0)
                 {
-                    S = S * (long)(10 - this.momian) / (long)10;
+                    S = S * (10 - this.momian) / 10;
                 }
                 if (this.wumian > 0)
                 {
-                    S = S * 14 / (long)10;
+                    S = S * 14 / 10;
                 }
                 if (this.rd > 0f)
                 {
-                    single += this.rd;
+                    beishu += this.rd;
                 }
                 if (this.dianci_time > 0f)
                 {
-                    single = single + TD_static.ZhongJi(TA_FL.电) * xuqiu_shjs;
+                    beishu = beishu + TD_static.ZhongJi(TA_FL.电) * xuqiu_shjs;
                 }
-                if (single > 1f)
+                if (beishu > 1f)
                 {
-                    S = S * (long)(single * 100f) / 100;
+                    S = S * (long)(beishu * 100f) / 100;
                 }
                 break;
             }
@@ -694,7 +687,7 @@ public class GuaiData : MonoBehaviour
 
     public void ziliao(long zhi)
     {
-        zhi = zhi * (long)(100 - this.zhiliaojianban) / (long)100;
+        zhi = zhi * (100 - this.zhiliaojianban) / 100;
         this.Hp_now = this.Hp_now + zhi;
         if (this.Hp_now > this.Hp_max)
         {
@@ -705,55 +698,55 @@ public class GuaiData : MonoBehaviour
 
     public void yanse()
     {
-        Color white = new Color();
+        Color se = new Color();
         if (this.Bing.bing_time > 0f || this.Du.du_time > 0f || this.guaigo.xuanyun_time > 0f || this.you_huo_dianran || this.you > 0)
         {
             if (this.guaigo.xuanyun_time > 0f)
             {
                 if (this.guai_jineng.get_guai_jineng == Guai_JiNeng_enum.霸体)
                 {
-                    white = Color.red;
+                    se = Color.red;
                 }
                 else
                 {
-                    white = Color.yellow;
+                    se = Color.yellow;
                 }
             }
             else if (this.Du.du_time > 0f)
             {
-                white = Color.green;
+                se = Color.green;
             }
             else if (this.Bing.bing_time > 0f)
             {
                 if (this.guai_jineng.get_guai_jineng == Guai_JiNeng_enum.霸体)
                 {
-                    white = Color.red;
+                    se = Color.red;
                 }
                 else
                 {
-                    white = new Color(0.5f, 0.5f, 1f, 1f);
+                    se = new Color(0.5f, 0.5f, 1f, 1f);
                 }
             }
             else if (this.you_huo_dianran)
             {
-                white = Color.red;
+                se = Color.red;
             }
             else if (this.you > 0)
             {
-                white = new Color(0.15f, 0f, 0.3f, 1f);
+                se = new Color(0.15f, 0f, 0.3f, 1f);
             }
         }
         else if (this.guai_jineng.get_guai_jineng == Guai_JiNeng_enum.霸体)
         {
-            white = Color.red;
+            se = Color.red;
         }
         else
         {
-            white = Color.white;
+            se = Color.white;
         }
         for (int i = 0; i < this.renderers.Length; i++)
         {
-            this.renderers[i].materials[0].color = white;
+            this.renderers[i].materials[0].color = se;
         }
     }
 
@@ -772,53 +765,53 @@ public class GuaiData : MonoBehaviour
 
     private void LIJI_jiansu_()
     {
-        float single = 1f;
+        float xishu = 1f;
         if (this.guai_jineng.get_guai_jineng != Guai_JiNeng_enum.霸体)
         {
             if (this.you > 0)
             {
-                single = single - 0.1f;
+                xishu = xishu - 0.1f;
             }
-            single = single - this.Bing.bing_sh;
-            single = single - this.xr;
-            single = single + this.xf;
+            xishu = xishu - this.Bing.bing_sh;
+            xishu = xishu - this.xr;
+            xishu = xishu + this.xf;
             if (this.Cyuyan_time > 0f)
             {
-                single = single - 0.3f;
+                xishu = xishu - 0.3f;
             }
             if (this.dianci_time > 0f)
             {
-                single = single + 0.5f;
+                xishu = xishu + 0.5f;
             }
         }
-        if (this.now_speed != single)
+        if (this.now_speed != xishu)
         {
-            this.speed_jisuan(single);
+            this.speed_jisuan(xishu);
         }
     }
 
     public void LIJI_jiansu()
     {
-        float single = 1f;
+        float xishu = 1f;
         if (this.guai_jineng.get_guai_jineng != Guai_JiNeng_enum.霸体)
         {
             if (this.you > 0)
             {
-                single = single - 0.1f;
+                xishu = xishu - 0.1f;
             }
-            single = single - this.Bing.bing_sh;
-            single = single - this.xr;
-            single = single + this.xf;
+            xishu = xishu - this.Bing.bing_sh;
+            xishu = xishu - this.xr;
+            xishu = xishu + this.xf;
             if (this.Cyuyan_time > 0f)
             {
-                single = single - 0.3f;
+                xishu = xishu - 0.3f;
             }
             if (this.dianci_time > 0f)
             {
-                single = single + 0.5f;
+                xishu = xishu + 0.5f;
             }
         }
-        this.speed_jisuan(single);
+        this.speed_jisuan(xishu);
     }
 
     public void siwang(TaData tadata)
