@@ -463,19 +463,19 @@ public partial class JiNeng
         }
         tadata.TeXiao_Bing.sh_xishu+=sh_xishu;
     }
-    void jineng_xiaoguo_23()
+    void jineng_xiaoguo_chuantou()
     {
         tadata.xiaoguo_no=zidan_xiaoguo.穿透;tadata.B_xiaoguo_no=zidan_xiaoguo.暴击穿透; 
     }
-    void jineng_xiaoguo_24()
+    void jineng_xiaoguo_baozha()
     {
         tadata.xiaoguo_no=zidan_xiaoguo.爆炸;tadata.B_xiaoguo_no=zidan_xiaoguo.暴击爆炸; 
     }
-    void jineng_xiaoguo_25()
+    void jineng_xiaoguo_ranshaoping()
     {
         tadata.xiaoguo_no=zidan_xiaoguo.燃烧瓶;tadata.B_xiaoguo_no=zidan_xiaoguo.燃烧瓶; 
     }
-    void jineng_xiaoguo_26()
+    void jineng_xiaoguo_lengdongping()
     {
         tadata.xiaoguo_no=zidan_xiaoguo.冷冻瓶;tadata.B_xiaoguo_no=zidan_xiaoguo.冷冻瓶; 
     }
@@ -510,19 +510,19 @@ public partial class JiNeng
     {
         tadata.Texiao_duenji+=xishu;
     }
-    void jineng_xiaoguo_51()
+    void jineng_xiaoguo_jianshe()
     {
         tadata.xiaoguo_no=zidan_xiaoguo.溅射;tadata.B_xiaoguo_no=zidan_xiaoguo.溅射暴击; 
     }
-    void jineng_xiaoguo_53()
+    void jineng_xiaoguo_dapenshe()
     {
         tadata.xiaoguo_no=zidan_xiaoguo.大喷射;tadata.B_xiaoguo_no=zidan_xiaoguo.大喷射; 
     }
-    void jineng_xiaoguo_53_0()
+    void jineng_xiaoguo_xiaopenshe()
     {
         tadata.xiaoguo_no=zidan_xiaoguo.小喷射;tadata.B_xiaoguo_no=zidan_xiaoguo.小喷射; 
     }
-    void jineng_xiaoguo_54(float xishu)
+    void jineng_xiaoguo_gongjiguanghuan(float xishu)
     {       
         xishu+=(TD_static.GH_GJ("攻击光环效率")+TD_static.GH_GJ("全能光环效率"))*0.01f;
         if(game_xkj.gh_gongji){xishu+=game_xkj.gh_gongji_x;}
@@ -555,7 +555,7 @@ public partial class JiNeng
             }
         }
     }
-    void jineng_xiaoguo_55(float xishu)
+    void jineng_xiaoguo_gongsuguanghuan(float xishu)
     {     
         xishu+=(TD_static.GH_GJ("攻速光环效率")+TD_static.GH_GJ("全能光环效率"))*0.01f;
         if(game_xkj.gh_gongsu){xishu+=game_xkj.gh_gongsu_x;}
@@ -588,7 +588,7 @@ public partial class JiNeng
             }
         }
     }
-    void jineng_xiaoguo_56(float xishu)
+    void jineng_xiaoguo_fanweiguanghuan(float xishu)
     {      
         xishu+=(TD_static.GH_GJ("范围光环效率")+TD_static.GH_GJ("全能光环效率"))*0.01f;
         if(game_xkj.gh_fanwei){xishu+=game_xkj.gh_fanwei_x;}
@@ -622,7 +622,7 @@ public partial class JiNeng
         }
     }
 
-    void jineng_xiaoguo_57(float xishu)
+    void jineng_xiaoguo_zhihuiguanghuan(float xishu)
     {      
         xishu+=(TD_static.GH_GJ("智慧光环效率")+TD_static.GH_GJ("全能光环效率"))*0.01f;
         if(game_xkj.gh_zhihui){xishu+=game_xkj.gh_zhihui_x;}

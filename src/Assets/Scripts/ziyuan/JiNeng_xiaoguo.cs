@@ -139,10 +139,10 @@ public partial class JiNeng
                 jineng_xiaoguo_du((int)s[0], s[1], s[2]);
                 break;
             case jineng.寒冰攻击1: case jineng.寒冰攻击2: case jineng.寒冰攻击3: jineng_xiaoguo_bing(s[0], s[1], s[2]); break;
-            case jineng.穿透: jineng_xiaoguo_23(); break;
-            case jineng.爆炸: jineng_xiaoguo_24(); break;
-            case jineng.燃烧瓶: jineng_xiaoguo_25(); break;
-            case jineng.冷冻瓶: jineng_xiaoguo_26(); break;
+            case jineng.穿透: jineng_xiaoguo_chuantou(); break;
+            case jineng.爆炸: jineng_xiaoguo_baozha(); break;
+            case jineng.燃烧瓶: jineng_xiaoguo_ranshaoping(); break;
+            case jineng.冷冻瓶: jineng_xiaoguo_lengdongping(); break;
             case jineng.强化弹仓1: case jineng.强化弹仓2: case jineng.强化弹仓3: jineng_xiaoguo_dancang(s[0]); break;
             case jineng.火攻1: case jineng.火攻2: case jineng.火攻3:
                 if (game_xkj.huogong1) { s[1] += game_xkj.huogong1_x; }
@@ -158,13 +158,13 @@ public partial class JiNeng
             case jineng.破甲1: case jineng.破甲2: case jineng.破甲3: jineng_xiaoguo_pojia((int)s[0]); break;
             case jineng.转圈1: case jineng.转圈2: case jineng.转圈3: jineng_xiaoguo_zhuanquan((int)s[0], s[1]); break;
             case jineng.眩晕1: case jineng.眩晕2: case jineng.眩晕3: jineng_xiaoguo_xuanyun((int)s[0]); break;
-            case jineng.溅射: jineng_xiaoguo_51(); break;
-            case jineng.大喷射: jineng_xiaoguo_53(); break;
-            case jineng.小喷射: jineng_xiaoguo_53_0(); break;
-            case jineng.攻击光环1: case jineng.攻击光环2: case jineng.攻击光环3: jineng_xiaoguo_54(s[0]); break;
-            case jineng.攻速光环1: case jineng.攻速光环2: case jineng.攻速光环3: jineng_xiaoguo_55(s[0]); break;
-            case jineng.范围光环1: case jineng.范围光环2: case jineng.范围光环3: jineng_xiaoguo_56(s[0]); break;
-            case jineng.智慧光环1: case jineng.智慧光环2: case jineng.智慧光环3: jineng_xiaoguo_57(s[0]); break;
+            case jineng.溅射: jineng_xiaoguo_jianshe(); break;
+            case jineng.大喷射: jineng_xiaoguo_dapenshe(); break;
+            case jineng.小喷射: jineng_xiaoguo_xiaopenshe(); break;
+            case jineng.攻击光环1: case jineng.攻击光环2: case jineng.攻击光环3: jineng_xiaoguo_gongjiguanghuan(s[0]); break;
+            case jineng.攻速光环1: case jineng.攻速光环2: case jineng.攻速光环3: jineng_xiaoguo_gongsuguanghuan(s[0]); break;
+            case jineng.范围光环1: case jineng.范围光环2: case jineng.范围光环3: jineng_xiaoguo_fanweiguanghuan(s[0]); break;
+            case jineng.智慧光环1: case jineng.智慧光环2: case jineng.智慧光环3: jineng_xiaoguo_zhihuiguanghuan(s[0]); break;
             case jineng.充能光环1: case jineng.充能光环2: case jineng.充能光环3: jineng_xiaoguo_chongneng(s[0]); break;
             case jineng.腐蚀领域1: case jineng.腐蚀领域2: case jineng.腐蚀领域3: jineng_xiaoguo_jianfang((int)s[0]); break;
             case jineng.辐射区域1: case jineng.辐射区域2: case jineng.辐射区域3: jineng_xiaoguo_jianmo((int)s[0]); break;
