@@ -511,96 +511,96 @@ public class GONGJI : MonoBehaviour
         switch (zidan_xiaoguo)
         {
             case global::zidan_xiaoguo.普攻:
-                xiaoguo_0(tadata, guaidata, zidan);
+                xiaoguo_pugong(tadata, guaidata, zidan);
                 break;
             case global::zidan_xiaoguo.暴击:
-                xiaoguo_1(tadata, guaidata, zidan);
+                xiaoguo_baoji(tadata, guaidata, zidan);
                 break;
             case global::zidan_xiaoguo.穿透:
-                xiaoguo_2(tadata, guaidata, zidan);
+                xiaoguo_chuantou(tadata, guaidata, zidan);
                 break;
             case global::zidan_xiaoguo.暴击穿透:
-                xiaoguo_3(tadata, guaidata, zidan);
+                xiaoguo_baojichuantou(tadata, guaidata, zidan);
                 break;
             case global::zidan_xiaoguo.弹跳攻击:
-                xiaoguo_4(tadata, guaidata, zidan);
+                xiaoguo_tantiao(tadata, guaidata, zidan);
                 break;
             case global::zidan_xiaoguo.击退:
-                xiaoguo_5(tadata, guaidata, zidan);
+                xiaoguo_jitui(tadata, guaidata, zidan);
                 break;
             case global::zidan_xiaoguo.爆炸:
-                xiaoguo_6(tadata, guaidata, zidan);
+                xiaoguo_baozha(tadata, guaidata, zidan);
                 break;
             case global::zidan_xiaoguo.暴击爆炸:
-                xiaoguo_7(tadata, guaidata, zidan);
+                xiaoguo_baojibaozha(tadata, guaidata, zidan);
                 break;
             case global::zidan_xiaoguo.燃烧瓶:
-                xiaoguo_8(tadata, guaidata, zidan);
+                xiaoguo_ranshaoping(tadata, guaidata, zidan);
                 break;
             case global::zidan_xiaoguo.冷冻瓶:
-                xiaoguo_9(tadata, guaidata, zidan);
+                xiaoguo_lengdongping(tadata, guaidata, zidan);
                 break;
             case global::zidan_xiaoguo.溅射:
-                xiaoguo_10(tadata, guaidata, zidan);
+                xiaoguo_jianshe(tadata, guaidata, zidan);
                 break;
             case global::zidan_xiaoguo.溅射暴击:
-                xiaoguo_10_b(tadata, guaidata, zidan);
+                xiaoguo_jianshebaoji(tadata, guaidata, zidan);
                 break;
             case global::zidan_xiaoguo.大喷射:
                 x = 10;
                 if (GameData.gamedata.game_xkj.penshe)
                     x += GameData.gamedata.game_xkj.penshe_x;
-                xiaoguo_11(tadata, guaidata, zidan, x);
+                xiaoguo_penshe(tadata, guaidata, zidan, x);
                 break;
             case global::zidan_xiaoguo.小喷射:
                 x = 5;
                 if (GameData.gamedata.game_xkj.penshe)
                     x += GameData.gamedata.game_xkj.penshe_x;
-                xiaoguo_11(tadata, guaidata, zidan, x);
+                xiaoguo_penshe(tadata, guaidata, zidan, x);
                 break;
             case global::zidan_xiaoguo.大地之石:
-                xiaoguo_12(tadata, guaidata, zidan);
+                xiaoguo_dadizhishi(tadata, guaidata, zidan);
                 break;
             case global::zidan_xiaoguo.风元素:
-                xiaoguo_13(tadata, guaidata, zidan);
+                xiaoguo_fengyuansu(tadata, guaidata, zidan);
                 break;
             case global::zidan_xiaoguo.水元素:
-                xiaoguo_14(tadata, guaidata, zidan);
+                xiaoguo_shueiyuansu(tadata, guaidata, zidan);
                 break;
             case global::zidan_xiaoguo.火元素:
-                xiaoguo_15(tadata, guaidata, zidan);
+                xiaoguo_huoyuansu(tadata, guaidata, zidan);
                 break;
 
         }
         guai_jizhong(tadata, guaidata, zidan);
     }
-    private void xiaoguo_0(TaData tadata, GuaiData guaidata, ZIDAN zidan)
+    private void xiaoguo_pugong(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         guaidata.shoushang(tadata.zong_Gongji, tadata);
         jiance_jineng(tadata, guaidata, zidan);
         zidan.shan();
     }
 
-    private void xiaoguo_1(TaData tadata, GuaiData guaidata, ZIDAN zidan)
+    private void xiaoguo_baoji(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         guaidata.shoushang((long)(tadata.zong_Gongji * tadata.zong_baoji_sh), tadata);
         jiance_jineng(tadata, guaidata, zidan);
         zidan.shan();
     }
-    private void xiaoguo_2(TaData tadata, GuaiData guaidata, ZIDAN zidan)
+    private void xiaoguo_chuantou(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         guaidata.shoushang(tadata.zong_Gongji, tadata);
         jiance_jineng(tadata, guaidata, zidan);
         zidan.transform.position = new Vector3(zidan.transform.position.x, guaidata.transform.position.y, zidan.transform.position.z);
         zidan.stop = true;
     }
-    private void xiaoguo_3(TaData tadata, GuaiData guaidata, ZIDAN zidan)
+    private void xiaoguo_baojichuantou(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         guaidata.shoushang((long)(tadata.zong_Gongji * tadata.zong_baoji_sh), tadata);
         jiance_jineng(tadata, guaidata, zidan);
         zidan.stop = true;
     }
-    private void xiaoguo_4(TaData tadata, GuaiData guaidata, ZIDAN zidan)
+    private void xiaoguo_tantiao(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         guaidata.shoushang(tadata.zong_Gongji, tadata);
         jiance_jineng(tadata, guaidata, zidan);
@@ -636,7 +636,7 @@ public class GONGJI : MonoBehaviour
         }
 
     }
-    private void xiaoguo_5(TaData tadata, GuaiData guaidata, ZIDAN zidan)
+    private void xiaoguo_jitui(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         float f = 500f;
         float b = 1000f;
@@ -647,7 +647,7 @@ public class GONGJI : MonoBehaviour
         jiance_jineng(tadata, guaidata, zidan);
         zidan.shan();
     }
-    private void xiaoguo_6(TaData tadata, GuaiData guaidata, ZIDAN zidan)
+    private void xiaoguo_baozha(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         int R = 15;
         if (GameData.gamedata.game_xkj.baozha)
@@ -669,7 +669,7 @@ public class GONGJI : MonoBehaviour
         { GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[4], guaidata.transform.position, guaidata.transform.rotation); }
         if (zidan) zidan.shan();
     }
-    private void xiaoguo_7(TaData tadata, GuaiData guaidata, ZIDAN zidan)
+    private void xiaoguo_baojibaozha(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         int R = 15;
         if (GameData.gamedata.game_xkj.baozha)
@@ -691,7 +691,7 @@ public class GONGJI : MonoBehaviour
         { GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[5], guaidata.transform.position, guaidata.transform.rotation); }
         zidan.shan();
     }
-    private void xiaoguo_7_sui(TaData tadata, GuaiData guaidata, ZIDAN zidan)
+    private void xiaoguo_baojibaozha_sui(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         int R = 15;
         if (GameData.gamedata.game_xkj.baozha)
@@ -712,21 +712,21 @@ public class GONGJI : MonoBehaviour
         { GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[5], guaidata.transform.position, guaidata.transform.rotation); }
         zidan.shan();
     }
-    private void xiaoguo_8(TaData tadata, GuaiData guaidata, ZIDAN zidan)
+    private void xiaoguo_ranshaoping(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
-        xiaoguo_6(tadata, guaidata, zidan);
+        xiaoguo_baozha(tadata, guaidata, zidan);
         Vector3 a = new Vector3(guaidata.transform.position.x, guaidata.transform.position.y, guaidata.transform.position.z);
         GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[6], a, guaidata.transform.rotation).GetComponent<texiao_jineng>().NEW(tadata);
         if (zidan) zidan.shan();
     }
-    private void xiaoguo_9(TaData tadata, GuaiData guaidata, ZIDAN zidan)
+    private void xiaoguo_lengdongping(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
-        xiaoguo_6(tadata, guaidata, zidan);
+        xiaoguo_baozha(tadata, guaidata, zidan);
         Vector3 a = new Vector3(guaidata.transform.position.x, guaidata.transform.position.y, guaidata.transform.position.z);
         GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[7], a, guaidata.transform.rotation).GetComponent<texiao_jineng>().NEW(tadata);
         if (zidan) zidan.shan();
     }
-    private void xiaoguo_10(TaData tadata, GuaiData guaidata, ZIDAN zidan)
+    private void xiaoguo_jianshe(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         Collider[] coll = Physics.OverlapSphere(guaidata.transform.position, 10, (1 << 9));
         for (int i = 0; i < coll.Length; i++)
@@ -739,7 +739,7 @@ public class GONGJI : MonoBehaviour
         jiance_jineng(tadata, guaidata, zidan);
         if (zidan) zidan.shan();
     }
-    private void xiaoguo_10_b(TaData tadata, GuaiData guaidata, ZIDAN zidan)
+    private void xiaoguo_jianshebaoji(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         Collider[] coll = Physics.OverlapSphere(guaidata.transform.position, 10, (1 << 9));
         long shanghai = (long)tadata.zong_Gongji * (int)(tadata.zong_baoji_sh * 100) / 100;
@@ -753,7 +753,7 @@ public class GONGJI : MonoBehaviour
         }
         zidan.shan();
     }
-    private void xiaoguo_11(TaData tadata, GuaiData guaidata, ZIDAN zidan, int jianshefanwei)
+    private void xiaoguo_penshe(TaData tadata, GuaiData guaidata, ZIDAN zidan, int jianshefanwei)
     {
         Collider[] coll = Physics.OverlapSphere(guaidata.transform.position, jianshefanwei, (1 << 9));
         for (int i = 0; i < coll.Length; i++)
@@ -765,7 +765,7 @@ public class GONGJI : MonoBehaviour
         }
         if (zidan) zidan.shan();
     }
-    private void xiaoguo_12(TaData tadata, GuaiData guaidata, ZIDAN zidan)
+    private void xiaoguo_dadizhishi(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         bool b = false;
         if (TD_static.Is_JiLv(tadata.zong_baoji_lv))
@@ -776,11 +776,11 @@ public class GONGJI : MonoBehaviour
         {
             if (b == true)
             {
-                xiaoguo_7_sui(tadata, guaidata, zidan);
+                xiaoguo_baojibaozha_sui(tadata, guaidata, zidan);
             }
             else
             {
-                xiaoguo_6(tadata, guaidata, zidan);
+                xiaoguo_baozha(tadata, guaidata, zidan);
 
             }
         }
@@ -788,16 +788,16 @@ public class GONGJI : MonoBehaviour
         {
             if (b == true)
             {
-                xiaoguo_1(tadata, guaidata, zidan);
+                xiaoguo_baoji(tadata, guaidata, zidan);
             }
             else
             {
-                xiaoguo_0(tadata, guaidata, zidan);
+                xiaoguo_pugong(tadata, guaidata, zidan);
             }
         }
         zidan.stop = true;
     }
-    private void xiaoguo_13(TaData tadata, GuaiData guaidata, ZIDAN zidan)
+    private void xiaoguo_fengyuansu(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         long sh = (long)(tadata.zong_jineng * tadata.fengyuansu_xs);
         if (guaidata.Shang_buff > 0)
@@ -807,7 +807,7 @@ public class GONGJI : MonoBehaviour
         guaidata.SH(1, sh, tadata, ShuXing.风);
         zidan.shan();
     }
-    private void xiaoguo_14(TaData tadata, GuaiData guaidata, ZIDAN zidan)
+    private void xiaoguo_shueiyuansu(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         if (guaidata.Bing.bing_sh < 0.5f)
         { guaidata.Bing.bing_sh = 0.5f; }
@@ -827,7 +827,7 @@ public class GONGJI : MonoBehaviour
         guaidata.SH(1, sh, tadata, ShuXing.水);
         zidan.shan();
     }
-    private void xiaoguo_15(TaData tadata, GuaiData guaidata, ZIDAN zidan)
+    private void xiaoguo_huoyuansu(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         zidan.shan();
     }
