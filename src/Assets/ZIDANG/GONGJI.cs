@@ -61,7 +61,7 @@ public class GONGJI : MonoBehaviour
 
         if (tadata.tongji_xishu > 0 && guaidata.Hujia < tadata.tongji_hujia)
         {
-            long sh = (long)tadata.zong_Gongji * (long)tadata.tongji_xishu * ((guaidata.Hujia - tadata.tongji_hujia) * -1) / 100;
+            long sh = (long)tadata.zong_Gongji * tadata.tongji_xishu * ((guaidata.Hujia - tadata.tongji_hujia) * -1) / 100;
             guaidata.shoushang(sh, tadata);
         }
 
@@ -146,10 +146,10 @@ public class GONGJI : MonoBehaviour
                     }
                     if (!FPS.fps_open())
                     {
-                        Quaternion iiiii = new Quaternion();
-                        iiiii.eulerAngles = new Vector3(65f, 0f, 0f);
-                        GameObject ggggg = GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[21], tadata.transform.position, iiiii);
-                        ggggg.GetComponent<up_3dtext>().NEW(money + "", Color.yellow);
+                        Quaternion chaoxiang = new Quaternion();
+                        chaoxiang.eulerAngles = new Vector3(65f, 0f, 0f);
+                        GameObject wenzi = GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[21], tadata.transform.position, chaoxiang);
+                        wenzi.GetComponent<up_3dtext>().NEW(money + "", Color.yellow);
                     }
                     GameData.gamedata.money += money;
                     guaidata.money = 0;
@@ -442,8 +442,7 @@ public class GONGJI : MonoBehaviour
 
                 if (tadata.shengzhi_3)
                 {
-                    long sh = guaidata.shangban_sh;
-                    guaidata.mofashanghai(sh, tadata);
+                    guaidata.mofashanghai(guaidata.shangban_sh, tadata);
                 }
             }
             guaidata.shangban_time = 1.0f * 60;
@@ -638,11 +637,7 @@ public class GONGJI : MonoBehaviour
     }
     private void xiaoguo_jitui(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
-        float f = 500f;
-        float b = 1000f;
-        Vector3 c = zidan.transform.position;
-        Rigidbody a = guaidata.GetComponent<Rigidbody>();
-        a.AddExplosionForce(b, c, f, 300f);
+        guaidata.GetComponent<Rigidbody>().AddExplosionForce(1000f, zidan.transform.position, 500f, 300f);
         guaidata.shoushang((tadata.zong_Gongji), tadata);
         jiance_jineng(tadata, guaidata, zidan);
         zidan.shan();
@@ -715,15 +710,13 @@ public class GONGJI : MonoBehaviour
     private void xiaoguo_ranshaoping(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         xiaoguo_baozha(tadata, guaidata, zidan);
-        Vector3 a = new Vector3(guaidata.transform.position.x, guaidata.transform.position.y, guaidata.transform.position.z);
-        GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[6], a, guaidata.transform.rotation).GetComponent<texiao_jineng>().NEW(tadata);
+        GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[6], guaidata.transform.position, guaidata.transform.rotation).GetComponent<texiao_jineng>().NEW(tadata);
         if (zidan) zidan.shan();
     }
     private void xiaoguo_lengdongping(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
         xiaoguo_baozha(tadata, guaidata, zidan);
-        Vector3 a = new Vector3(guaidata.transform.position.x, guaidata.transform.position.y, guaidata.transform.position.z);
-        GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[7], a, guaidata.transform.rotation).GetComponent<texiao_jineng>().NEW(tadata);
+        GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[7], guaidata.transform.position, guaidata.transform.rotation).GetComponent<texiao_jineng>().NEW(tadata);
         if (zidan) zidan.shan();
     }
     private void xiaoguo_jianshe(TaData tadata, GuaiData guaidata, ZIDAN zidan)
@@ -767,14 +760,14 @@ public class GONGJI : MonoBehaviour
     }
     private void xiaoguo_dadizhishi(TaData tadata, GuaiData guaidata, ZIDAN zidan)
     {
-        bool b = false;
+        bool baoji = false;
         if (TD_static.Is_JiLv(tadata.zong_baoji_lv))
         {
-            b = true;
+            baoji = true;
         }
         if (TD_static.Is_JiLv(5))
         {
-            if (b == true)
+            if (baoji == true)
             {
                 xiaoguo_baojibaozha_sui(tadata, guaidata, zidan);
             }
@@ -786,7 +779,7 @@ public class GONGJI : MonoBehaviour
         }
         if (TD_static.Is_JiLv(65))
         {
-            if (b == true)
+            if (baoji == true)
             {
                 xiaoguo_baoji(tadata, guaidata, zidan);
             }
