@@ -317,7 +317,7 @@ public partial class JiNeng
                 GameData.gamedata.ui_top.ui_new_money();
                 GameData.gamedata.gamesource.playsource(21,0.5f,1f);
                 jineng_float[1]=tadata.texiao_tuhao_cd;
-                Collider[] colliders =Physics.OverlapSphere(tadata.transform.position, (float)(tadata.zong_fanwei/2),256);
+                Collider[] colliders =Physics.OverlapSphere(tadata.transform.position, tadata.zong_fanwei/2,256);
                 string tag ="Ta";
                 for (int item = 0; item < colliders.Length; item++)
                 {
@@ -528,7 +528,7 @@ public partial class JiNeng
         if(game_xkj.gh_gongji){xishu+=game_xkj.gh_gongji_x;}
         if(game_xkj.gh_suoyou){xishu+=game_xkj.gh_suoyou_x;}        
         //光环效果设置开始////////
-        Collider[] colliders =Physics.OverlapSphere(tadata.transform.position, (float)(tadata.zong_fanwei/2),256);
+        Collider[] colliders =Physics.OverlapSphere(tadata.transform.position, tadata.zong_fanwei/2,256);
         //刷新周围目标的内在buff
         string tag ="Ta";
         for (int item = 0; item < colliders.Length; item++)
@@ -561,7 +561,7 @@ public partial class JiNeng
         if(game_xkj.gh_gongsu){xishu+=game_xkj.gh_gongsu_x;}
         if(game_xkj.gh_suoyou){xishu+=game_xkj.gh_suoyou_x;}  
         //光环效果设置开始////////
-        Collider[] colliders =Physics.OverlapSphere(tadata.transform.position, (float)(tadata.zong_fanwei/2),256);
+        Collider[] colliders =Physics.OverlapSphere(tadata.transform.position, tadata.zong_fanwei/2,256);
         //刷新周围目标的内在buff
         string tag ="Ta";
         for (int item = 0; item < colliders.Length; item++)
@@ -594,7 +594,7 @@ public partial class JiNeng
         if(game_xkj.gh_fanwei){xishu+=game_xkj.gh_fanwei_x;}
         if(game_xkj.gh_suoyou){xishu+=game_xkj.gh_suoyou_x;}  
         //光环效果设置开始////////
-        Collider[] colliders =Physics.OverlapSphere(tadata.transform.position, (float)(tadata.zong_fanwei/2),256);
+        Collider[] colliders =Physics.OverlapSphere(tadata.transform.position, tadata.zong_fanwei/2,256);
         //刷新周围目标的内在buff
         string tag ="Ta";
         for (int item = 0; item < colliders.Length; item++)
@@ -628,7 +628,7 @@ public partial class JiNeng
         if(game_xkj.gh_zhihui){xishu+=game_xkj.gh_zhihui_x;}
         if(game_xkj.gh_suoyou){xishu+=game_xkj.gh_suoyou_x;}  
         //光环效果设置开始////////
-        Collider[] colliders =Physics.OverlapSphere(tadata.transform.position, (float)(tadata.zong_fanwei/2),256);
+        Collider[] colliders =Physics.OverlapSphere(tadata.transform.position, tadata.zong_fanwei/2,256);
         //刷新周围目标的内在buff
         string tag ="Ta";
         for (int item = 0; item < colliders.Length; item++)
@@ -662,7 +662,7 @@ public partial class JiNeng
         if(game_xkj.gh_chongneng){xishu+=game_xkj.gh_chongneng_x;}        
         if(game_xkj.gh_suoyou){xishu+=game_xkj.gh_suoyou_x;}  
         //光环效果设置开始////////
-        Collider[] colliders =Physics.OverlapSphere(tadata.transform.position, (float)(tadata.zong_fanwei/2),256);
+        Collider[] colliders =Physics.OverlapSphere(tadata.transform.position, tadata.zong_fanwei/2,256);
         //刷新周围目标的内在buff
         string tag ="Ta";
         for (int item = 0; item < colliders.Length; item++)

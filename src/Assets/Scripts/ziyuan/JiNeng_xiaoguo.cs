@@ -282,7 +282,7 @@ public partial class JiNeng
     //把弹药(0)或快件(1)送给范围内的一座塔
     bool toudi(int lei)
     {
-        Collider[] colliders = Physics.OverlapSphere(tadata.transform.position, (float)(tadata.zong_fanwei / 2), 256);
+        Collider[] colliders = Physics.OverlapSphere(tadata.transform.position, tadata.zong_fanwei / 2, 256);
         for (int item = 0; item < colliders.Length; item++)
         {
             if (colliders[item].CompareTag("Ta"))
