@@ -120,31 +120,31 @@ public class YJ_ZIDAN : MonoBehaviour {
     public static YJ_ZIDAN Instantiate_YJzidan(int lei, GameObject chu, Vector3 p1,TaData tadata,TaData tg_tadata)
     {
         Quaternion p3 = tadata.tran.rotation;
-        YJ_ZIDAN diji = null;
+        YJ_ZIDAN zd = null;
         //是否有这类
         if (static_YJzidan.ContainsKey(lei) && static_YJzidan[lei].Count > 0)
         {
-            diji = static_YJzidan[lei][0];
+            zd = static_YJzidan[lei][0];
             static_YJzidan[lei].RemoveAt(0);
-            diji.transform.position = p1;
-            diji.transform.rotation = p3;
-            diji.gameObject.SetActive(true);
+            zd.transform.position = p1;
+            zd.transform.rotation = p3;
+            zd.gameObject.SetActive(true);
         }
         else if (static_YJzidan.ContainsKey(lei) && static_YJzidan[lei].Count <= 0)
         {
-            diji = (Instantiate(chu, p1, p3, GameData.gamedata.dxc_lujing)).GetComponent<YJ_ZIDAN>();
-            diji.yjzidan = (YJzidan)lei;
+            zd = (Instantiate(chu, p1, p3, GameData.gamedata.dxc_lujing)).GetComponent<YJ_ZIDAN>();
+            zd.yjzidan = (YJzidan)lei;
         }
         else
         {
             static_YJzidan.Add(lei, new List<YJ_ZIDAN>());
-            diji = (Instantiate(chu, p1, p3, GameData.gamedata.dxc_lujing)).GetComponent<YJ_ZIDAN>();
-            diji.yjzidan = (YJzidan)lei;
+            zd = (Instantiate(chu, p1, p3, GameData.gamedata.dxc_lujing)).GetComponent<YJ_ZIDAN>();
+            zd.yjzidan = (YJzidan)lei;
         }
-        diji.tadata = tadata;
-        diji.tg_tadata = tg_tadata;
+        zd.tadata = tadata;
+        zd.tg_tadata = tg_tadata;
 
-        return diji;
+        return zd;
     }
 
     //还池
