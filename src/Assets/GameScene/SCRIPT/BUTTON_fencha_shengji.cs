@@ -131,7 +131,6 @@ public class BUTTON_fencha_shengji : MonoBehaviour, IPointerEnterHandler, IPoint
 
         GameData.gamedata.keji_ta(tmp);
         ui_shengji.tadata = tmp;
-        ui_shengji.tadata = tmp;
         ui_shengji.db_tadata = null;
         ui_shengji.NEW();
         GameData.gamedata.ui_top.top_tishi("升级成功，进化" + tmp.ta_name, Color.green);
@@ -146,8 +145,7 @@ public class BUTTON_fencha_shengji : MonoBehaviour, IPointerEnterHandler, IPoint
         if (!biye_bool) {
             ui_shengji.zhuxi.NEW(new_tadata.Ta_jieshao, Color.white);
         }else{
-            string tmp = "毕业后继承原来成长属性，并且获得额外成长系数。如果满20级毕业，可获得随机技能。";
-            ui_shengji.zhuxi.NEW(tmp, Color.green);
+            ui_shengji.zhuxi.NEW("毕业后继承原来成长属性，并且获得额外成长系数。如果满20级毕业，可获得随机技能。", Color.green);
         }
     }
 }
