@@ -64,7 +64,7 @@ public partial class JiNeng
             jineng_float = new float[] { xishu };
         }
     }
-    //物性攻击的影响
+    //悟性攻击的影响
     private void jineng_xiaoguo_wuxing(float xishu)
     {
         //特殊情况特殊效果
@@ -73,7 +73,7 @@ public partial class JiNeng
 
         tadata.jingyan_jiacheng += xishu;
     }
-    //搜罐子攻击的影响
+    //搜刮攻击的影响
     private void jineng_xiaoguo_sougua(int xishu, float sougua_xs)
     {
         if (tadata.sougua != this)
@@ -159,7 +159,7 @@ public partial class JiNeng
             jineng_int[1] = shuliang;
         }
     }
-    //呱呱泡泡攻击的影响
+    //刮风攻击的影响
     private void jineng_xiaoguo_guafeng(float xishu, int chufalv)
     {
         if (tadata.guafeng != this)
@@ -191,7 +191,7 @@ public partial class JiNeng
         tadata.B_xiaoguo_no = zidan_xiaoguo.大地之石;
         jineng_xiaoguo_duochongjian(xishu);
     }
-    //魔气攻击的影响
+    //愤怒攻击的影响
     private void jineng_xiaoguo_fennu(int xishu)
     {
         if (tadata.fennu != this)
@@ -203,7 +203,7 @@ public partial class JiNeng
         jineng_int[0] = xishu;
     }
 
-    //高速射击的影响
+    //碎甲攻击的影响
     private void jineng_xiaoguo_sueijia(int jl, int xishu)
     {
         if (tadata.sueijia == null)
