@@ -108,7 +108,7 @@ public class GameChuguai : MonoBehaviour
             }
             else if (chuguai_ing)
             {
-                GameData.gamedata.ui_top.uitext_new_time("怪物来啦... \n" + now_xiaobo.now_guai_shuliang + " / " + (int)(now_xiaobo.guai_shuliang + (float)TD_static.guai_shu_chuguai * 0.1f * (float)now_xiaobo.guai_shuliang));
+                GameData.gamedata.ui_top.uitext_new_time("怪物来啦... \n" + now_xiaobo.now_guai_shuliang + " / " + (int)(now_xiaobo.guai_shuliang + TD_static.guai_shu_chuguai * 0.1f * now_xiaobo.guai_shuliang));
             }
             else
             {
@@ -170,7 +170,7 @@ public class GameChuguai : MonoBehaviour
 
         if (money_xs > 0)
         {
-            int lixi = (int)((float)GameData.gamedata.money * money_xs);
+            int lixi = (int)(GameData.gamedata.money * money_xs);
             int lixi_max = 800;
             if (GameData.gamedata.game_xkj.lixi)
             {
@@ -295,19 +295,19 @@ public class GameChuguai : MonoBehaviour
         int chuguai_jia;
         int chuguai_mokang;
 
-        doudi_hp = (long)((float)now_xiaobo.hp * Mathf.Pow(nandu_xishu, 2.5f + TD_static.WEB_HP) * (float)now_bo * (1 + (float)(now_bo / 10) * 0.15f) * Mathf.Pow(1.25f, (float)(now_bo / 50)) * Mathf.Pow(1.4f, (float)(now_bo / 100)));//血量
+        doudi_hp = (long)(now_xiaobo.hp * Mathf.Pow(nandu_xishu, 2.5f + TD_static.WEB_HP) * now_bo * (1 + (now_bo / 10) * 0.15f) * Mathf.Pow(1.25f, now_bo / 50) * Mathf.Pow(1.4f, now_bo / 100));//血量
 
         if (now_bo <= 100)
         {
-            doudi_money = (int)((float)now_xiaobo.money * (now_bo * 0.1 + 1));//金钱
+            doudi_money = (int)(now_xiaobo.money * (now_bo * 0.1 + 1));//金钱
         }
         else
         {
-            doudi_money = (int)((float)now_xiaobo.money * 9);//金钱
+            doudi_money = (int)(now_xiaobo.money * 9);//金钱
         }
 
-        chuguai_jia = (int)(((float)now_xiaobo.jia * nandu_xishu) * Mathf.Sqrt(1f + ((float)(now_bo / 10)) * (1f + TD_static.WEB_JIA)));//物防
-        chuguai_mokang = (int)(((float)now_xiaobo.mokang * nandu_xishu) * Mathf.Sqrt(1f + ((float)(now_bo / 10)) * (1f + TD_static.WEB_JIA)));//魔防
+        chuguai_jia = (int)((now_xiaobo.jia * nandu_xishu) * Mathf.Sqrt(1f + (now_bo / 10) * (1f + TD_static.WEB_JIA)));//物防
+        chuguai_mokang = (int)((now_xiaobo.mokang * nandu_xishu) * Mathf.Sqrt(1f + (now_bo / 10) * (1f + TD_static.WEB_JIA)));//魔防
 
         if (TD_static.guai_shu_chuguai > 0)
         {
@@ -402,13 +402,13 @@ public class GameChuguai : MonoBehaviour
         GameData.gamedata.maxGuai += now_xiaobo.renkou;//最大怪物值
         GameData.gamedata.ui_top.ui_new_nowguai();
 
-        int GA = 0;
+        int ewai = 0;
         if (now_bo % 10 == 0 && TD_static.guai_shu_chuguai >= 5)
         {
-            GA = 1;//在解锁了怪物翻倍之后，老板关需要在多出场
+            ewai = 1;//在解锁了怪物翻倍之后，老板关需要在多出场
         }
 
-        if (now_xiaobo.now_guai_shuliang >= now_xiaobo.guai_shuliang + (int)((float)TD_static.guai_shu_chuguai * 0.1f * (float)now_xiaobo.guai_shuliang) + GA)
+        if (now_xiaobo.now_guai_shuliang >= now_xiaobo.guai_shuliang + (int)(TD_static.guai_shu_chuguai * 0.1f * now_xiaobo.guai_shuliang) + ewai)
         {
             chuguai_ing = false;
             now_xiaobo = null;
@@ -442,12 +442,12 @@ public class GameChuguai : MonoBehaviour
 
             if (TD_static.guai_shu_chuguai > 0)
             {
-                float dsa = (float)now_bo / 200f;
-                if (dsa > 0.7f)
+                float suojian = now_bo / 200f;
+                if (suojian > 0.7f)
                 {
-                    dsa = 0.7f;
+                    suojian = 0.7f;
                 }
-                next_time_CHUGUAI = now_xiaobo.cd * (1f - dsa);
+                next_time_CHUGUAI = now_xiaobo.cd * (1f - suojian);
             }
             else
             {
@@ -459,7 +459,7 @@ public class GameChuguai : MonoBehaviour
 
     private void DuoQiang()
     {
-        if (xiaobo[8].now_guai_shuliang >= xiaobo[8].guai_shuliang + (float)TD_static.guai_shu_chuguai * 0.1f * (float)xiaobo[8].guai_shuliang)
+        if (xiaobo[8].now_guai_shuliang >= xiaobo[8].guai_shuliang + TD_static.guai_shu_chuguai * 0.1f * xiaobo[8].guai_shuliang)
         {
             return;
         }
@@ -474,19 +474,19 @@ public class GameChuguai : MonoBehaviour
         int chuguai_jia;
         int chuguai_mokang;
 
-        doudi_hp = (long)((float)xiaobo[8].hp * Mathf.Pow(nandu_xishu, 2.5f + TD_static.WEB_HP) * (float)now_bo * (1 + (float)(now_bo / 10) * 0.15f) * Mathf.Pow(1.25f, (float)(now_bo / 50)) * Mathf.Pow(1.4f, (float)(now_bo / 100)));//血量
+        doudi_hp = (long)(xiaobo[8].hp * Mathf.Pow(nandu_xishu, 2.5f + TD_static.WEB_HP) * now_bo * (1 + (now_bo / 10) * 0.15f) * Mathf.Pow(1.25f, now_bo / 50) * Mathf.Pow(1.4f, now_bo / 100));//血量
 
         if (now_bo <= 100)
         {
-            doudi_money = (int)((float)xiaobo[8].money * (now_bo * 0.1 + 1));//金钱
+            doudi_money = (int)(xiaobo[8].money * (now_bo * 0.1 + 1));//金钱
         }
         else
         {
-            doudi_money = (int)((float)xiaobo[8].money * 11d);//金钱
+            doudi_money = (int)(xiaobo[8].money * 11d);//金钱
         }
 
-        chuguai_jia = (int)(((float)xiaobo[8].jia * nandu_xishu) * Mathf.Sqrt(1f + ((float)(now_bo / 10)) * (1f + TD_static.WEB_JIA)));//物防
-        chuguai_mokang = (int)(((float)xiaobo[8].mokang * nandu_xishu) * Mathf.Sqrt(1f + ((float)(now_bo / 10)) * (1f + TD_static.WEB_JIA)));//魔防
+        chuguai_jia = (int)((xiaobo[8].jia * nandu_xishu) * Mathf.Sqrt(1f + (now_bo / 10) * (1f + TD_static.WEB_JIA)));//物防
+        chuguai_mokang = (int)((xiaobo[8].mokang * nandu_xishu) * Mathf.Sqrt(1f + (now_bo / 10) * (1f + TD_static.WEB_JIA)));//魔防
 
         if (TD_static.guai_shu_chuguai > 0)
         {
