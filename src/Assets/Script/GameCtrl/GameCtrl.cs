@@ -275,17 +275,15 @@ public class GameCtrl : MonoBehaviour
                             }
                             fanwei.transform.localScale = new Vector3(is_fuzhu.zong_fanwei * 0.5f, is_fuzhu.zong_fanwei * 0.5f, is_fuzhu.zong_fanwei * 0.5f);
 
-                            var tadat = SHENGJI;
-                            tadat.tadata = hit.transform.GetComponent<TaData>();
-                            tadat.NEW();
+                            SHENGJI.tadata = hit.transform.GetComponent<TaData>();
+                            SHENGJI.NEW();
 
                         }
                         else if (hit.transform.tag == "DIJI")
                         {
                             JIANZAO = UI_JIANZAO;
                             UI_JIANZAO.gameObject.SetActive(true);
-                            var id = JIANZAO;
-                            id.diji = hit.transform.gameObject;
+                            JIANZAO.diji = hit.transform.gameObject;
                         }
                         else if (hit.transform.tag == "YiDongJianZhu")
                         {
@@ -306,9 +304,8 @@ public class GameCtrl : MonoBehaviour
                         DIREN = UI_DIREN;
                         var u_diren = hit.transform.GetComponent<GuaiData>();
 
-                        UI_Diren id1 = UI_DIREN;
-                        id1.guaidata = u_diren;
-                        id1.NEW();
+                        UI_DIREN.guaidata = u_diren;
+                        UI_DIREN.NEW();
                         break;
                     case 19:
                         //建筑
@@ -349,9 +346,8 @@ public class GameCtrl : MonoBehaviour
         fanwei.transform.localScale = new Vector3(tadata_.zong_fanwei * 0.5f, tadata_.zong_fanwei * 0.5f, tadata_.zong_fanwei * 0.5f);
 
 
-        var tadat = SHENGJI;
-        tadat.tadata = tadata_;
-        tadat.NEW();
+        SHENGJI.tadata = tadata_;
+        SHENGJI.NEW();
     }
 
 
@@ -369,20 +365,18 @@ public class GameCtrl : MonoBehaviour
         }
         if (SHENGJI != null)
         {
-            var sj = SHENGJI;
-            sj.button_fencha_shengji_quxiao();
-            sj.zhuxi.gameObject.SetActive(false);
-            sj.tadata = null;
+            SHENGJI.button_fencha_shengji_quxiao();
+            SHENGJI.zhuxi.gameObject.SetActive(false);
+            SHENGJI.tadata = null;
 
             SHENGJI.gameObject.SetActive(false);
             SHENGJI = null;
         }
         if (JIANZAO != null)
         {
-            var fd = JIANZAO;
-            fd.color_huanyuan();
-            fd.tadata = null;
-            fd.diji = null;
+            JIANZAO.color_huanyuan();
+            JIANZAO.tadata = null;
+            JIANZAO.diji = null;
             JIANZAO.gameObject.SetActive(false);
             JIANZAO = null;
         }
