@@ -250,27 +250,27 @@ public class UI_SHENGJI : MonoBehaviour
 
         if (db_tadata != null)
         {
-            float a = db_tadata.JICHU_gongJi;
-            float b = db_tadata.JICHU_sudu;
-            float c = db_tadata.JICHU_fanwei;
-            float d = db_tadata.JICHU_jineng;
-            float e = db_tadata.DNACANG_MAX;
-            float f = db_tadata.DNACANG_HUANDAN_sudu;
+            float db_gj = db_tadata.JICHU_gongJi;
+            float db_ss = db_tadata.JICHU_sudu;
+            float db_fw = db_tadata.JICHU_fanwei;
+            float db_zh = db_tadata.JICHU_jineng;
+            float db_zd = db_tadata.DNACANG_MAX;
+            float db_hd = db_tadata.DNACANG_HUANDAN_sudu;
 
-            float a_ =  GameData.gamedata.Ta[tadata.moxing].GetComponent<TaData>().JICHU_gongJi;
-            float b_ = GameData.gamedata.Ta[tadata.moxing].GetComponent<TaData>().JICHU_sudu ;
-            float c_ =  GameData.gamedata.Ta[tadata.moxing].GetComponent<TaData>().JICHU_fanwei;
-            float d_ =  GameData.gamedata.Ta[tadata.moxing].GetComponent<TaData>().JICHU_jineng;
-            float e_ = GameData.gamedata.Ta[tadata.moxing].GetComponent<TaData>().DNACANG_MAX;
-            float f_ =  GameData.gamedata.Ta[tadata.moxing].GetComponent<TaData>().DNACANG_HUANDAN_sudu;
+            float yuan_gj =  GameData.gamedata.Ta[tadata.moxing].GetComponent<TaData>().JICHU_gongJi;
+            float yuan_ss = GameData.gamedata.Ta[tadata.moxing].GetComponent<TaData>().JICHU_sudu ;
+            float yuan_fw =  GameData.gamedata.Ta[tadata.moxing].GetComponent<TaData>().JICHU_fanwei;
+            float yuan_zh =  GameData.gamedata.Ta[tadata.moxing].GetComponent<TaData>().JICHU_jineng;
+            float yuan_zd = GameData.gamedata.Ta[tadata.moxing].GetComponent<TaData>().DNACANG_MAX;
+            float yuan_hd =  GameData.gamedata.Ta[tadata.moxing].GetComponent<TaData>().DNACANG_HUANDAN_sudu;
 
 
-            float baifenbi_gj = a / a_;
-            float baifenbi_ss = b / b_;
-            float baifenbi_fw = c / c_;
-            float baifenbi_zh = d / d_;
-            float baifenbi_zd = e / e_;
-            float baifenbi_hd = f / f_;
+            float baifenbi_gj = db_gj / yuan_gj;
+            float baifenbi_ss = db_ss / yuan_ss;
+            float baifenbi_fw = db_fw / yuan_fw;
+            float baifenbi_zh = db_zh / yuan_zh;
+            float baifenbi_zd = db_zd / yuan_zd;
+            float baifenbi_hd = db_hd / yuan_hd;
             
 
             if (baifenbi_gj > 1) zheng_gongji = "<color=#00FF00FF>*" + (baifenbi_gj * 100).ToString("0") + "%</color>";
@@ -452,7 +452,7 @@ public class UI_SHENGJI : MonoBehaviour
         //灵魂
         if (tadata.linhun != null && tadata.linhun_BUFF_time > 0)
         {
-            buff.Add(new BUFF(GameData.gamedata.tupian[88], (int)tadata.linhun_BUFF_time,Color.magenta));
+            buff.Add(new BUFF(GameData.gamedata.tupian[88], tadata.linhun_BUFF_time,Color.magenta));
         }
 
         //光环
@@ -509,12 +509,12 @@ public class UI_SHENGJI : MonoBehaviour
 
         if (tadata.Tkuaijian_nowtime > 0)
         {
-            buff.Add(new BUFF(GameData.gamedata.tupian[98], (int)tadata.Tkuaijian_nowtime, Color.yellow));
+            buff.Add(new BUFF(GameData.gamedata.tupian[98], tadata.Tkuaijian_nowtime, Color.yellow));
         }
 
         if (tadata.xuqiu!=null)
         {
-            buff.Add(new BUFF(GameData.gamedata.tupian[94], (int)tadata.xuqiu_time_now, Color.white));
+            buff.Add(new BUFF(GameData.gamedata.tupian[94], tadata.xuqiu_time_now, Color.white));
         }
         if (tadata.Cyuyan!=null)
         {
@@ -522,12 +522,12 @@ public class UI_SHENGJI : MonoBehaviour
         }
         if (tadata.danyaotoufang!=null)
         {
-            buff.Add(new BUFF(GameData.gamedata.tupian[97], (int)tadata.danyaotoufang_time_now, Color.white));
+            buff.Add(new BUFF(GameData.gamedata.tupian[97], tadata.danyaotoufang_time_now, Color.white));
         }
 
         if (tadata.kuaijian !=null)
         {
-            buff.Add(new BUFF(GameData.gamedata.tupian[98], (int)tadata.kuaijian_time_now, Color.white));
+            buff.Add(new BUFF(GameData.gamedata.tupian[98], tadata.kuaijian_time_now, Color.white));
         }
 
         if (tadata.yuansu != null)
