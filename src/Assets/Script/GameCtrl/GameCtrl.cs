@@ -258,22 +258,22 @@ public class GameCtrl : MonoBehaviour
                             //辅助塔和其它塔不一样
                             SHENGJI = UI_SHENGJI;
                             UI_SHENGJI.gameObject.SetActive(true);
-                            var is_fuzhu = hit.transform.GetComponent<TaData>();
-                            if (is_fuzhu.ta_fl == TA_FL.辅助)
+                            var tadata = hit.transform.GetComponent<TaData>();
+                            if (tadata.ta_fl == TA_FL.辅助)
                             {
                                 fanwei = GameData.gamedata.chu_GameObject(Kuang_Fanwei_fuzhu, pos2, quana2);
                                 var kuang_data3 = fanwei.GetComponent<UI_Kuang_Diren>();
                                 kuang_data3.guai = hit.transform.gameObject;
-                                kuang_data3.tadata = is_fuzhu;
+                                kuang_data3.tadata = tadata;
                             }
                             else
                             {
                                 fanwei = GameData.gamedata.chu_GameObject(Kuang_Fanwei, pos2, quana2);
                                 var kuang_data3 = fanwei.GetComponent<UI_Kuang_Diren>();
                                 kuang_data3.guai = hit.transform.gameObject;
-                                kuang_data3.tadata = is_fuzhu;
+                                kuang_data3.tadata = tadata;
                             }
-                            fanwei.transform.localScale = new Vector3(is_fuzhu.zong_fanwei * 0.5f, is_fuzhu.zong_fanwei * 0.5f, is_fuzhu.zong_fanwei * 0.5f);
+                            fanwei.transform.localScale = new Vector3(tadata.zong_fanwei * 0.5f, tadata.zong_fanwei * 0.5f, tadata.zong_fanwei * 0.5f);
 
                             SHENGJI.tadata = hit.transform.GetComponent<TaData>();
                             SHENGJI.NEW();
@@ -309,8 +309,8 @@ public class GameCtrl : MonoBehaviour
                         break;
                     case 19:
                         //建筑
-                        var is_map = hit.transform.GetComponent<Map>();
-                        is_map.MouseUp();
+                        var map = hit.transform.GetComponent<Map>();
+                        map.MouseUp();
                         break;
                     default:
                         break;
