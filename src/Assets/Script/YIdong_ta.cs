@@ -93,11 +93,11 @@ public class YIdong_ta : MonoBehaviour {
     {
         if(other.gameObject.layer==16)
         {
-            LuBiao ok = CHI.Get_CHI.GetChi_LuBiao(other.gameObject);
+            LuBiao lubiao = CHI.Get_CHI.GetChi_LuBiao(other.gameObject);
             switch (other.tag)
             {
                 case "LuBiao_YH":
-                    go_nextlubiao(ok.next_lubiao[Random.Range(0, ok.next_lubiao.Length)].position);
+                    go_nextlubiao(lubiao.next_lubiao[Random.Range(0, lubiao.next_lubiao.Length)].position);
                     int boshu_ = GameData.gamedata.gamechuguai.now_bo;
                     if (boshu_ > 100)
                     {
@@ -107,7 +107,7 @@ public class YIdong_ta : MonoBehaviour {
                     {
                         boshu_ = boshu_ * 2;
                     }
-                    boshu_ = (int)(boshu_ * (1+ ok.gamekeji.keji_now*0.1f) + ok.gamekeji.keji_now);//银行0.1，无远程0
+                    boshu_ = (int)(boshu_ * (1+ lubiao.gamekeji.keji_now*0.1f) + lubiao.gamekeji.keji_now);//银行0.1，无远程0
                     GameData.gamedata.ui_top.top_tishi("路过银行+" + boshu_ + "铜币", Color.yellow);
                     GameData.gamedata.money += boshu_;
                     GameData.gamedata.tj_tongbi += boshu_;
@@ -119,7 +119,7 @@ public class YIdong_ta : MonoBehaviour {
                     break;
                 case "LuBiao_JIA":
                 case "LuBiao_HP":
-                    go_nextlubiao(ok.next_lubiao[Random.Range(0, ok.next_lubiao.Length)].position);
+                    go_nextlubiao(lubiao.next_lubiao[Random.Range(0, lubiao.next_lubiao.Length)].position);
                     jiasu_time = Time.time + 20f/UI_BIANSU.SU;
                     jiasu_xishu = 2;
                     speed_jisuan();
@@ -130,12 +130,12 @@ public class YIdong_ta : MonoBehaviour {
                 case "LuBiao_SX2":
                 case "LuBiao_SX3":
                 case "LuBiao_SX4":
-                    go_nextlubiao(ok.next_lubiao[Random.Range(0, ok.next_lubiao.Length)].position);
+                    go_nextlubiao(lubiao.next_lubiao[Random.Range(0, lubiao.next_lubiao.Length)].position);
                     break;
                 case "ChuanSongMen_1":
                 case "ChuanSongMen":
                     jianzhu.gameObject.SetActive(false);
-                    jianzhu.transform.position = ok.next_lubiao[Random.Range(0, ok.next_lubiao.Length)].position;
+                    jianzhu.transform.position = lubiao.next_lubiao[Random.Range(0, lubiao.next_lubiao.Length)].position;
                     jianzhu.gameObject.SetActive(true);
                     GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[43], other.transform.position, other.transform.rotation);
                     break;

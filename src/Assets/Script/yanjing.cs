@@ -28,11 +28,11 @@ public class yanjing : MonoBehaviour
         {
             shubiao = Input.mousePosition;
         }
-        Vector2 ok = new Vector2((1 - shubiao.x / xs.x) * -max, 1 - (1 - shubiao.y / xs.y) * max);
-        if (ok != Vector2.zero)
+        Vector2 mubiao = new Vector2((1 - shubiao.x / xs.x) * -max, 1 - (1 - shubiao.y / xs.y) * max);
+        if (mubiao != Vector2.zero)
         {
-            zuo.anchoredPosition = Vector2.Lerp(zuo.anchoredPosition,ok, Time.deltaTime * sudu);
-            you.anchoredPosition = Vector2.Lerp(you.anchoredPosition, ok, Time.deltaTime * sudu);
+            zuo.anchoredPosition = Vector2.Lerp(zuo.anchoredPosition,mubiao, Time.deltaTime * sudu);
+            you.anchoredPosition = Vector2.Lerp(you.anchoredPosition, mubiao, Time.deltaTime * sudu);
         }
     }
 }

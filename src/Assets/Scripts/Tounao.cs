@@ -17,9 +17,9 @@ public class Tounao : MonoBehaviour
         dle = 30 + TD_static.tounao * 3;
         tadata.tounao = this;
 
-        Vector3 vector3 = tadata.paotai.position;
-        vector3.y += 9;
-        texiao = GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[18], vector3, tadata.paotai.rotation);
+        Vector3 v = tadata.paotai.position;
+        v.y += 9;
+        texiao = GameData.gamedata.chu_GameObject(GameData.gamedata.Texiao_on[18], v, tadata.paotai.rotation);
         texiao.transform.parent = tadata.paotai;
         texiao.GetComponent<texiao>().NEW(gameObject, true);
 
