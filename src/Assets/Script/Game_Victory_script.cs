@@ -390,14 +390,14 @@ public class Game_Victory : MonoBehaviour
         //关卡记录
         if (TD_static.CX_gk(GameData.gamedata.map) != null)
         {//关数已存在
-            GK cishu = TD_static.CX_gk(GameData.gamedata.map);
-            if (renwu_count > cishu.xx[GameData.gamedata.gamechuguai.nandu])
+            GK gk = TD_static.CX_gk(GameData.gamedata.map);
+            if (renwu_count > gk.xx[GameData.gamedata.gamechuguai.nandu])
             {//通关新纪录
-                cishu.xx[GameData.gamedata.gamechuguai.nandu] = renwu_count;
+                gk.xx[GameData.gamedata.gamechuguai.nandu] = renwu_count;
             }
-            if (GameData.gamedata.gamechuguai.now_bo > cishu.max_bo[GameData.gamedata.gamechuguai.nandu])
+            if (GameData.gamedata.gamechuguai.now_bo > gk.max_bo[GameData.gamedata.gamechuguai.nandu])
             {//记录最高波数
-                cishu.max_bo[GameData.gamedata.gamechuguai.nandu] = GameData.gamedata.gamechuguai.now_bo;
+                gk.max_bo[GameData.gamedata.gamechuguai.nandu] = GameData.gamedata.gamechuguai.now_bo;
             }
         }
         else
