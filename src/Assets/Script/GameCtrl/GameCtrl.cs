@@ -258,34 +258,32 @@ public class GameCtrl : MonoBehaviour
                             //辅助塔和其它塔不一样
                             SHENGJI = UI_SHENGJI;
                             UI_SHENGJI.gameObject.SetActive(true);
-                            var is_fuzhu = hit.transform.GetComponent<TaData>();
-                            if (is_fuzhu.ta_fl == TA_FL.辅助)
+                            var tadata = hit.transform.GetComponent<TaData>();
+                            if (tadata.ta_fl == TA_FL.辅助)
                             {
                                 fanwei = GameData.gamedata.chu_GameObject(Kuang_Fanwei_fuzhu, pos2, quana2);
                                 var kuang_data3 = fanwei.GetComponent<UI_Kuang_Diren>();
                                 kuang_data3.guai = hit.transform.gameObject;
-                                kuang_data3.tadata = is_fuzhu;
+                                kuang_data3.tadata = tadata;
                             }
                             else
                             {
                                 fanwei = GameData.gamedata.chu_GameObject(Kuang_Fanwei, pos2, quana2);
                                 var kuang_data3 = fanwei.GetComponent<UI_Kuang_Diren>();
                                 kuang_data3.guai = hit.transform.gameObject;
-                                kuang_data3.tadata = is_fuzhu;
+                                kuang_data3.tadata = tadata;
                             }
-                            fanwei.transform.localScale = new Vector3(is_fuzhu.zong_fanwei * 0.5f, is_fuzhu.zong_fanwei * 0.5f, is_fuzhu.zong_fanwei * 0.5f);
+                            fanwei.transform.localScale = new Vector3(tadata.zong_fanwei * 0.5f, tadata.zong_fanwei * 0.5f, tadata.zong_fanwei * 0.5f);
 
-                            var tadat = SHENGJI;
-                            tadat.tadata = hit.transform.GetComponent<TaData>();
-                            tadat.NEW();
+                            SHENGJI.tadata = hit.transform.GetComponent<TaData>();
+                            SHENGJI.NEW();
 
                         }
                         else if (hit.transform.tag == "DIJI")
                         {
                             JIANZAO = UI_JIANZAO;
                             UI_JIANZAO.gameObject.SetActive(true);
-                            var id = JIANZAO;
-                            id.diji = hit.transform.gameObject;
+                            JIANZAO.diji = hit.transform.gameObject;
                         }
                         else if (hit.transform.tag == "YiDongJianZhu")
                         {
@@ -306,14 +304,13 @@ public class GameCtrl : MonoBehaviour
                         DIREN = UI_DIREN;
                         var u_diren = hit.transform.GetComponent<GuaiData>();
 
-                        UI_Diren id1 = UI_DIREN;
-                        id1.guaidata = u_diren;
-                        id1.NEW();
+                        UI_DIREN.guaidata = u_diren;
+                        UI_DIREN.NEW();
                         break;
                     case 19:
                         //建筑
-                        var is_map = hit.transform.GetComponent<Map>();
-                        is_map.MouseUp();
+                        var map = hit.transform.GetComponent<Map>();
+                        map.MouseUp();
                         break;
                     default:
                         break;
@@ -349,9 +346,8 @@ public class GameCtrl : MonoBehaviour
         fanwei.transform.localScale = new Vector3(tadata_.zong_fanwei * 0.5f, tadata_.zong_fanwei * 0.5f, tadata_.zong_fanwei * 0.5f);
 
 
-        var tadat = SHENGJI;
-        tadat.tadata = tadata_;
-        tadat.NEW();
+        SHENGJI.tadata = tadata_;
+        SHENGJI.NEW();
     }
 
 
@@ -369,20 +365,18 @@ public class GameCtrl : MonoBehaviour
         }
         if (SHENGJI != null)
         {
-            var sj = SHENGJI;
-            sj.button_fencha_shengji_quxiao();
-            sj.zhuxi.gameObject.SetActive(false);
-            sj.tadata = null;
+            SHENGJI.button_fencha_shengji_quxiao();
+            SHENGJI.zhuxi.gameObject.SetActive(false);
+            SHENGJI.tadata = null;
 
             SHENGJI.gameObject.SetActive(false);
             SHENGJI = null;
         }
         if (JIANZAO != null)
         {
-            var fd = JIANZAO;
-            fd.color_huanyuan();
-            fd.tadata = null;
-            fd.diji = null;
+            JIANZAO.color_huanyuan();
+            JIANZAO.tadata = null;
+            JIANZAO.diji = null;
             JIANZAO.gameObject.SetActive(false);
             JIANZAO = null;
         }
