@@ -60,9 +60,8 @@ public class XiaoTiShi : MonoBehaviour {
         }
     }
 
-    void data_cj(string t)
+    void data_cj(string shuju)
     {
-        var d = t.Split('|');
-        tishi = d;
+        tishi = shuju.Split('|');
     }
 }

@@ -13,8 +13,7 @@ public class JiDi_ui : MonoBehaviour
     }
     public void update_jidiui(int max,int now)
     {
-        float F = (float)now / (float)max;
-        img.fillAmount = F;
+        img.fillAmount = (float)now / max;
         text.text = now+"";
     }
 

@@ -282,8 +282,7 @@ public class GameStart : MonoBehaviour
     }
     void Phb_TD(string jb)
     {
-        string OrderId = "4";
-        game.GameAnalytics.getInstance().logEvent(OrderId, new Dictionary<string, string> { { ("排行榜"), jb } });
+        game.GameAnalytics.getInstance().logEvent("4", new Dictionary<string, string> { { "排行榜", jb } });
     }
     void ex()
     {

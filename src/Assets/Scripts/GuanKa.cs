@@ -67,8 +67,7 @@ public class GuanKa : MonoBehaviour
         {
             GameObject obj = Instantiate(xuanze_map, lujing);
             RectTransform r = obj.GetComponent<RectTransform>();
-            Vector2 v = new Vector2(i*1920, 0);
-            r.anchoredPosition = v;
+            r.anchoredPosition = new Vector2(i*1920, 0);
            GK_map map =  obj.GetComponent<GK_map>();
             map.newmap(gk[i]);
             gk_map.Add(map);
