@@ -14,8 +14,8 @@ public class rexianshi : MonoBehaviour
         string url = "http://www.studio.example/KHD/RE/";
         string QDID = game.Game.getInstance().getCustomParam();
         print(QDID);
-        Text test1 = GameObject.Find("test_jiqima_text").GetComponent<Text>();
-        test1.text = QDID;
+        Text test_text = GameObject.Find("test_jiqima_text").GetComponent<Text>();
+        test_text.text = QDID;
         WWWForm form = new WWWForm();
         form.AddField("RE", 1);
         form.AddField("QDID", QDID);

@@ -6,11 +6,11 @@ public class JBSD_TJ : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            Dictionary<string, string> a = new Dictionary<string, string>();
+            Dictionary<string, string> tongji = new Dictionary<string, string>();
 
-            string dd = TD_static.static_GAMEDATASAVE.user_name + ";累计金=" + TD_static.static_GAMEDATASAVE.zj_jinbi + ";累计银=" + TD_static.static_GAMEDATASAVE.zj_yinbi;
+            string game_money = TD_static.static_GAMEDATASAVE.user_name + ";累计金=" + TD_static.static_GAMEDATASAVE.zj_jinbi + ";累计银=" + TD_static.static_GAMEDATASAVE.zj_yinbi;
 
-            a.Add("GAME_MONEY", dd);
+            tongji.Add("GAME_MONEY", game_money);
         }
     }
     
