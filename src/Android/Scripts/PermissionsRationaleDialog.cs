@@ -1,29 +1,13 @@
 using UnityEngine;
 using UnityEngine.Android;
 
-public class android_quanxian : MonoBehaviour
+//说明为何需要麦克风权限，并再次申请
+public class PermissionsRationaleDialog : MonoBehaviour
 {
-    GameObject dialog = null;
-
     void Start()
     {
-        if (!Permission.HasUserAuthorizedPermission(Permission.Microphone))
-        {
-            Permission.RequestUserPermission(Permission.Microphone);
-            dialog = new GameObject();
-        }
-    }
-    
-    void OnGUI()
-    {
-        if (!Permission.HasUserAuthorizedPermission(Permission.Microphone))
-        {
-            if (dialog.GetComponent<PermissionsRationaleDialog>() == null)
-                dialog.AddComponent<PermissionsRationaleDialog>();
-        }
-        else if (dialog != null)
-        {
-            Destroy(dialog);
-        }
+        Debug.Log("语音功能需要使用麦克风，请允许麦克风权限。");
+        Permission.RequestUserPermission(Permission.Microphone);
+        Destroy(this);
     }
 }
