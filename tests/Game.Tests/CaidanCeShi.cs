@@ -16,7 +16,7 @@ public class CaidanCeShi : YouXi
     }
 
     [Fact]
-    public void M1_first_start_makes_settings_and_save_later_starts_load_it()
+    public void first_start_makes_settings_and_save_later_starts_load_it()
     {
         Caidan();
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
@@ -38,7 +38,7 @@ public class CaidanCeShi : YouXi
     }
 
     [Fact]
-    public void M2_save_is_bound_to_the_account_and_backed_up()
+    public void save_is_bound_to_the_account_and_backed_up()
     {
         Caidan(pingtai: "Android", yonghu: "u7");
         Assert.Equal("u7", TD_static.static_GAMEDATASAVE.user_id);
@@ -53,7 +53,7 @@ public class CaidanCeShi : YouXi
     }
 
     [Fact]
-    public void M2_backup_is_refused_without_login_or_with_cheated_money()
+    public void backup_is_refused_without_login_or_with_cheated_money()
     {
         Caidan();
         g.wangluo_save();
@@ -64,7 +64,7 @@ public class CaidanCeShi : YouXi
     }
 
     [Fact]
-    public void M5_reported_device_is_refused_at_next_start_and_stays_flagged()
+    public void reported_device_is_refused_at_next_start_and_stays_flagged()
     {
         GAMEDATASAVE save = new GAMEDATASAVE();
         save.gamebi = 3000;
@@ -87,7 +87,7 @@ public class CaidanCeShi : YouXi
     }
 
     [Fact]
-    public void M16_partner_link_pays_once_for_more_than_three_stars()
+    public void partner_link_pays_once_for_more_than_three_stars()
     {
         Caidan(Xingxing(3));
         Assert.False(g.jiqinglianjie_ui.activeSelf);
@@ -102,7 +102,7 @@ public class CaidanCeShi : YouXi
     }
 
     [Fact]
-    public void M17_account_and_role_reach_the_sdk()
+    public void account_and_role_reach_the_sdk()
     {
         Caidan(pingtai: "Android", yonghu: "u7");
         Assert.Contains(shuchu, s => s.StartsWith("[SDK] GameAnalytics setAccount {Account_Id=u7,"));
@@ -112,7 +112,7 @@ public class CaidanCeShi : YouXi
     }
 
     [Fact]
-    public void M20_quality_new_game_exit_and_message_box()
+    public void quality_new_game_exit_and_message_box()
     {
         Caidan(Xingxing(2));
         PlayerPrefs.SetInt("HUAZHI", 2);
@@ -140,7 +140,7 @@ public class CaidanCeShi : YouXi
     }
 
     [Fact]
-    public void M20_back_key_opens_the_exit_window_on_the_phone()
+    public void back_key_opens_the_exit_window_on_the_phone()
     {
         Caidan();
         Input.PressKey(KeyCode.Escape);
@@ -160,7 +160,7 @@ public class CaidanCeShi : YouXi
     }
 
     [Fact]
-    public void M21_phone_asks_for_the_microphone_with_a_reason()
+    public void phone_asks_for_the_microphone_with_a_reason()
     {
         Caidan();
         Assert.DoesNotContain(shuchu, s => s.StartsWith("语音功能"));

@@ -6,7 +6,7 @@ using Xunit;
 public class CaozuoCeShi : ZhanDouYouXi
 {
     [Fact]
-    public void B22_a_tap_opens_the_foundation_waypoint_or_monster_panel()
+    public void a_tap_opens_the_foundation_waypoint_or_monster_panel()
     {
         Kaishi(Caidan());
         GameCtrl ctrl = d.gamectrl;
@@ -54,7 +54,7 @@ public class CaozuoCeShi : ZhanDouYouXi
     }
 
     [Fact]
-    public void B22_the_camera_pans_and_zooms_within_its_limits()
+    public void the_camera_pans_and_zooms_within_its_limits()
     {
         Kaishi(Caidan());
         Transform camera = d.camera_1.transform;
@@ -74,7 +74,7 @@ public class CaozuoCeShi : ZhanDouYouXi
     }
 
     [Fact]
-    public void B20_population_is_bought_with_copper_and_silver_swaps_for_copper_as_often_as_the_tech_allows()
+    public void population_is_bought_with_copper_and_silver_swaps_for_copper_as_often_as_the_tech_allows()
     {
         Kaishi(Caidan(0, ("银币换铜币", 1), ("人口价格", 3)));
         Text huantong = d.ui_top.transform.Find("huantong_text").GetComponent<Text>();
@@ -103,7 +103,7 @@ public class CaozuoCeShi : ZhanDouYouXi
     }
 
     [Fact]
-    public void B27_the_test_spawner_sends_test_monsters_and_the_money_button_pays()
+    public void the_test_spawner_sends_test_monsters_and_the_money_button_pays()
     {
         Kaishi(Caidan());
         Zujian<Test_jiamoney>().jiamoney();

@@ -25,7 +25,7 @@ public class CundangCeShi : ZhanDouYouXi
     }
 
     [Fact]
-    public void B18_M7_the_fifth_wave_saves_and_the_menu_resumes_it()
+    public void the_fifth_wave_saves_and_the_menu_resumes_it()
     {
         Kaishi(Caidan());
         v.shibai = 1000;
@@ -59,7 +59,7 @@ public class CundangCeShi : ZhanDouYouXi
     }
 
     [Fact]
-    public void B18_the_settings_save_it_and_a_taken_reward_ends_it()
+    public void the_settings_save_it_and_a_taken_reward_ends_it()
     {
         Kaishi(Caidan());
         shezhi.button_shezhi();
@@ -86,7 +86,7 @@ public class CundangCeShi : ZhanDouYouXi
     }
 
     [Fact]
-    public void B19_settings_pause_and_switch_effects_bars_sound_quality_and_sensitivity_for_later_battles()
+    public void settings_pause_and_switch_effects_bars_sound_quality_and_sensitivity_for_later_battles()
     {
         Kaishi(Caidan());
         shezhi.button_shezhi();

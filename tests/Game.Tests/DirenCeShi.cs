@@ -53,7 +53,7 @@ public class DirenCeShi : YouXi
     }
 
     [Fact]
-    public void B14_skills_at_spawn_armour_resist_immunity_and_the_boss_shield()
+    public void skills_at_spawn_armour_resist_immunity_and_the_boss_shield()
     {
         Zhandou();
         Assert.Equal(15, Chu(Guai_JiNeng_enum.轻甲).Hujia);
@@ -73,7 +73,7 @@ public class DirenCeShi : YouXi
     }
 
     [Fact]
-    public void B14_the_spawner_gives_the_wave_skill_to_every_third_monster_on_hard()
+    public void the_spawner_gives_the_wave_skill_to_every_third_monster_on_hard()
     {
         Zhandou(2);
         GameData.gamedata.gamevictory.shibai = 1000;
@@ -88,7 +88,7 @@ public class DirenCeShi : YouXi
     }
 
     [Fact]
-    public void B15_a_tap_on_a_monster_shows_the_enemy_panel_its_ring_and_focus_fire()
+    public void a_tap_on_a_monster_shows_the_enemy_panel_its_ring_and_focus_fire()
     {
         Zhandou(0, 1, ("集火攻击", 1));
         GuaiData guai = Chu(Guai_JiNeng_enum.小护罩);
@@ -139,7 +139,7 @@ public class DirenCeShi : YouXi
     }
 
     [Fact]
-    public void B23_a_tap_on_a_waypoint_shows_its_info_and_the_bank_tech_pays_copper_up_to_its_max()
+    public void a_tap_on_a_waypoint_shows_its_info_and_the_bank_tech_pays_copper_up_to_its_max()
     {
         Zhandou();
         TISHIKUANG t = d.gamectrl.TISHIKUANG;
@@ -175,7 +175,7 @@ public class DirenCeShi : YouXi
     }
 
     [Fact]
-    public void B23_the_base_tech_mends_base_health_up_to_its_max()
+    public void the_base_tech_mends_base_health_up_to_its_max()
     {
         Zhandou(0, 2);
         TISHIKUANG t = d.gamectrl.TISHIKUANG;
@@ -195,7 +195,7 @@ public class DirenCeShi : YouXi
     }
 
     [Fact]
-    public void B14_bullets_break_the_shield_first_and_the_panel_counts_the_blocks_left()
+    public void bullets_break_the_shield_first_and_the_panel_counts_the_blocks_left()
     {
         Zhandou();
         Ta();
@@ -214,7 +214,7 @@ public class DirenCeShi : YouXi
     }
 
     [Fact]
-    public void B14_breaking_the_shield_of_map_16_pays_its_reward()
+    public void breaking_the_shield_of_map_16_pays_its_reward()
     {
         Zhandou(0, 4);
         d.gamevictory.shibai = 1000;
@@ -231,7 +231,7 @@ public class DirenCeShi : YouXi
     }
 
     [Fact]
-    public void B14_the_black_hole_drains_rounds_dodgers_let_bullets_pass_and_the_dead_split_and_heal()
+    public void the_black_hole_drains_rounds_dodgers_let_bullets_pass_and_the_dead_split_and_heal()
     {
         Zhandou();
         TaData ta = Ta();
@@ -271,7 +271,7 @@ public class DirenCeShi : YouXi
     }
 
     [Fact]
-    public void B15_towers_in_range_turn_to_the_focus_target_until_it_dies_and_the_ring_shows_a_towers_range()
+    public void towers_in_range_turn_to_the_focus_target_until_it_dies_and_the_ring_shows_a_towers_range()
     {
         Zhandou(0, 1, ("集火攻击", 1));
         TaData ta = Ta();
@@ -301,7 +301,7 @@ public class DirenCeShi : YouXi
     }
 
     [Fact]
-    public void B14_states_from_hits_tick_each_second_slow_and_tint_and_bati_ignores_stun_and_slow()
+    public void states_from_hits_tick_each_second_slow_and_tint_and_bati_ignores_stun_and_slow()
     {
         Zhandou();
         TaData ta = Ta();

@@ -20,7 +20,7 @@ public class DituCeShi : YouXi
     }
 
     [Fact]
-    public void B26_map_15_reroutes_at_the_crossing_and_the_shield_grows_each_wave()
+    public void map_15_reroutes_at_the_crossing_and_the_shield_grows_each_wave()
     {
         Ditu(2);
         Assert.Equal(15, SceneManager.GetActiveScene().buildIndex);
@@ -50,7 +50,7 @@ public class DituCeShi : YouXi
     }
 
     [Fact]
-    public void B26_map_15s_shops_take_their_toll_the_crossing_gives_its_element_and_the_shield_shows_and_pays()
+    public void map_15s_shops_take_their_toll_the_crossing_gives_its_element_and_the_shield_shows_and_pays()
     {
         Ditu(2);
         Tu15 tu = chuguai.tu15;
@@ -89,7 +89,7 @@ public class DituCeShi : YouXi
     }
 
     [Fact]
-    public void B26_map_16_fuses_three_alike_monsters_into_a_stronger_one()
+    public void map_16_fuses_three_alike_monsters_into_a_stronger_one()
     {
         Ditu(1);
         Assert.Equal(16, SceneManager.GetActiveScene().buildIndex);
@@ -117,7 +117,7 @@ public class DituCeShi : YouXi
     }
 
     [Fact]
-    public void B24_grid_tiles_take_roadblocks_from_stock_and_keep_a_road_open()
+    public void grid_tiles_take_roadblocks_from_stock_and_keep_a_road_open()
     {
         Ditu(3, Xingxing(3));
         Map_guanli m = Map_guanli.Get_Map_guanli;
@@ -162,7 +162,7 @@ public class DituCeShi : YouXi
     }
 
     [Fact]
-    public void B25_the_car_drives_once_it_carries_a_tower_and_takes_the_road_tags()
+    public void the_car_drives_once_it_carries_a_tower_and_takes_the_road_tags()
     {
         Ditu(2);
         JianZhu che = GameData.gamedata.yidong_jianzhu[0];
@@ -186,7 +186,7 @@ public class DituCeShi : YouXi
     }
 
     [Fact]
-    public void B24_a_boss_killed_on_the_grid_adds_building_stock()
+    public void a_boss_killed_on_the_grid_adds_building_stock()
     {
         GAMEDATASAVE save = Xingxing(3);
         save.kejishu.Add(new keji { name = "加速", nowji = 3 });

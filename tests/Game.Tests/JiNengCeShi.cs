@@ -4,8 +4,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Tower skills on level 1 (map 2): passive and on-hit skills, auras, debuffs, deliveries, area skills (B11),
-// combos (B10), active skills (B12), timed boosts (B13), power and group skills (B21).
+// Tower skills on level 1 (map 2): passive and on-hit skills, auras, debuffs, deliveries, area skills,
+// combos, active skills, timed boosts, power and group skills.
 public class JiNengCeShi : YouXi
 {
     static GameData d { get { return GameData.gamedata; } }
@@ -47,7 +47,7 @@ public class JiNengCeShi : YouXi
     }
 
     [Fact]
-    public void B11_passive_skills_show_in_the_panel_and_hits_poison_chill_oil_and_corrode()
+    public void passive_skills_show_in_the_panel_and_hits_poison_chill_oil_and_corrode()
     {
         Zhandou(new[] { "喷射-解锁" });
         Jianzao("机枪塔", 20, 20);
@@ -73,7 +73,7 @@ public class JiNengCeShi : YouXi
     }
 
     [Fact]
-    public void B11_an_earth_stone_deals_crit_damage_only_on_a_crit()
+    public void an_earth_stone_deals_crit_damage_only_on_a_crit()
     {
         Zhandou(new string[0]);
         TaData jq = Jianzao("机枪塔", 20, 20);
@@ -92,7 +92,7 @@ public class JiNengCeShi : YouXi
     }
 
     [Fact]
-    public void B11_star_techs_open_star_skills_and_raise_skill_values()
+    public void star_techs_open_star_skills_and_raise_skill_values()
     {
         Zhandou(new string[0], "解锁新段[双枪狂徒]", "星技-斩杀", "强化技能[暴击]暴击率1");
         Jianzao("机枪塔", 20, 20);
@@ -108,7 +108,7 @@ public class JiNengCeShi : YouXi
     }
 
     [Fact]
-    public void B11_auras_reach_towers_in_range_and_stack_by_star_tech_and_tactics_weaken_monsters()
+    public void auras_reach_towers_in_range_and_stack_by_star_tech_and_tactics_weaken_monsters()
     {
         Zhandou(new[] { "辅助-解锁" });
         TaData jq = Jianzao("机枪塔", 30, 20);
@@ -136,7 +136,7 @@ public class JiNengCeShi : YouXi
     }
 
     [Fact]
-    public void B11_deliveries_fly_to_towers_and_area_skills_strike_monsters_in_range()
+    public void deliveries_fly_to_towers_and_area_skills_strike_monsters_in_range()
     {
         Zhandou(new[] { "辅助-解锁", "喷射-解锁" });
         TaData jq = Jianzao("机枪塔", 30, 20);
@@ -165,7 +165,7 @@ public class JiNengCeShi : YouXi
     }
 
     [Fact]
-    public void B10_a_recipe_on_the_building_gives_its_skills_and_floats_its_name_and_losing_it_takes_them_away()
+    public void a_recipe_on_the_building_gives_its_skills_and_floats_its_name_and_losing_it_takes_them_away()
     {
         Zhandou(new[] { "辅助-解锁" });
         TaData gw = Jianzao("鼓舞塔", 20, 20);
@@ -182,7 +182,7 @@ public class JiNengCeShi : YouXi
     }
 
     [Fact]
-    public void B10_two_towers_on_map_15s_car_fill_its_two_foundation_recipe_until_one_is_sold()
+    public void two_towers_on_map_15s_car_fill_its_two_foundation_recipe_until_one_is_sold()
     {
         Zhandou(2, new[] { "辅助-解锁" });
         DIJI[] diji = d.yidong_jianzhu[0].get_diji;
@@ -204,7 +204,7 @@ public class JiNengCeShi : YouXi
     }
 
     [Fact]
-    public void B11_the_flamethrowers_spray_carries_its_combo_bottle_with_no_bullet()
+    public void the_flamethrowers_spray_carries_its_combo_bottle_with_no_bullet()
     {
         Zhandou(2, new[] { "喷射-解锁" });
         DIJI[] diji = d.yidong_jianzhu[0].get_diji;
@@ -220,7 +220,7 @@ public class JiNengCeShi : YouXi
     }
 
     [Fact]
-    public void B12_tuhao_pays_and_boosts_towers_in_range_with_cooldown_and_qiankun_shoots_coins()
+    public void tuhao_pays_and_boosts_towers_in_range_with_cooldown_and_qiankun_shoots_coins()
     {
         Zhandou(new[] { "辅助-解锁" });
         TaData jq = Jianzao("机枪塔", 30, 20);
@@ -264,7 +264,7 @@ public class JiNengCeShi : YouXi
     }
 
     [Fact]
-    public void B13_boosts_raise_the_selected_towers_stats_for_their_time_then_go_with_cooldown()
+    public void boosts_raise_the_selected_towers_stats_for_their_time_then_go_with_cooldown()
     {
         Zhandou(new[] { "激励", "鼓舞", "成长", "头脑风暴", "范围探测" });
         TaData jq = Jianzao("机枪塔", 20, 20);
@@ -294,7 +294,7 @@ public class JiNengCeShi : YouXi
     }
 
     [Fact]
-    public void B21_generators_fill_the_store_to_its_cap_lightning_spends_it_and_group_skills_lift_all_towers()
+    public void generators_fill_the_store_to_its_cap_lightning_spends_it_and_group_skills_lift_all_towers()
     {
         Zhandou(new[] { "辅助-解锁", "能量-终极", "炸弹-终极" });
         Jianzao("鼓舞塔", 20, 20);
@@ -327,7 +327,7 @@ public class JiNengCeShi : YouXi
     }
 
     [Fact]
-    public void M15_the_recipe_list_shows_the_recipes_of_one_building_size()
+    public void the_recipe_list_shows_the_recipes_of_one_building_size()
     {
         Zhandou(new string[0]);
         zuhe_peifang pf = Zujian<zuhe_peifang>();

@@ -19,7 +19,7 @@ public class JiangliCeShi : YouXi
     }
 
     [Fact]
-    public void M8_daily_sign_in_pays_once_a_day()
+    public void daily_sign_in_pays_once_a_day()
     {
         GAMEDATASAVE save = new GAMEDATASAVE();
         save.guanggao_1 = 2;
@@ -39,7 +39,7 @@ public class JiangliCeShi : YouXi
     }
 
     [Fact]
-    public void M9_membership_follows_the_recharge_total()
+    public void membership_follows_the_recharge_total()
     {
         Caidan();
         Assert.Equal(0, TD_static.hy.id);
@@ -63,7 +63,7 @@ public class JiangliCeShi : YouXi
     }
 
     [Fact]
-    public void M10_badge_shows_recharges_not_yet_in_the_save()
+    public void badge_shows_recharges_not_yet_in_the_save()
     {
         server.chongzhi["GAMEDATASAVE"] = 30;
         Caidan();
@@ -76,7 +76,7 @@ public class JiangliCeShi : YouXi
     }
 
     [Fact]
-    public void M11_gift_code_pays_once_per_code_and_kind()
+    public void gift_code_pays_once_per_code_and_kind()
     {
         Caidan();
         LiBao lb = Zujian<LiBao>();
@@ -105,7 +105,7 @@ public class JiangliCeShi : YouXi
     }
 
     [Fact]
-    public void M11_about_eleven_taps_open_the_code_encrypter()
+    public void about_eleven_taps_open_the_code_encrypter()
     {
         Caidan();
         guanyu_libao gy = UnityEngine.Object.FindObjectsOfType(typeof(guanyu_libao), true)[0] as guanyu_libao;
@@ -119,7 +119,7 @@ public class JiangliCeShi : YouXi
     }
 
     [Fact]
-    public void M12_achievement_pays_once_when_its_goal_is_reached()
+    public void achievement_pays_once_when_its_goal_is_reached()
     {
         GAMEDATASAVE save = new GAMEDATASAVE();
         save.zj_dieguai = 10;
@@ -142,7 +142,7 @@ public class JiangliCeShi : YouXi
     }
 
     [Fact]
-    public void M18_tips_cycle_and_hide_without_the_server()
+    public void tips_cycle_and_hide_without_the_server()
     {
         Caidan();
         XiaoTiShi ts = Zujian<XiaoTiShi>();
@@ -160,7 +160,7 @@ public class JiangliCeShi : YouXi
     }
 
     [Fact]
-    public void M19_ad_button_opens_once_an_ad_is_loaded_and_reports_its_reward()
+    public void ad_button_opens_once_an_ad_is_loaded_and_reports_its_reward()
     {
         Caidan();
         Button b = Zujian<GGZB>().GetComponent<Button>();

@@ -55,7 +55,7 @@ public class KejiCeShi : YouXi
     }
 
     [Fact]
-    public void M13_panel_opens_and_a_tech_is_bought_with_silver()
+    public void panel_opens_and_a_tech_is_bought_with_silver()
     {
         Jinru(1000, 0);
         GameObject kuang = kjs.Get_kejikuang();
@@ -85,7 +85,7 @@ public class KejiCeShi : YouXi
     }
 
     [Fact]
-    public void M13_tabs_show_gold_locked_class_prerequisite_and_full_level()
+    public void tabs_show_gold_locked_class_prerequisite_and_full_level()
     {
         Jinru(3000, 20);
         kjs.button_KEJISHU_open((int)TA_FL.枪);
@@ -115,7 +115,7 @@ public class KejiCeShi : YouXi
     }
 
     [Fact]
-    public void M14_star_tech_conditions_conflicts_costs_reset_and_pages()
+    public void star_tech_conditions_conflicts_costs_reset_and_pages()
     {
         Jinru(3000, 0, 3);
         Assert.Equal("3 / 0", xkj.xkj_xx.text);
@@ -160,7 +160,7 @@ public class KejiCeShi : YouXi
     }
 
     [Fact]
-    public void M14_second_frame_locked_until_the_page_tech()
+    public void second_frame_locked_until_the_page_tech()
     {
         Jinru(0, 50);
         xkj_kuang[] k = UnityEngine.Object.FindObjectsOfType<xkj_kuang>();

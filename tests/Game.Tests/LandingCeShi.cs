@@ -46,7 +46,7 @@ public class LandingCeShi : YouXi
     }
 
     [Fact]
-    public void L1_start_button_opens_when_loaded_and_agreed()
+    public void start_button_opens_when_loaded_and_agreed()
     {
         Qidong();
         l.siyinbaohu.isOn = true;
@@ -64,7 +64,7 @@ public class LandingCeShi : YouXi
     }
 
     [Fact]
-    public void L1_phone_enters_with_the_account()
+    public void phone_enters_with_the_account()
     {
         Qidong(pingtai: "Android", yonghu: "u1001");
         Player.Frames(4);
@@ -79,7 +79,7 @@ public class LandingCeShi : YouXi
     }
 
     [Fact]
-    public void L2_remote_config_lands_in_statics_and_prefs()
+    public void remote_config_lands_in_statics_and_prefs()
     {
         Qidong();
         Player.Frames(3);
@@ -93,7 +93,7 @@ public class LandingCeShi : YouXi
     }
 
     [Fact]
-    public void L2_without_server_keeps_retrying()
+    public void without_server_keeps_retrying()
     {
         Qidong(fuwuqi: false);
         Player.Frames(5);
@@ -103,7 +103,7 @@ public class LandingCeShi : YouXi
     }
 
     [Fact]
-    public void L3_board_shows_and_closes_on_a_click_outside_the_ui()
+    public void board_shows_and_closes_on_a_click_outside_the_ui()
     {
         Qidong();
         Player.Frames(3);
@@ -125,7 +125,7 @@ public class LandingCeShi : YouXi
     }
 
     [Fact]
-    public void L4_log_in_platform_centre_and_log_out()
+    public void log_in_platform_centre_and_log_out()
     {
         Qidong(pingtai: "Android", yonghu: "u2002");
         Player.Frames(20);
@@ -144,7 +144,7 @@ public class LandingCeShi : YouXi
     }
 
     [Fact]
-    public void L4_login_cancelled_without_a_user()
+    public void login_cancelled_without_a_user()
     {
         Qidong(pingtai: "Android");
         l.button_denglu();
@@ -153,7 +153,7 @@ public class LandingCeShi : YouXi
     }
 
     [Fact]
-    public void L5_cloud_save_time_and_restore()
+    public void cloud_save_time_and_restore()
     {
         Qidong(pingtai: "Android", yonghu: "u3003");
         string save = Cundang("u3003");
@@ -170,7 +170,7 @@ public class LandingCeShi : YouXi
     }
 
     [Fact]
-    public void L5_no_cloud_save_and_a_save_of_another_user()
+    public void no_cloud_save_and_a_save_of_another_user()
     {
         Qidong(pingtai: "Android", yonghu: "u3005");
         Shangchuan("u3004", Cundang("someone"));
@@ -191,7 +191,7 @@ public class LandingCeShi : YouXi
     }
 
     [Fact]
-    public void L6_old_save_moves_to_the_account_and_uploads()
+    public void old_save_moves_to_the_account_and_uploads()
     {
         Qidong(pingtai: "Android", yonghu: "u4004");
         PlayerPrefs.SetString("GAMEDATASAVE", Cundang(string.Empty));
@@ -210,7 +210,7 @@ public class LandingCeShi : YouXi
     }
 
     [Fact]
-    public void L6_abnormal_save_is_not_uploaded()
+    public void abnormal_save_is_not_uploaded()
     {
         Qidong(pingtai: "Android", yonghu: "u4005");
         PlayerPrefs.SetString("GAMEDATASAVE", Cundang(string.Empty, 100));
@@ -223,7 +223,7 @@ public class LandingCeShi : YouXi
     }
 
     [Fact]
-    public void L7_privacy_toggle_message_and_policy_link()
+    public void privacy_toggle_message_and_policy_link()
     {
         Qidong();
         Player.Frames(3);
@@ -238,7 +238,7 @@ public class LandingCeShi : YouXi
     }
 
     [Fact]
-    public void L8_back_key_shows_the_exit_window_on_android()
+    public void back_key_shows_the_exit_window_on_android()
     {
         Qidong();
         Input.PressKey(KeyCode.Escape);

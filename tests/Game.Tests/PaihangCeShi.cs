@@ -15,7 +15,7 @@ public class PaihangCeShi : YouXi
     }
 
     [Fact]
-    public void M3_first_upload_asks_for_a_clean_name_then_uploads()
+    public void first_upload_asks_for_a_clean_name_then_uploads()
     {
         TD_static.pxb = new PXB(7, 0, 12, 30, 0);
         Caidan();
@@ -44,7 +44,7 @@ public class PaihangCeShi : YouXi
     }
 
     [Fact]
-    public void M4_a_level_page_shows_its_board_by_difficulty_and_multi_monster_level()
+    public void a_level_page_shows_its_board_by_difficulty_and_multi_monster_level()
     {
         TD_static.pxb = new PXB(2, 0, 12, 30, 0);
         Caidan(new GAMEDATASAVE { is_name = true, user_name = "甲 & 乙" });

@@ -47,7 +47,7 @@ public class TaCeShi : YouXi
     }
 
     [Fact]
-    public void B4_build_pays_copper_and_population_and_refuses_when_short_or_locked()
+    public void build_pays_copper_and_population_and_refuses_when_short_or_locked()
     {
         Zhandou(new string[0]);
         Dian(20, 20);
@@ -90,7 +90,7 @@ public class TaCeShi : YouXi
     }
 
     [Fact]
-    public void B5_B6_a_tower_shoots_monsters_in_its_radar_kills_them_and_gains_experience()
+    public void a_tower_shoots_monsters_in_its_radar_kills_them_and_gains_experience()
     {
         Zhandou(new string[0]);
         TaData ta = Jianzao("机枪塔", 20, 20);
@@ -119,7 +119,7 @@ public class TaCeShi : YouXi
     }
 
     [Fact]
-    public void B5_the_magazine_empties_then_reloads_for_its_size_over_its_speed()
+    public void the_magazine_empties_then_reloads_for_its_size_over_its_speed()
     {
         Zhandou(new string[0]);
         TaData ta = Jianzao("机枪塔", 20, 20);
@@ -135,7 +135,7 @@ public class TaCeShi : YouXi
     }
 
     [Fact]
-    public void B5_the_flamethrower_burns_monsters_in_front_through_particle_collisions()
+    public void the_flamethrower_burns_monsters_in_front_through_particle_collisions()
     {
         Zhandou(new[] { "喷射-解锁" });
         TaData ta = Jianzao("喷火塔", 20, 8);
@@ -154,7 +154,7 @@ public class TaCeShi : YouXi
     }
 
     [Fact]
-    public void B6_B17_a_boss_kill_adds_population_and_monster_cap_and_tasks_tick_to_victory()
+    public void a_boss_kill_adds_population_and_monster_cap_and_tasks_tick_to_victory()
     {
         Zhandou(new[] { "加速" }, null, 1);
         Game_Victory v = d.gamevictory;
@@ -180,7 +180,7 @@ public class TaCeShi : YouXi
     }
 
     [Fact]
-    public void B7_inspect_shows_stats_spends_points_and_cycles_the_targeting()
+    public void inspect_shows_stats_spends_points_and_cycles_the_targeting()
     {
         Zhandou(new string[0]);
         TaData ta = Jianzao("机枪塔", 20, 20);
@@ -225,7 +225,7 @@ public class TaCeShi : YouXi
     }
 
     [Fact]
-    public void B8_evolve_pays_keeps_the_points_and_opens_the_gated_branch_by_star_tech()
+    public void evolve_pays_keeps_the_points_and_opens_the_gated_branch_by_star_tech()
     {
         Zhandou(new string[0]);
         TaData ta = Jianzao("机枪塔", 20, 20);
@@ -265,7 +265,7 @@ public class TaCeShi : YouXi
     }
 
     [Fact]
-    public void B9_sell_gives_half_the_paid_copper_and_the_oil_bonus_back_and_frees_the_foundation()
+    public void sell_gives_half_the_paid_copper_and_the_oil_bonus_back_and_frees_the_foundation()
     {
         Zhandou(new string[0]);
         TaData ta = Jianzao("机枪塔", 20, 20);
@@ -290,7 +290,7 @@ public class TaCeShi : YouXi
     }
 
     [Fact]
-    public void B28_overhead_bar_tooltips_and_display_toggles()
+    public void overhead_bar_tooltips_and_display_toggles()
     {
         Zhandou(new string[0]);
         TaData ta = Jianzao("机枪塔", 20, 20);

@@ -13,7 +13,7 @@ public class ZhanDouCeShi : ZhanDouYouXi
     }
 
     [Fact]
-    public void M6_pages_lock_and_start_the_level_with_the_loading_text()
+    public void pages_lock_and_start_the_level_with_the_loading_text()
     {
         GuanKa guanka = Caidan();
         List<GK_map> ye = Ye();
@@ -39,7 +39,7 @@ public class ZhanDouCeShi : ZhanDouYouXi
     }
 
     [Fact]
-    public void M6_three_stars_open_normal_hard_and_the_next_level()
+    public void three_stars_open_normal_hard_and_the_next_level()
     {
         GuanKa guanka = Caidan(3);
         GK_map ye = Ye()[0];
@@ -59,7 +59,7 @@ public class ZhanDouCeShi : ZhanDouYouXi
     }
 
     [Fact]
-    public void B29_multi_monster_mode_needs_its_tech_and_makes_waves_bigger()
+    public void multi_monster_mode_needs_its_tech_and_makes_waves_bigger()
     {
         GuanKa guanka = Caidan(0, ("多怪模式", 5));
         GK_map ye = Ye()[0];
@@ -86,7 +86,7 @@ public class ZhanDouCeShi : ZhanDouYouXi
     }
 
     [Fact]
-    public void B1_battle_start_sets_money_limit_tasks_population_and_the_top_bar()
+    public void battle_start_sets_money_limit_tasks_population_and_the_top_bar()
     {
         Kaishi(Caidan(0, ("怪物上限", 4), ("初始资金", 1), ("初始人口", 2)));
         Assert.Equal(350, d.money);
@@ -104,7 +104,7 @@ public class ZhanDouCeShi : ZhanDouYouXi
     }
 
     [Fact]
-    public void B2_waves_count_down_spawn_scaled_monsters_and_pay_between_waves()
+    public void waves_count_down_spawn_scaled_monsters_and_pay_between_waves()
     {
         Kaishi(Caidan());
         v.shibai = 1000;
@@ -147,7 +147,7 @@ public class ZhanDouCeShi : ZhanDouYouXi
     }
 
     [Fact]
-    public void B2_the_spawner_hands_out_skills_that_act_on_the_monster()
+    public void the_spawner_hands_out_skills_that_act_on_the_monster()
     {
         Kaishi(Caidan());
         GuaiData guai = CHI.Get_CHI.Instantiate_GuaiData(0, d.Guai[0], Vector3.zero, Quaternion.identity);
@@ -171,7 +171,7 @@ public class ZhanDouCeShi : ZhanDouYouXi
     }
 
     [Fact]
-    public void B3_monsters_walk_the_road_and_its_tags_act_on_them()
+    public void monsters_walk_the_road_and_its_tags_act_on_them()
     {
         Kaishi(Caidan());
         Zujian<BUTTON_nextbo>().button_start();
@@ -196,7 +196,7 @@ public class ZhanDouCeShi : ZhanDouYouXi
     }
 
     [Fact]
-    public void B3_the_base_loses_health_and_at_zero_the_battle_is_lost()
+    public void the_base_loses_health_and_at_zero_the_battle_is_lost()
     {
         GuanKa guanka = Caidan(3);
         guanka.Dropdown(0);
@@ -221,7 +221,7 @@ public class ZhanDouCeShi : ZhanDouYouXi
     }
 
     [Fact]
-    public void B16_speed_steps_up_to_the_tech_then_pauses_and_monsters_follow()
+    public void speed_steps_up_to_the_tech_then_pauses_and_monsters_follow()
     {
         Kaishi(Caidan(0, ("加速", 3)));
         UI_BIANSU biansu = Zujian<UI_BIANSU>();
@@ -252,7 +252,7 @@ public class ZhanDouCeShi : ZhanDouYouXi
     }
 
     [Fact]
-    public void B17_tasks_victory_endless_rewards_once_and_back_to_the_menu()
+    public void tasks_victory_endless_rewards_once_and_back_to_the_menu()
     {
         Kaishi(Caidan(0, ("加速", 1)));
         UI_BIANSU biansu = Zujian<UI_BIANSU>();
@@ -303,7 +303,7 @@ public class ZhanDouCeShi : ZhanDouYouXi
     }
 
     [Fact]
-    public void B17_rewards_double_by_the_ad_or_a_membership_ticket()
+    public void rewards_double_by_the_ad_or_a_membership_ticket()
     {
         GuanKa guanka = Caidan();
         Zujian<test_GG>().button_gg();
@@ -341,7 +341,7 @@ public class ZhanDouCeShi : ZhanDouYouXi
     }
 
     [Fact]
-    public void B17_too_many_monsters_is_defeat_without_continue()
+    public void too_many_monsters_is_defeat_without_continue()
     {
         Kaishi(Caidan());
         v.shibai = 2;
